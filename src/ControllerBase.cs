@@ -1,0 +1,315 @@
+using System;
+using System.Collections.Generic;
+
+public abstract partial class ControllerBase
+{
+	protected ControllerBase()
+	{
+	}
+
+	public abstract void Connect(string address);
+
+	public abstract void Disconnect();
+
+	public abstract ControllerState GetState();
+
+	public abstract void Update();
+
+	public abstract ControllerStatus GetStatus();
+
+	/// <summary>
+	/// A state can chain a secondary state through Next. Accessors take primary=false to read Next
+	/// and give 0 or false when it is absent.
+	/// </summary>
+	public sealed class ControllerState
+	{
+		public byte Id;
+		public bool IsActive;
+		public float X;
+		public float Y;
+		public float Z;
+		public float Pitch;
+		public float Roll;
+		public float Yaw;
+		public float Scale;
+		public float VelocityX;
+		public float VelocityY;
+		public float VelocityZ;
+		public float Trigger;
+		public float Grip;
+		public float Axis;
+		public byte Buttons;
+		public ControllerState Next;
+		public bool IsTracked;
+		public float Confidence;
+
+		public ControllerState()
+		{
+		}
+
+		public float GetAxis()
+		{
+			lock (this)
+			{
+				return this.GetAxis(true);
+			}
+		}
+
+		public float GetAxis(bool primary)
+		{
+			lock (this)
+			{
+				// Only this object is locked, not Next, so reading Next is not guarded by Next's
+				// own lock.
+				return primary ? this.Axis : this.Next?.Axis ?? 0.0f;
+			}
+		}
+
+		public bool IsButtonPressed(int button)
+		{
+			lock (this)
+			{
+				return this.IsButtonPressed(true, button);
+			}
+		}
+
+		public bool IsButtonPressed(bool primary, int button)
+		{
+			lock (this)
+			{
+				// Buttons is a bitmask. Button n tests bit n, so button 2 checks the value 4.
+				// Values of 8 or more are beyond the byte and always read false.
+				return primary ? ((int)this.Buttons & 1 << button) > 0 : this.Next != null && ((int)this.Next.Buttons & 1 << button) > 0;
+			}
+		}
+
+		public float GetTrigger()
+		{
+			return this.GetTrigger(true);
+		}
+
+		public float GetTrigger(bool primary)
+		{
+			lock (this)
+			{
+				return primary ? this.Trigger : this.Next?.Trigger ?? 0.0f;
+			}
+		}
+
+		public float GetGrip()
+		{
+			return this.GetGrip(true);
+		}
+
+		public float GetGrip(bool primary)
+		{
+			lock (this)
+			{
+				return primary ? this.Grip : this.Next?.Grip ?? 0.0f;
+			}
+		}
+
+		/// <summary>
+		/// Neither object is locked here, and IsActive and Scale are not copied. A missing source
+		/// Next leaves any target Next untouched, and an existing target Next is reused rather than
+		/// replaced.
+		/// </summary>
+		public ControllerState CopyTo(ControllerState target)
+		{
+			target.Id = this.Id;
+			target.X = this.X;
+			target.Y = this.Y;
+			target.Z = this.Z;
+			target.Pitch = this.Pitch;
+			target.Roll = this.Roll;
+			target.Yaw = this.Yaw;
+			target.VelocityX = this.VelocityX;
+			target.VelocityY = this.VelocityY;
+			target.VelocityZ = this.VelocityZ;
+			target.Trigger = this.Trigger;
+			target.Grip = this.Grip;
+			target.Axis = this.Axis;
+			target.Buttons = this.Buttons;
+			target.IsTracked = this.IsTracked;
+			target.Confidence = this.Confidence;
+			if (this.Next != null)
+			{
+				if (target.Next == null)
+				{
+					target.Next = new ControllerState();
+				}
+
+				this.Next.CopyTo(target.Next);
+			}
+
+			return target;
+		}
+
+		public override string ToString()
+		{
+			// The labels do not match the fields printed: position, then velocity, then trigger
+			// and grip.
+			return string.Format("qw:{0}, qx:{1}, qy:{2}, pitch:{3}, yaw:{4}, roll:{5}, shiftX:{6}, shiftY:{7}",
+				this.X,
+				this.Y,
+				this.Z,
+				this.VelocityX,
+				this.VelocityY,
+				this.VelocityZ,
+				this.Trigger,
+				this.Grip);
+		}
+	}
+
+	public enum Type
+	{
+		NONE,
+		NOLO,
+		DASH,
+		GARVADEX_HAND,
+		MOUSE,
+		GAMEPAD,
+		FREEPIE
+	}
+
+	public enum Side
+	{
+		NONE,
+		HEAD,
+		LEFT_HAND,
+		RIGHT_HAND
+	}
+
+	public class Descriptor
+	{
+		public Type type;
+		public Side side;
+		public string name;
+		public string address;
+
+		public Descriptor()
+		{
+			this.type = ControllerBase.Type.NONE;
+			this.side = ControllerBase.Side.NONE;
+			this.name = "NONE";
+			this.address = null;
+		}
+
+		public Descriptor(Type t, Side s, string n, string a)
+		{
+			this.type = t;
+			this.side = s;
+			this.name = n;
+			this.address = a;
+		}
+
+		public Descriptor(string n, string a)
+		{
+			this.type = ControllerBase.Type.NONE;
+			this.side = ControllerBase.Side.NONE;
+			this.name = n;
+			this.address = a;
+		}
+
+		public static Descriptor fromSerial(string str)
+		{
+			Descriptor descriptor = null;
+			// Text with no '|' gives null. "name|addr" gives only a name and address, with type
+			// and side NONE.
+			if (str == null || str.IndexOf('|') < 0)
+			{
+				return descriptor;
+			}
+
+			string[] array = str.Split('|');
+			if (array.Length == 0)
+			{
+				return descriptor;
+			}
+
+			descriptor = new Descriptor();
+			descriptor.name = array[0];
+			// Split always yields at least two parts once a '|' is present, so this index is safe.
+			// Exactly three parts make array[3] throw, and unknown enum names make Enum.Parse
+			// throw.
+			descriptor.address = array[1];
+			if (array.Length < 3)
+			{
+				return descriptor;
+			}
+
+			descriptor.type = (Type) Enum.Parse(typeof(ControllerBase.Type), array[2]);
+			descriptor.side = (Side) Enum.Parse(typeof(ControllerBase.Side), array[3]);
+			return descriptor;
+		}
+
+		public static string toSerial(Descriptor descriptor)
+		{
+			// Produces the four-part form that fromSerial reads back. A name containing '|' would
+			// shift the fields.
+			return descriptor.name + "|" + descriptor.address + "|" + descriptor.type + "|" + descriptor.side;
+		}
+
+		public override string ToString()
+		{
+			var stringBuilder = new System.Text.StringBuilder();
+			switch (this.type)
+			{
+				case Type.NOLO:
+					stringBuilder.Append("Nolo: ");
+					break;
+				case Type.DASH:
+					stringBuilder.Append("Dash: ");
+					break;
+				case Type.GARVADEX_HAND:
+					stringBuilder.Append("Hand: ");
+					break;
+				case Type.MOUSE:
+					stringBuilder.Append("Mouse: ");
+					break;
+				case Type.GAMEPAD:
+					stringBuilder.Append("Gamepad: ");
+					break;
+				case Type.FREEPIE:
+					stringBuilder.Append("Freepie: ");
+					break;
+			}
+
+			stringBuilder.Append(this.name);
+			return stringBuilder.ToString();
+		}
+
+		public ControllerBase getControllerInstance()
+		{
+			ControllerBase controller = null;
+			// A name starting with "NONE", including the default descriptor, gives no controller.
+			// DASH and NONE also give null, so callers must handle a null result.
+			if (!this.name.StartsWith("NONE"))
+			{
+				switch (this.type)
+				{
+					case Type.NOLO:
+						controller = new NoloTracker();
+						break;
+					case Type.DASH:
+						controller = null;
+						break;
+					case Type.GARVADEX_HAND:
+						controller = new GarvadexHandController();
+						break;
+					case Type.MOUSE:
+						controller = new RawInputMouseDevice();
+						break;
+					case Type.GAMEPAD:
+						controller = new XInputDevice();
+						break;
+					case Type.FREEPIE:
+						controller = new FreePieController();
+						break;
+				}
+			}
+
+			return controller;
+		}
+	}
+}

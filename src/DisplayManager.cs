@@ -1,0 +1,209 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Class for getting and setting the screen settings
+/// </summary>
+public sealed partial class DisplayManager
+{
+    #region extern
+    // ReSharper disable InconsistentNaming
+
+    [DllImport("user32.dll")]
+    private static extern ChangeResult ChangeDisplaySettingsEx(
+        string lpszDeviceName,
+        ref DeviceMode lpDevMode,
+        IntPtr hwnd,
+        ChangeDisplaySettingsFlags dwflags,
+        IntPtr lParam);
+
+    /// <summary>
+    /// Overload that takes raw flag bits instead of the enum.
+    /// </summary>
+    [DllImport("user32.dll")]
+    private static extern ChangeResult ChangeDisplaySettingsEx(
+        string lpszDeviceName,
+        ref DeviceMode lpDevMode,
+        IntPtr hwnd,
+        UInt32 dwflags,
+        IntPtr lParam);
+
+
+    [DllImport("user32.dll")]
+    private static extern bool EnumDisplayDevices(string lpDevice, uint iDevNum,
+        ref DisplayDevice lpDisplayDevice, uint dwFlags);
+
+    [DllImport("user32.dll")]
+    public static extern bool EnumDisplaySettings(string deviceName, int modeNum, ref DeviceMode devMode);
+
+
+
+    /// <summary>
+    /// Explicit offsets mirror the native layout, in which the printer fields and the display
+    /// fields share bytes 44 to 59.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, CharSet = CharSet.Ansi)]
+    public struct DeviceMode
+    {
+        [FieldOffset(0)] [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string DeviceName;
+        [FieldOffset(32)] public Int16 SpecVersion;
+        [FieldOffset(34)] public Int16 DriverVersion;
+        [FieldOffset(36)] public Int16 Size;
+        [FieldOffset(38)] public Int16 DriverExtra;
+        [FieldOffset(40)] public PrinterFieldSet Fields;
+
+        [FieldOffset(44)] private Int16 Orientation;
+        [FieldOffset(46)] private Int16 PaperSize;
+        [FieldOffset(48)] private Int16 PaperLength;
+        [FieldOffset(50)] private Int16 PaperWidth;
+        [FieldOffset(52)] private Int16 Scale;
+        [FieldOffset(54)] private Int16 Copies;
+        [FieldOffset(56)] private Int16 DefaultSource;
+        [FieldOffset(58)] private Int16 PrintQuality;
+
+        /// <summary>
+        /// Overlaps Orientation through PaperWidth; the display view of the union.
+        /// </summary>
+        [FieldOffset(44)] public PointL Position;
+        [FieldOffset(52)] public Int32 DisplayOrientation;
+        [FieldOffset(56)] public Int32 DisplayFixedOutput;
+
+        [FieldOffset(60)] public short Color;
+        [FieldOffset(62)] public short Duplex;
+        [FieldOffset(64)] public short YResolution;
+        [FieldOffset(66)] public short TTOption;
+        [FieldOffset(68)] public short Collate;
+        [FieldOffset(72)] [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string FormName;
+        [FieldOffset(102)] public Int16 LogPixels;
+        [FieldOffset(104)] public Int32 BitsPerPel;
+        [FieldOffset(108)] public Int32 PelsWidth;
+        [FieldOffset(112)] public Int32 PelsHeight;
+        [FieldOffset(116)] public Int32 PanningFlags;
+        /// <summary>
+        /// Shares offset 116 with PanningFlags, as in the native union.
+        /// </summary>
+        [FieldOffset(116)] public Int32 DisplayFlags;
+        [FieldOffset(120)] public Int32 DisplayFrequency;
+    }
+
+    public struct PointL
+    {
+        public int X;
+        public int Y;
+    }
+
+    // ReSharper restore InconsistentNaming
+    #endregion extern
+
+    #region enums
+    /// <summary>
+    /// Result of settings the display settings
+    /// </summary>
+    public enum ChangeResult:int
+    {
+        Successful = 0,
+        Restart = 1,
+        Failed = -1,
+        BadMode = -2,
+        NotUpdated = -3,
+        BadFlags = -4,
+        BadParam = -5,
+        BadDualView = -6
+    }
+
+    public static void ListAttachedDisplays()
+    {
+        DisplayDevice d = new DisplayDevice();
+        // The API requires Size to hold the struct size before each call, and the call overwrites
+        // the struct, so it is reset after every use.
+        d.Size = Marshal.SizeOf(d);
+        try
+        {
+            for (uint id = 0; EnumDisplayDevices(null, id, ref d, 0); id++)
+            {
+                if ((d.StateFlags & DisplayDeviceStateFlags.AttachedToDesktop) == DisplayDeviceStateFlags.AttachedToDesktop)
+                {
+                    Console.WriteLine(String.Format("Screen {0}: {1} {2} {3} {4} {5}", id, d.DeviceName, d.DeviceString, d.StateFlags, d.DeviceID, d.DeviceKey));
+                    d.Size = Marshal.SizeOf(d);
+                    // Passing the adapter name with index 0 returns the monitor on that adapter
+                    // into the same struct, replacing the adapter data.
+                    EnumDisplayDevices(d.DeviceName, 0, ref d, 0);
+                    // The labels read Width and Height, but the values printed are the monitor's
+                    // name and description strings.
+                    Console.WriteLine(  String.Format("Screen Width:{0:d} Height:{1:d}", d.DeviceName, d.DeviceString));
+                }
+                d.Size = Marshal.SizeOf(d);
+            }
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine(String.Format("Screen Exception {0}", ex.ToString()));
+        }
+    }
+
+    public static string DescribeDisplay(uint id)
+    {
+        DisplayDevice d = new DisplayDevice();
+        d.Size = Marshal.SizeOf(d);
+        EnumDisplayDevices(null, id, ref d, 0);
+        return DescribeDisplay(d.DeviceName);
+    }
+
+    /// <summary>
+    /// The screenName argument is not used; d.DeviceName stays empty, so the calls target whatever
+    /// the API picks for an empty name.
+    /// </summary>
+    public static string DescribeDisplay(string screenName)
+    {
+        DisplayDevice d = new DisplayDevice();
+        DeviceMode devScr = new DeviceMode();
+        d.Size = Marshal.SizeOf(d);
+        EnumDisplaySettings(d.DeviceName, 0, ref devScr);
+        int oldFrequency = devScr.DisplayFrequency;
+        // Requests 90 Hz and persists it to the registry; the returned string holds the result
+        // code, the old frequency and the requested one.
+        devScr.DisplayFrequency = 90;
+        ChangeResult t = ChangeDisplaySettingsEx(d.DeviceName, ref devScr, IntPtr.Zero, ChangeDisplaySettingsFlags.CDS_UPDATEREGISTRY, IntPtr.Zero);
+        return String.Concat(t, "  Width ", oldFrequency, " Height ", devScr.DisplayFrequency);
+
+    }
+
+    [Flags()]
+    public enum DisplayDeviceStateFlags : int
+    {
+        /// <summary>The device is part of the desktop.</summary>
+        AttachedToDesktop = 0x1,
+        MultiDriver = 0x2,
+        /// <summary>The device is the primary desktop device.</summary>
+        PrimaryDevice = 0x4,
+        /// <summary>Represents a pseudo device used to mirror application drawing for remoting or other purposes.</summary>
+        MirroringDriver = 0x8,
+        /// <summary>The device is VGA compatible.</summary>
+        VGACompatible = 0x10,
+        /// <summary>The device is removable; it cannot be the primary display.</summary>
+        Removable = 0x20,
+        /// <summary>The device has more display modes than its output devices support.</summary>
+        ModesPruned = 0x8000000,
+        Remote = 0x4000000,
+        Disconnect = 0x2000000
+    }
+    #endregion enums
+
+    #region extern structs
+    /// <summary>
+    /// Sequential ANSI layout: 32- and 128-character inline strings match the native DISPLAY_DEVICE
+    /// sizes.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public struct DisplayDevice
+    {
+        [MarshalAs(UnmanagedType.U4)] public int Size;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string DeviceName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)] public string DeviceString;
+        [MarshalAs(UnmanagedType.U4)] public DisplayDeviceStateFlags StateFlags;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)] public string DeviceID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)] public string DeviceKey;
+    }
+    #endregion extern structs
+}

@@ -1,0 +1,205 @@
+using System;
+using System.Numerics;
+
+public sealed class FrameSample {
+    public int FrameIndex;
+    public int FrameDelta;
+    public bool LastState;
+    public bool StateChanged;
+    public bool IsActive;
+}
+
+/// <summary>
+/// Converts headset sensor packets into angles in degrees, subtracting slow drift and applying yaw
+/// recentring.
+/// </summary>
+public sealed class HeadPoseTracker {
+
+    ff lDataPacket = null;
+
+    private bool recenterPending = true;
+    private bool recenterAllAxes;
+    private PredictiveFilter filter = new PredictiveFilter();
+    private Vector32 previousAngles = new Vector32();
+    private Vector32 driftOffset = new Vector32();
+
+    private float yawOffset;
+    private float pitchOffset;
+    private float rollOffset;
+
+    Vector32 angles = new Vector32();
+    private Vector3 centerOffset = Vector3.Zero;
+
+    FrameSample sample;
+    private int sampleIndex;
+
+    internal bool InitializeDevice() {
+        HeadTracker.RequestRecenter();
+        return true;
+    }
+
+    internal bool IsSensorStale() {
+        return HeadTracker.IsRunning();
+    }
+
+    internal int GetDeviceStatus() {
+        return HeadTracker.GetCalibrationPercent();
+    }
+
+    internal void ResetSensor() {
+        HeadTracker.StopTracking();
+    }
+
+    internal FrameSample ReadPose(byte[] data, ref Vector32 result, int mode, float prediction, float threshold) {
+        lDataPacket = gl.bqg(data);
+
+        // Recentre mode passed on is 0 for none, 1 for yaw only, 2 for all axes; the request is
+        // consumed after this one frame. The yaw offset also includes sampleIndex.
+        HeadTracker.ProcessFrame(ref lDataPacket.aue, this.recenterPending ? (this.recenterAllAxes ? 2 : 1) : 0, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
+        this.recenterPending = false;
+
+        // Radians to degrees, e.g. pi/2 becomes 90.
+        angles.X = (float)(lDataPacket.aue.afs.X * 180.0f / Math.PI);
+        angles.Z = (float)(lDataPacket.aue.afs.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lDataPacket.aue.afs.Y * 180.0f / Math.PI);
+
+        if (!this.IsSensorStale()) {
+
+            // A change in magnitude smaller than threshold is treated as drift and accumulated, so
+            // only faster motion reaches the result. With threshold 0.5 a step from 10.0 to 10.2
+            // is absorbed fully.
+            if (Math.Abs(Math.Abs(angles.X) - Math.Abs(previousAngles.X)) < threshold)
+                driftOffset.X += angles.X - previousAngles.X;
+
+            if (Math.Abs(Math.Abs(angles.Y) - Math.Abs(previousAngles.Y)) < threshold)
+                driftOffset.Y += angles.Y - previousAngles.Y;
+
+            if (Math.Abs(Math.Abs(angles.Z) - Math.Abs(previousAngles.Z)) < threshold)
+                driftOffset.Z += angles.Z - previousAngles.Z;
+        }
+
+        result.X = angles.X - driftOffset.X;
+        result.Y = angles.Y - driftOffset.Y;
+        result.Z = angles.Z - driftOffset.Z;
+
+        previousAngles.X = angles.X;
+        previousAngles.Y = angles.Y;
+        previousAngles.Z = angles.Z;
+
+        if (sample == null) {
+            sample = new FrameSample();
+            sample.FrameIndex = lDataPacket.aue.aef;
+            sample.LastState = lDataPacket.aue.aei;
+        }
+        // FrameDelta is previous index minus new index, so it is negative when frames advance; on
+        // the first sample it is zero.
+        sample.FrameDelta = sample.FrameIndex - lDataPacket.aue.aef;
+        sample.FrameIndex = lDataPacket.aue.aef;
+        // StateChanged is true only on the frame where the state flag flips.
+        sample.StateChanged = sample.LastState ^ lDataPacket.aue.aei;
+        sample.LastState = lDataPacket.aue.aei;
+        sample.IsActive = lDataPacket.aue.aeg;
+
+        return sample;
+    }
+
+    internal FrameSample ReadPoseWrapped(byte[] data, ref Vector32 result, int mode, float prediction, float threshold) {
+        lDataPacket = gl.bqg(data);
+
+        HeadTracker.UpdateFrame(ref lDataPacket.aue, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
+
+        angles.X = (float)(lDataPacket.aue.afs.X * 180.0f / Math.PI);
+        angles.Z = (float)(lDataPacket.aue.afs.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lDataPacket.aue.afs.Y * 180.0f / Math.PI);
+
+
+        // Apply Smoothing Filter
+        if (!this.IsSensorStale() && threshold > 0.0f) {
+
+            if (Math.Abs(Math.Abs(angles.X) - Math.Abs(previousAngles.X)) < threshold)
+                driftOffset.X += angles.X - previousAngles.X;
+
+            if (Math.Abs(Math.Abs(angles.Y) - Math.Abs(previousAngles.Y)) < threshold)
+                driftOffset.Y += angles.Y - previousAngles.Y;
+
+            if (Math.Abs(Math.Abs(angles.Z) - Math.Abs(previousAngles.Z)) < threshold)
+                driftOffset.Z += angles.Z - previousAngles.Z;
+        }
+
+        result.X = angles.X - driftOffset.X;
+        result.Y = angles.Y - driftOffset.Y;
+        result.Z = angles.Z - driftOffset.Z;
+
+        // Wraps yaw into the range -180 to 180, e.g. 190 becomes -170.
+        while (result.X > 180.0f) {
+            result.X = result.X - 360.0f;
+        }
+        while (result.X < -180.0f) {
+            result.X = 360.0f + result.X;
+        }
+
+        // Recentring puts the current yaw at 180, e.g. a yaw of 30 gives an offset of 150; with
+        // all axes also set, Y and Z are zeroed. The offset persists until the next request.
+        if (recenterPending) {
+
+            if (recenterAllAxes) {
+                centerOffset.X = (180.0f - result.X);
+                centerOffset.Y = (-result.Y);
+                centerOffset.Z = (-result.Z);
+            } else {
+                centerOffset.X = (180.0f - result.X);
+            }
+
+            recenterPending = false;
+        }
+
+        result.X += centerOffset.X;
+        result.Y += centerOffset.Y;
+        result.Z += centerOffset.Z;
+
+        // Wrapped again because adding the offset can leave the range, e.g. 170 + 150 = 320
+        // becomes -40.
+        while (result.X > 180.0f) {
+            result.X = result.X - 360.0f;
+        }
+        while (result.X < -180.0f) {
+            result.X = 360.0f + result.X;
+        }
+
+        previousAngles.X = angles.X;
+        previousAngles.Y = angles.Y;
+        previousAngles.Z = angles.Z;
+
+        if (sample == null) {
+            sample = new FrameSample();
+            sample.FrameIndex = lDataPacket.aue.aef;
+            sample.LastState = lDataPacket.aue.aei;
+        }
+        sample.FrameDelta = sample.FrameIndex - lDataPacket.aue.aef;
+        sample.FrameIndex = lDataPacket.aue.aef;
+        sample.StateChanged = sample.LastState ^ lDataPacket.aue.aei;
+        sample.LastState = lDataPacket.aue.aei;
+        sample.IsActive = lDataPacket.aue.aeg;
+
+        return sample;
+    }
+
+    public int GetSampleIndex() {
+        return sampleIndex;
+    }
+
+    public void SetSampleIndex(int index) {
+        sampleIndex = index;
+    }
+
+    /// <summary>
+    /// Sets whether the next recentre covers all axes and always requests one.
+    /// </summary>
+    public void SetInvertYaw(bool val) {
+        recenterAllAxes = val;
+
+        if (!recenterPending)
+            recenterPending = true;
+    }
+
+}

@@ -1,0 +1,553 @@
+using System;
+using System.Threading;
+using System.Runtime.InteropServices;
+
+using System.Numerics;
+
+public static class HeadTracker {
+    /** Global time/pos vars. These are set in the usb handler */
+    private static ulong timer_base;
+    private static ulong timer_right;
+    private static Vector3 poscur;
+    private static Vector3 rotofs1;
+    private static Vector3 rotofs2;
+
+    private static QuaternionFilter filter;
+    private static QuaternionFilter right_filter;
+
+    private static Quaternion rotofs = Quaternion.Identity;
+
+    /** Waits once before resuming the filter */
+    private static bool calibrated;
+
+    /** Drift strength, applied to the pitch */
+    private static float breakStrength = 0.0f;
+
+    /* Is the tracker active */
+    public static bool IsTracking = true;
+
+    /** Calibration countdown */
+    private static int globalEnabledSet = 6000;
+
+    /** Warm-up counter before calibration starts */
+    private static int CalMagCounter = 3000;
+
+    /** Has a recenter been requested */
+    private static bool recenterRequested = false;
+
+    /* Calibration predicted quaternion */
+    private static Quaternion predictiveOffsetSample;
+
+    private static float predictedPitchOffset = 0.0f;
+    private static ulong prevSampleSpan = 0;
+
+    private static Vector3 imuDiffPos;
+    private static Vector3 calRot; // rotation offset
+
+    /* Should the reference orientation be resynced */
+    private static bool calibrationFlag = false;
+
+    public static void Reset(bool use_mag_cal, bool headset) {
+        if(!headset) {
+            // Setting the counter below -6000 skips every calibration phase. The filters are
+            // recreated at identity.
+            globalEnabledSet = -6001;
+            calibrated = false;
+            rotofs1 = Vector3.Zero;
+            rotofs2 = Vector3.Zero;
+            recenterRequested = false;
+            filter = new QuaternionFilter(Quaternion.Identity);
+            right_filter = new QuaternionFilter(Quaternion.Identity);
+        } else {
+            // A headset reset waits through a longer warm-up and then reruns the full 6000-tick
+            // calibration. The filters and bias sums are left as they are.
+            CalMagCounter = 10000;
+            globalEnabledSet = 6000;
+            calibrated = false;
+        }
+        timer_base = 0;
+        timer_right = 0;
+        predictedPitchOffset = 0.0f;
+        calRot = Vector3.Zero;
+    }
+
+    /** Sets the break strength parameter */
+    public static void SetDrift(float strength) {
+        breakStrength = strength;
+        // Changing the strength restarts the accumulated pitch offset from zero.
+        predictedPitchOffset = 0.0f;
+    }
+
+    /** Gets the break strength parameter */
+    public static float GetDrift() {
+        return breakStrength;
+    }
+
+    public static void RequestRecenter() {
+        // A recenter takes effect on the next processed sample, which resets the calibration.
+        IsTracking = true;
+        recenterRequested = true;
+    }
+
+    /** Check if calibration is still running */
+    public static bool IsRunning() {
+        // This stays true until the countdown reaches -6000. Both StopTracking (-6000) and a
+        // non-headset Reset (-6001) end it immediately.
+        return (globalEnabledSet > -6000);
+    }
+
+    /** Get countdown ticks since the start of calibration */
+    public static int GetCalibrationPercent() {
+        // The percentage runs down and then back up. 6000 gives 100, 3000 gives 50, 0 gives 0, and
+        // -6000 gives 100 again.
+        return (int)(Math.Abs(globalEnabledSet / 6000f) * 100f);
+    }
+
+    public static void StopTracking() {
+        // This matches the value IsRunning tests against, so tracking reads as stopped at once.
+        globalEnabledSet = -6000;
+        IsTracking = false;
+        recenterRequested = false;
+    }
+
+    public static void RequestResync() {
+        // The flag is read and cleared on the next steady-state sample.
+        calibrationFlag = true;
+    }
+
+    public static void UpdateFrame(ref TrackingFrame packet, float magCalMultiplier, float pitchMultiplier, float yawMultiplier, float rollMultiplier) {
+        // If the clock went backwards, the code resyncs the timer and repeats the last pose
+        // instead of integrating a negative time gap.
+        if (timer_base > packet.absoluteTime) {
+            timer_base = packet.absoluteTime;
+            packet.rotationEuler = poscur;
+            return;
+        }
+
+        if (timer_right > packet.absoluteTimeRight) {
+            timer_right = packet.absoluteTimeRight;
+            packet.rotationEuler = poscur;
+            return;
+        }
+
+        // Stop updating the orientation if the gap between samples is too large
+        if (packet.absoluteTime - timer_base > 1050ul || packet.absoluteTimeRight - timer_right > 1050ul) {
+            timer_base = packet.absoluteTime;
+            timer_right = packet.absoluteTimeRight;
+            packet.rotationEuler = poscur;
+            return;
+        }
+
+        // Raw accelerometer counts are scaled by 1/1024, so a raw 1024 becomes 1.0.
+        packet.gravVector = new Vector3(
+            packet.leftAccelX * (1f / 1024f),
+            packet.leftAccelY * (1f / 1024f),
+            packet.leftAccelZ * (1f / 1024f)
+        );
+
+        // Raw gyro counts are scaled by a fixed factor, so a raw 1000 becomes about 1.064.
+        packet.rawGyroVecLeft = new Vector3(
+            packet.leftGyroX * 0.0010641273f,
+            packet.leftGyroY * 0.0010641273f,
+            packet.leftGyroZ * 0.0010641273f
+        );
+
+        packet.gravVectorRight = new Vector3(
+            packet.rightAccelX * (1f / 1024f),
+            packet.rightAccelY * (1f / 1024f),
+            packet.rightAccelZ * (1f / 1024f)
+        );
+
+        packet.rawGyroVecRight = new Vector3(
+            packet.rightGyroX * 0.0010641273f,
+            packet.rightGyroY * 0.0010641273f,
+            packet.rightGyroZ * 0.0010641273f
+        );
+
+        // Restart the calibration
+        if (recenterRequested) {
+            globalEnabledSet = 6000;
+            rotofs1 = Vector3.Zero;
+            rotofs2 = Vector3.Zero;
+            recenterRequested = false;
+            filter = new QuaternionFilter(Quaternion.Identity);
+            right_filter = new QuaternionFilter(Quaternion.Identity);
+        }
+
+        Quaternion filt_left = GenAverage(
+            packet.gravVector,
+            packet.rawGyroVecLeft,
+            timer_base,
+            packet.absoluteTime,
+            filter
+        );
+
+        // The right result is discarded here. The call still runs so the right filter and the
+        // shared counters advance.
+        GenAverage(
+            packet.gravVectorRight,
+            packet.rawGyroVecRight,
+            timer_right,
+            packet.absoluteTimeRight,
+            right_filter
+        );
+
+        filt_left = Quaternion.Normalize(filt_left);
+
+        // rotofs holds the previous frame's output. A multiplier of 0 skips this blend, and 1
+        // returns the previous output unchanged.
+        if (magCalMultiplier > 0f) {
+            filt_left = Quaternion.Slerp(filt_left, rotofs, magCalMultiplier);
+        }
+
+        // Degrees are converted to radians and the result is quartered, so a multiplier of 4 adds
+        // 1 degree.
+        filt_left = filt_left * Quaternion.CreateFromYawPitchRoll(yawMultiplier * 0.017453292f / 4f, pitchMultiplier * 0.017453292f / 4f, rollMultiplier * 0.017453292f / 4f);
+        // The output is stored for the next frame's blend.
+        rotofs.X = filt_left.X;
+        rotofs.Y = filt_left.Y;
+        rotofs.Z = filt_left.Z;
+        rotofs.W = filt_left.W;
+
+        packet.rotationEuler = SystemHelper.QuaternionToPitchYawRoll(filt_left);
+
+        // Drift our view (healing the pitch)
+        if (breakStrength != 0.0f) {
+            // The pitch offset accumulates every frame and is never decayed, except by SetDrift or
+            // Reset.
+            predictedPitchOffset += breakStrength / (float) (10ul * (packet.absoluteTime - timer_base));
+            packet.rotationEuler.X -= predictedPitchOffset;
+        }
+
+        // Update timers
+        timer_base = packet.absoluteTime;
+        timer_right = packet.absoluteTimeRight;
+        poscur = packet.rotationEuler;
+    }
+
+    public static void ProcessFrame(
+        ref TrackingFrame packet,
+        int mask,
+        float magCalMultiplier,
+        float pitchMultiplier,
+        float yawMultiplier,
+        float rollMultiplier
+    ) {
+        // Rewind time
+        if (timer_base > packet.absoluteTime) {
+            timer_base = packet.absoluteTime;
+            packet.rotationEuler = poscur;
+            return;
+        }
+
+        // Rewind time
+        if (timer_right > packet.absoluteTimeRight) {
+            timer_right = packet.absoluteTimeRight;
+            packet.rotationEuler = poscur;
+            return;
+        }
+
+        // Stop updating the orientation if the gap between samples is too large
+        if (packet.absoluteTime - timer_base > 1050ul || packet.absoluteTimeRight - timer_right > 1050ul) {
+            timer_base = packet.absoluteTime;
+            timer_right = packet.absoluteTimeRight;
+            packet.rotationEuler = poscur;
+            return;
+        }
+
+        // The timers were already checked above. compat = true blends the left and right sensors
+        // equally.
+        ProcessFrameInternal(ref packet, mask, magCalMultiplier, true, pitchMultiplier, yawMultiplier, rollMultiplier);
+        // This caches the pose that is repeated when a frame is rejected.
+        poscur = packet.rotationEuler;
+    }
+
+    private static void ProcessFrameInternal(
+        ref TrackingFrame packet,
+        int mask,
+        float magCalMultiplier,
+        bool compat,
+        float pitchMultiplier,
+        float yawMultiplier,
+        float rollMultiplier
+    ) {
+        packet.gravVector = new Vector3(
+            packet.leftAccelX * (1f / 1024f),
+            packet.leftAccelY * (1f / 1024f),
+            packet.leftAccelZ * (1f / 1024f)
+        );
+
+        packet.rawGyroVecLeft = new Vector3(
+            packet.leftGyroX * 0.0010641273f,
+            packet.leftGyroY * 0.0010641273f,
+            packet.leftGyroZ * 0.0010641273f
+        );
+
+        packet.gravVectorRight = new Vector3(
+            packet.rightAccelX * (1f / 1024f),
+            packet.rightAccelY * (1f / 1024f),
+            packet.rightAccelZ * (1f / 1024f)
+        );
+
+        packet.rawGyroVecRight = new Vector3(
+            packet.rightGyroX * 0.0010641273f,
+            packet.rightGyroY * 0.0010641273f,
+            packet.rightGyroZ * 0.0010641273f
+        );
+
+        packet.rotationEuler = ProcessSample(packet.gravVector, packet.rawGyroVecLeft, packet.gravVectorRight, packet.rawGyroVecRight, packet.absoluteTime, packet.absoluteTimeRight, mask, magCalMultiplier, compat, pitchMultiplier, yawMultiplier, rollMultiplier);
+    }
+
+    public static Vector3 ProcessSample(
+        Vector3 leftAccel,
+        Vector3 leftGyro,
+        Vector3 rightAccel,
+        Vector3 rightGyro,
+        ulong leftTime,
+        ulong rightTime,
+        int mask,
+        float magCalMultiplier,
+        bool compat,
+        float pitchMultiplier,
+        float yawMultiplier,
+        float rollMultiplier
+    ) {
+        Vector3 result = default(Vector3);
+
+        // Restart the calibration
+        if (recenterRequested) {
+            globalEnabledSet = 6000;
+            rotofs1 = Vector3.Zero;
+            rotofs2 = Vector3.Zero;
+            recenterRequested = false;
+            filter = new QuaternionFilter(Quaternion.Identity);
+            right_filter = new QuaternionFilter(Quaternion.Identity);
+        }
+
+        Quaternion filt_left = GenAverage(
+            leftAccel,
+            leftGyro,
+            timer_base,
+            leftTime,
+            filter
+        );
+
+        Quaternion filt_right = GenAverage(
+            rightAccel,
+            rightGyro,
+            timer_right,
+            rightTime,
+            right_filter
+        );
+
+        Quaternion fin_quat = filt_left;
+        // With compat set, the result lies halfway between the two sensor orientations.
+        if(compat)
+            fin_quat = Quaternion.Slerp(fin_quat, filt_right, 0.5f);
+        fin_quat = Quaternion.Normalize(fin_quat);
+
+        // A positive mask captures the current pose as the zero point. Mask 1 keeps only its
+        // pitch, and mask 2 keeps pitch, yaw and roll.
+        if(mask > 0) {
+            rotofs.X = fin_quat.X;
+            rotofs.Y = fin_quat.Y;
+            rotofs.Z = fin_quat.Z;
+            rotofs.W = fin_quat.W;
+            if(mask == 1) {
+                calRot = new Vector3(SystemHelper.QuaternionToPitchYawRoll(fin_quat).X, 0f, 0f);
+            }
+            if(mask == 2) {
+                calRot = SystemHelper.QuaternionToPitchYawRoll(fin_quat);
+            }
+            // calRot is subtracted from every later result. The added π shifts the pitch of the
+            // output by half a turn.
+            calRot.X += (float)(Math.PI);
+        }
+
+        if(magCalMultiplier > 0f) {
+            fin_quat = Quaternion.Slerp(fin_quat, rotofs, magCalMultiplier);
+        }
+
+        fin_quat = fin_quat * Quaternion.CreateFromYawPitchRoll(yawMultiplier * 0.017453292f / 4f, pitchMultiplier * 0.017453292f / 4f, rollMultiplier * 0.017453292f / 4f);
+        rotofs.X = fin_quat.X;
+        rotofs.Y = fin_quat.Y;
+        rotofs.Z = fin_quat.Z;
+        rotofs.W = fin_quat.W;
+        // The result is reported relative to the pose captured by the last positive mask.
+        result = SystemHelper.QuaternionToPitchYawRoll(fin_quat) - calRot;
+
+        // Drift our view (healing the pitch)
+        if (breakStrength != 0.0f) {
+            predictedPitchOffset += breakStrength / (float) (10ul * (leftTime - timer_base));
+            result.X -= predictedPitchOffset;
+        }
+
+        // Update timers
+        timer_base = leftTime;
+        timer_right = rightTime;
+
+        return result;
+    }
+
+    private static Quaternion GenAverage(Vector3 vec_accel, Vector3 vec_gyro, ulong prev_time, ulong curr_time, QuaternionFilter filter) {
+        // Warm-up before calibration
+        if (CalMagCounter-- > 0)
+            return Quaternion.Identity;
+
+        // First Set: sum the readings
+        if (globalEnabledSet > 0) {
+            prevSampleSpan = curr_time;
+            globalEnabledSet--;
+
+            rotofs1 += vec_accel;
+            rotofs2 += vec_gyro;
+            return Quaternion.Identity;
+        }
+
+        // Second set: average the readings into the bias
+        if (globalEnabledSet == 0) {
+            globalEnabledSet--;
+
+            // The divisor is the full 6000 count. Both sensors add into the same sums and share
+            // one counter, so this is their combined average with about 3000 samples each.
+            rotofs1 /= 6000.0f;
+            rotofs2 /= 6000.0f;
+
+            // The averaged accelerometer reading is gravity plus bias. Subtracting its unit-length
+            // direction leaves only the bias: an average of (0, 0, 1.02) gives a bias of (0, 0,
+            // 0.02).
+            imuDiffPos = Vector3.Normalize(rotofs1);
+            rotofs1 -= imuDiffPos;
+
+            prev_time = curr_time;
+
+            return Quaternion.Identity;
+        }
+
+        // Third Set
+        if (globalEnabledSet > -4500) {
+            globalEnabledSet--;
+
+            // Apply the offset to our current imu reading
+            vec_accel = Vector3.Normalize(vec_accel - rotofs1);
+            vec_gyro = vec_gyro - rotofs2;
+
+            // Get time delta
+            float delta = 0f;
+            if(prev_time > curr_time) {
+                // This branch handles a 24-bit timer rollover. If prev is 16777000 and curr is
+                // 100, the gap is 100 + 215 = 315 ticks, or 0.000315 s.
+                delta = (curr_time + (16777215ul - prev_time)) / 1000000f;
+            } else {
+                delta = (curr_time - prev_time) / 1000000f;
+            }
+
+            // The fourth argument to Integrate steps down through the phases: 1.5, then 1.0, then
+            // 0.5, then 0.1 after calibration.
+            filter.Integrate(vec_gyro.X, vec_gyro.Y, vec_gyro.Z, vec_accel.X, vec_accel.Y, vec_accel.Z, 1.5f, delta);
+            prev_time = curr_time;
+            return Quaternion.Identity;
+        }
+
+        // Fourth Set
+        if (globalEnabledSet > -6000) {
+            globalEnabledSet--;
+
+            // Apply the offset to our current imu reading
+            vec_accel = Vector3.Normalize(vec_accel - rotofs1);
+            vec_gyro = vec_gyro - rotofs2;
+
+            // Get time delta
+            float delta = 0f;
+            if(prev_time > curr_time) {
+                delta = (curr_time + (16777215ul - prev_time)) / 1000000f;
+            } else {
+                delta = (curr_time - prev_time) / 1000000f;
+            }
+
+            filter.Integrate(vec_gyro.X, vec_gyro.Y, vec_gyro.Z, vec_accel.X, vec_accel.Y, vec_accel.Z, 1.0f, delta);
+            prev_time = curr_time;
+            return Quaternion.Identity;
+        }
+
+        // Terminal Set
+        if (globalEnabledSet == -6000) {
+            globalEnabledSet--;
+
+            // Apply the offset to our current imu reading
+            vec_accel = Vector3.Normalize(vec_accel - rotofs1);
+            vec_gyro = vec_gyro - rotofs2;
+
+            // Get time delta
+            float delta = 0f;
+            if(prev_time > curr_time) {
+                delta = (curr_time + (16777215ul - prev_time)) / 1000000f;
+            } else {
+                delta = (curr_time - prev_time) / 1000000f;
+            }
+
+            filter.Integrate(vec_gyro.X, vec_gyro.Y, vec_gyro.Z, vec_accel.X, vec_accel.Y, vec_accel.Z, 0.5f, delta);
+            prev_time = curr_time;
+
+            // Set the reference offset to our current quat
+            predictiveOffsetSample = (Quaternion.Identity * Quaternion.Inverse(filter.rotation));
+
+            // Calibration is finished at this point. The counter drops to -6001, so later samples
+            // take the steady-state path below.
+            IsTracking = false;
+
+            return Quaternion.Identity;
+        }
+
+        // This branch pauses once for 200 ms and then clears the flag.
+        if(calibrated) {
+            Thread.Sleep(200);
+            calibrated = false; // immediately set to false so it doesn't repeatedly wait
+            return Quaternion.Identity;
+        }
+
+        // Else
+        vec_accel = Vector3.Normalize(vec_accel - rotofs1); // fix offset bias and normalize accel vector
+        vec_gyro = vec_gyro - rotofs2; // fix offset bias
+
+        float _delta = 0f;
+        if(prev_time > curr_time) {
+            _delta = (curr_time + (16777215ul - prev_time)) / 1000000f;
+        } else {
+            _delta = (curr_time - prev_time) / 1000000f;
+        }
+
+        filter.Integrate(vec_gyro.X, vec_gyro.Y, vec_gyro.Z, vec_accel.X, vec_accel.Y, vec_accel.Z, 0.1f, _delta);
+
+        prev_time = curr_time;
+
+        // A resync recaptures the reference, so the current pose becomes the identity again.
+        if(calibrationFlag) {
+            predictiveOffsetSample = (Quaternion.Identity * Quaternion.Inverse(filter.rotation));
+            calibrationFlag = false;
+        }
+
+        Quaternion _predictivePOffset = Quaternion.Inverse(predictiveOffsetSample * filter.rotation);
+        return _predictivePOffset;
+    }
+}
+
+public sealed class DisplayNative {
+    // Used to apply a display mode
+	[DllImport("user32.dll", EntryPoint = "ChangeDisplaySettingsEx")]
+	public static extern DisplayChangeResult ChangeDisplaySettingsEx(string lpDeviceName, ref DeviceConfig lpDevMode, IntPtr hwnd, DisplayChangeFlags dwflags, IntPtr lParam);
+    
+    // Overload used to apply the registry settings
+    [DllImport("user32.dll", EntryPoint = "ChangeDisplaySettingsEx")]
+	public static extern DisplayChangeResult ChangeDisplaySettingsEx(string lpszDeviceName, IntPtr lpDevMode, IntPtr hwnd, DisplayChangeFlags dwflags, IntPtr lParam);
+
+	[DllImport("user32.dll", EntryPoint = "EnumDisplayDevices")]
+	public static extern bool EnumDisplayDevices(string lpDevice, uint iDevNum, ref DisplayDevice lpDisplayDevice, uint dwFlags);
+
+    // Used to get the display mode at an index
+	[DllImport("user32.dll", EntryPoint = "EnumDisplaySettings")]
+	public static extern bool EnumDisplaySettings(string deviceName, int modeNum, ref DeviceConfig devMode);
+
+    public DisplayNative() {
+    }
+}

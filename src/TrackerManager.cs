@@ -1,0 +1,451 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using static ControllerBase;
+using Type = ControllerBase.Type;
+
+/// <summary>
+/// Singleton that owns the head, left and right controllers and forwards their state to the tracker
+/// device. Initialize must run before StartUpdates or UpdateTrackers, since the update path reads
+/// settings and trackerDevice without null checks.
+/// </summary>
+public sealed class TrackerManager
+{
+    public TrackerManager()
+    {
+
+    }
+
+    private static TrackerManager instance = new TrackerManager();
+
+    public static TrackerManager GetInstance()
+    {
+        return instance;
+    }
+
+    private MainForm.TrackerSettings settings;
+    private TrackerDevice trackerDevice;
+    private ControllerBase headController;
+    private ControllerBase leftController;
+    private ControllerBase rightController;
+    private bool running;
+    private bool calibrationToggle = true;
+    private Pose lastHeadPose; //last head position;
+    /// <summary>
+    /// Builds the choices for one side. The first entry is always a NONE descriptor with a null
+    /// address, which Initialize treats as "no tracker". Bluetooth, mouse and gamepad devices are
+    /// offered only for hands; FreePIE entries are added only when FreePieController.aqq() returns
+    /// true; NOLO entries are always added.
+    /// </summary>
+    public static List<Descriptor> BuildDescriptors(Side side)
+    {
+        var deviceList = new List<Descriptor>();
+        deviceList.Add(new Descriptor(Type.NONE, Side.NONE, StringTable.ht(-1425725347), null));
+
+        foreach (var device in BluetoothPeripheral.DiscoverDevices())
+        {
+            switch (side)
+            {
+                case Side.RIGHT_HAND:
+                case Side.LEFT_HAND:
+                    deviceList.Add(new Descriptor(Type.GARVADEX_HAND, side, device.name, device.address));
+                    break;
+            }
+        }
+
+        foreach (var device in RawInputMouseDevice.EnumerateDevices())
+        {
+            switch (side)
+            {
+                case Side.RIGHT_HAND:
+                case Side.LEFT_HAND:
+                    deviceList.Add(new Descriptor(Type.MOUSE, side, device.name, device.address));
+                    break;
+            }
+        }
+
+        foreach (var device in XInputDevice.ListDevices())
+        {
+            switch (side)
+            {
+                case Side.RIGHT_HAND:
+                case Side.LEFT_HAND:
+                    deviceList.Add(new Descriptor(Type.GAMEPAD, side, device.name, device.address));
+                    break;
+            }
+        }
+        if (FreePieController.aqq())
+        {
+            switch (side)
+            {
+                case Side.HEAD:
+                    deviceList.Add(new Descriptor(Type.FREEPIE, side, StringTable.ht(-1425725200), FreePieController.ADDRESS.FP_HEAD_ROT.ToString()));
+                    deviceList.Add(new Descriptor(Type.FREEPIE, side, StringTable.ht(-1425725204), FreePieController.ADDRESS.FP_HEAD_POS.ToString()));
+                    deviceList.Add(new Descriptor(Type.FREEPIE, side, StringTable.ht(-1425725224), FreePieController.ADDRESS.FP_HEAD_ROT_POS.ToString()));
+                    deviceList.Add(new Descriptor(Type.FREEPIE, side, StringTable.ht(-1425725259), FreePieController.ADDRESS.FP_HEAD_FP_BRIDGE_POS.ToString()));
+                    break;
+                case Side.LEFT_HAND:
+                    deviceList.Add(new Descriptor(Type.FREEPIE, side, StringTable.ht(-1425725270), FreePieController.ADDRESS.FP_LEFT.ToString()));
+                    break;
+                case Side.RIGHT_HAND:
+                    deviceList.Add(new Descriptor(Type.FREEPIE, side, StringTable.ht(-1425725281), FreePieController.ADDRESS.FP_RIGHT.ToString()));
+                    break;
+            }
+        }
+        
+        switch (side)
+        {
+            case Side.HEAD:
+                deviceList.Add(new Descriptor(Type.NOLO, side, StringTable.ht(-1425725200), NoloTracker.ADDRESS.NOLO_HEAD_ROT.ToString()));
+                deviceList.Add(new Descriptor(Type.NOLO, side, StringTable.ht(-1425725204), NoloTracker.ADDRESS.NOLO_HEAD_POS.ToString()));
+                deviceList.Add(new Descriptor(Type.NOLO, side, StringTable.ht(-1425725224), NoloTracker.ADDRESS.NOLO_HEAD_ROT_POS.ToString()));
+                break;
+            case Side.LEFT_HAND:
+                deviceList.Add(new Descriptor(Type.NOLO, side, StringTable.ht(-1425725270), NoloTracker.ADDRESS.NOLO_LEFT.ToString()));
+                break;
+            case Side.RIGHT_HAND:
+                deviceList.Add(new Descriptor(Type.NOLO, side, StringTable.ht(-1425725281), NoloTracker.ADDRESS.NOLO_RIGHT.ToString()));
+                break;
+        }
+
+        return deviceList;
+    }
+
+    /// <summary>
+    /// Copies the head controller's reading into the caller's structs and returns its status, or
+    /// zero when there is no head controller. Rotation and position are taken only for the matching
+    /// status values, so a POS-only tracker leaves the caller's rotation fields untouched.
+    /// </summary>
+    public ControllerStatus UpdatePose(ref Pose pose, ref MotionState motion, ref bool hasMotion)
+    {
+        ControllerStatus type = 0;
+        if (headController != null)
+        {
+            ControllerState state = headController.GetState();
+            type = headController.GetStatus();
+            if (type == ControllerStatus.ROT || type == ControllerStatus.ROT_POS)
+            {
+                // When IsActive is set the rotation goes to the motion struct and hasMotion
+                // becomes true. Otherwise the angles are written directly into the pose. hasMotion
+                // is never reset to false here.
+                if (state.IsActive)
+                {
+                    hasMotion = state.IsActive;
+                    motion.amr = -state.Pitch;
+                    motion.ams = -state.btn;
+                    motion.amt = state.Yaw;
+                    motion.amq = state.Scale;
+                }
+                else
+                {
+                    pose.kz = state.X;
+                    pose.la = state.Y;
+                    pose.lb = state.Z;
+                }
+            }
+            // Pose and motion Z are negated together, so both outputs share the same axis
+            // convention.
+            if (type == ControllerStatus.POS || type == ControllerStatus.ROT_POS)
+            {
+                pose.lc = state.VelocityX;
+                pose.ld = state.VelocityY;
+                pose.le = -state.VelocityZ;
+                motion.amu = state.VelocityX;
+                motion.amv = state.VelocityY;
+                motion.amw = -state.VelocityZ;
+            }
+        }
+        // The head pose is cached even without a head controller, because UpdateFromPose adds
+        // these values to the hand positions.
+        lastHeadPose = pose;
+        return type;
+    }
+
+    /// <summary>
+    /// Returns true when at least one head or hand controller was created. Each controller is
+    /// connected to its descriptor address before any device channel is configured for it.
+    /// </summary>
+    public bool Initialize(MainForm.TrackerSettings settings, TrackerDevice device, Descriptor head, Descriptor left, Descriptor right)
+    {
+        bool flag = false;
+
+        this.settings = settings;
+        trackerDevice = device;
+
+        if (head != null && head.address != null)
+        {
+            headController = head.getControllerInstance();
+            headController.__n8484dce82623109ff573caee(head.address);
+            flag = true;
+
+            if (head.type == Type.NOLO)
+            {
+                device.uf(0.0001f);
+            }
+        }
+        // Choosing the same device for both hands keeps it only on the right. UpdateTrackers later
+        // mirrors the right state, or its Next, onto the left channel.
+        if (right != null && left != null && right.address == left.address)
+        {
+            left = null;
+        }
+        if (right != null && right.address != null)
+        {
+            rightController = right.getControllerInstance();
+            rightController.__n8484dce82623109ff573caee(right.address);
+        }
+        if (left != null && left.address != null)
+        {
+            leftController = left.getControllerInstance();
+            leftController.__n8484dce82623109ff573caee(left.address);
+        }
+        // Each hand channel is configured only after its controller exists, so a side with no
+        // tracker gets no hand status flag or channel mapping.
+        if (rightController != null)
+        {
+            device.tw(StatusFlags.RIGHT_HAND, true);
+            device.un(Channel.RIGHT, 1, ChannelCode.TRIGGER);
+            device.un(Channel.RIGHT, 0, ChannelCode.TRACKPAD);
+            device.um(Channel.RIGHT, 12884902143u);
+            flag = true;
+        }
+        if (leftController != null)
+        {
+            device.tw(StatusFlags.LEFT_HAND, true);
+            device.un(Channel.LEFT, 1, ChannelCode.TRIGGER);
+            device.un(Channel.LEFT, 0, ChannelCode.TRACKPAD);
+            device.um(Channel.LEFT, 12884902143u);
+            flag = true;
+        }
+        return flag;
+    }
+
+    private void UpdateController(Channel channel, ControllerState state)
+    {
+        if (state.IsActive)
+        {
+            UpdateFromMotion(channel, state);
+            return;
+        }
+        UpdateFromPose(channel, state);
+    }
+
+    private void UpdateFromMotion(Channel channel, ControllerState state)
+    {
+        MotionState v = default;
+        v.amr = -state.Pitch;
+        v.ams = -state.btn;
+        v.amt = state.Yaw;
+        v.amq = state.Scale;
+        v.amu = state.VelocityX;
+        v.amv = state.VelocityY;
+        v.amw = -state.VelocityZ;
+        trackerDevice.up(channel, v, ref state.Confidence);
+        state.Confidence = 0f;
+        trackerDevice.us(channel, 0, state.IsButtonPressed(0), false);
+        trackerDevice.us(channel, 1, state.IsButtonPressed(1), false);
+        trackerDevice.us(channel, 2, state.IsButtonPressed(2), false);
+        trackerDevice.us(channel, 15, state.IsButtonPressed(3), false);
+        trackerDevice.ut(channel, 0, state.GetTrigger(), state.GetGrip(), false);
+        trackerDevice.us(channel, 16, state.IsButtonPressed(4), false);
+        trackerDevice.ut(channel, 1, state.GetAxis(), 0f, true);
+    }
+
+    /// <summary>
+    /// Positions the hand relative to the cached head pose. The offset settings divided by 100 are
+    /// centimetre-style values. For example, bly = 20 gives a sideways offset of 0.2, negated to
+    /// -0.2 on the left channel.
+    /// </summary>
+    private void UpdateFromPose(Channel channel, ControllerState state)
+    {
+        Pose v = default;
+        v.kz = state.X;
+        if (settings.bmg)
+        {
+            v.kz += lastHeadPose.kz;
+        }
+        v.la = state.Y + settings.bmb;
+        v.lb = state.Z + settings.bmc;
+        float num = settings.bly / 100f;
+        if (channel == Channel.LEFT)
+        {
+            num = 0f - num;
+        }
+
+        // With bmf set, the offsets are rotated by the head's kz angle, so they follow the
+        // direction the head faces. A tracked hand also rotates its own X/Z position. An untracked
+        // hand rotates only the fixed offsets and adds its position unrotated.
+        if (settings.bmf)
+        {
+            if (state.IsTracked)
+            {
+                v.lc = lastHeadPose.lc + (state.VelocityX + num) * (float)Math.Cos((double)lastHeadPose.kz * Math.PI / 180.0) - (state.VelocityZ + settings.bma / 100f) * (float)Math.Sin((double)lastHeadPose.kz * Math.PI / 180.0);
+                v.ld = lastHeadPose.ld + settings.blz / 100f - (state.VelocityZ + settings.bma / 100f) * (float)Math.Sin((double)lastHeadPose.la * Math.PI / 180.0);
+                v.le = lastHeadPose.le + (state.VelocityZ + settings.bma / 100f) * (float)Math.Cos((double)lastHeadPose.kz * Math.PI / 180.0) + (state.VelocityX + num) * (float)Math.Sin((double)lastHeadPose.kz * Math.PI / 180.0);
+            }
+            else
+            {
+                v.lc = state.VelocityX + lastHeadPose.lc + num * (float)Math.Cos((double)lastHeadPose.kz * Math.PI / 180.0) - settings.bma / 100f * (float)Math.Sin((double)lastHeadPose.kz * Math.PI / 180.0);
+                v.ld = state.VelocityY + lastHeadPose.ld + settings.blz / 100f;
+                v.le = state.VelocityZ + lastHeadPose.le + settings.bma / 100f * (float)Math.Cos((double)lastHeadPose.kz * Math.PI / 180.0) + num * (float)Math.Sin((double)lastHeadPose.kz * Math.PI / 180.0);
+            }
+        }
+        else
+        {
+            v.lc = state.VelocityX + lastHeadPose.lc + num;
+            v.ld = state.VelocityY + lastHeadPose.ld + settings.blz / 100f;
+            v.le = state.VelocityZ + lastHeadPose.le + settings.bma / 100f;
+        }
+
+        // Pushes the hand along its own pitch by bmd. The angle is capped at 85 degrees, so for
+        // example with state.Y = 90 and bmd = 0.1 the lift is about 0.0996 and the forward shift
+        // is about -0.0087.
+        v.ld += (float)((double)settings.bmd * Math.Sin(Math.Min(85f, state.Y) * Math.PI / 180.0));
+        v.le += (float)((double)settings.bmd * (-Math.Cos(Math.Min(85f, state.Y) * Math.PI / 180.0)));
+
+        trackerDevice.uo(channel, v);
+
+        trackerDevice.us(channel, 0, state.IsButtonPressed(0), false);
+        trackerDevice.us(channel, 1, state.IsButtonPressed(1), false);
+        trackerDevice.us(channel, 2, state.IsButtonPressed(2), false);
+        trackerDevice.us(channel, 15, state.IsButtonPressed(3), false);
+        trackerDevice.ut(channel, 0, state.GetTrigger(), state.GetGrip(), false);
+        trackerDevice.us(channel, 16, state.IsButtonPressed(4), false);
+        trackerDevice.ut(channel, 1, state.GetAxis(), 0f, true);
+    }
+
+    /// <summary>
+    /// Sets running before the loop thread starts, because the loop exits as soon as running is
+    /// false. The loop polls roughly every 8 ms until Stop clears the flag. Passing false leaves
+    /// the polling to the caller.
+    /// </summary>
+    public void StartUpdates(bool startThread)
+    {
+        if (headController != null)
+        {
+            headController.Disconnect();
+        }
+        if (leftController != null)
+        {
+            leftController.Disconnect();
+        }
+        if (rightController != null)
+        {
+            rightController.Disconnect();
+        }
+        running = true;
+        if (startThread)
+        {
+            new Thread((ThreadStart)delegate
+            {
+                while (running)
+                {
+                    UpdateTrackers();
+                    Thread.Sleep(8);
+                }
+            }).Start();
+        }
+    }
+
+    /// <summary>
+    /// Clears running first so the poll loop ends, then releases each controller and drops its
+    /// reference. UpdateTrackers may still be running once more on the poll thread while these
+    /// fields are being cleared.
+    /// </summary>
+    public void Stop()
+    {
+        running = false;
+        if (headController != null)
+        {
+            headController.Update();
+            headController = null;
+        }
+        if (leftController != null)
+        {
+            leftController.Update();
+            leftController = null;
+        }
+        if (rightController != null)
+        {
+            rightController.Update();
+            rightController = null;
+        }
+    }
+
+    /// <summary>
+    /// When only one hand has state, its Next state fills the other hand. When there is no Next,
+    /// both channels receive the same state object.
+    /// </summary>
+    public void UpdateTrackers()
+    {
+        ControllerState val = null;
+        ControllerState val2 = null;
+        if (leftController != null)
+        {
+            val = leftController.GetState();
+        }
+        if (rightController != null)
+        {
+            val2 = rightController.GetState();
+        }
+        // The Next fallback is checked before the plain copy below, so a linked second state wins
+        // over duplicating the same one.
+        if (val == null && val2 != null && val2.Next != null)
+        {
+            val = val2.Next;
+        }
+        if (val2 == null && val != null && val.Next != null)
+        {
+            val2 = val.Next;
+        }
+        if (val == null)
+        {
+            val = val2;
+        }
+        else if (val2 == null)
+        {
+            val2 = val;
+        }
+        if (val != null)
+        {
+            UpdateController(Channel.LEFT, val);
+        }
+        if (val2 != null)
+        {
+            UpdateController(Channel.RIGHT, val2);
+        }
+    }
+
+    /// <summary>
+    /// Returns true when at least one hand controller is a raw-input mouse that received this
+    /// input.
+    /// </summary>
+    internal bool ForwardRawMouse(IntPtr device, dje_zJLYG2P3X5V2BYQ9ER8QQ4_ejd.RAWMOUSE mouse, bool flag)
+    {
+        bool result = false;
+        if (leftController != null && leftController is RawInputMouseDevice)
+        {
+            ((RawInputMouseDevice)leftController).ProcessMouseInput(device, mouse, flag);
+            result = true;
+        }
+        if (rightController != null && rightController is RawInputMouseDevice)
+        {
+            ((RawInputMouseDevice)rightController).ProcessMouseInput(device, mouse, flag);
+            result = true;
+        }
+        return result;
+    }
+    internal bool HasMouseTracker()
+    {
+        return (leftController != null && leftController is RawInputMouseDevice) || (rightController != null && rightController is RawInputMouseDevice);
+    }
+    /// <summary>
+    /// Each call passes the current value and then flips it, so successive calls alternate true,
+    /// false, true.
+    /// </summary>
+    internal void ToggleCalibration()
+    {
+        ax.ls(calibrationToggle);
+        calibrationToggle = !calibrationToggle;
+    }
+}

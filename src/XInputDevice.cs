@@ -1,0 +1,119 @@
+using SharpDX.XInput;
+using SharpDX.DirectInput;
+using System.Collections.Generic;
+using System;
+
+
+internal sealed class XInputDevice : ControllerBase
+{
+
+    Controller _inputController;
+    DirectInput _directInput = new DirectInput();
+    ControllerBase.ControllerState output = new ControllerBase.ControllerState();
+
+    public XInputDevice()
+    {
+
+    }
+    public static List<ControllerBase.Descriptor> ListDevices()
+    {
+        List<ControllerBase.Descriptor> list = new List<Descriptor>();
+        // Only the first XInput slot is checked, so at most one device is listed.
+        Controller controller0 = new Controller(UserIndex.One);
+
+        if (controller0.IsConnected)
+        {
+            ControllerBase.Descriptor newDesc = new Descriptor();
+            newDesc.name = "" + controller0.UserIndex;
+            newDesc.address = controller0.UserIndex.ToString();
+            list.Add(newDesc);
+        }
+        return list;
+    }
+
+    public override ControllerBase.ControllerStatus GetStatus()
+    {
+        return ControllerBase.ControllerStatus.Controller;
+    }
+
+    public override void __n8484dce82623109ff573caee(string address)
+    {
+
+        _inputController = new Controller(UserIndex.One);
+
+
+        output.Next = new ControllerBase.ControllerState();
+        output.IsTracked = true;
+        output.Next.IsTracked = true;
+    }
+
+    public override void Disconnect()
+    {
+
+    }
+
+    public override ControllerBase.ControllerState GetState()
+    {
+
+        var input = _inputController.GetState().Gamepad;
+        output.Axis = (input.LeftTrigger / 255.0f);
+
+        // Equality checks match only when that button is pressed alone; holding the stick button
+        // switches it from setting X/Y to setting trigger and grip.
+        if (input.Buttons != SharpDX.XInput.GamepadButtonFlags.LeftThumb)
+        {
+            // Full stick deflection of 32767 gives about 89.997 degrees.
+            output.X = (input.LeftThumbX / (32768.0f)) * 90;
+            output.Y = (input.LeftThumbY / (32768.0f)) * 90;
+        }
+        else
+        {
+            output.Trigger = input.LeftThumbX / (32768.0f);
+            output.Grip = input.LeftThumbY / (32768.0f);
+        }
+
+        // Button bits are 1, 2, 4 and 8, plus 32 while the trigger is above zero; each combines
+        // only for single-button presses.
+        output.Buttons = (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.Back) ? 1 : 0);
+        output.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.X) ? 2 : 0);
+        output.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.LeftShoulder) ? 4 : 0);
+        output.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.LeftThumb) ? 8 : 0);
+        if (output.Axis > 0) output.Buttons += (byte)32;
+
+        output.Next.Axis = (input.RightTrigger / 255.0f);
+        if (input.Buttons != SharpDX.XInput.GamepadButtonFlags.RightThumb)
+        {
+            output.Next.X = (input.RightThumbX / (32768.0f)) * 90;
+            output.Next.Y = (input.RightThumbY / (32768.0f)) * 90;
+        }
+        else
+        {
+            output.Next.Trigger = input.RightThumbX / (32768.0f);
+            output.Next.Grip = input.RightThumbY / (32768.0f);
+        }
+        output.Next.Buttons = (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.Start) ? 1 : 0);
+        output.Next.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.B) ? 2 : 0);
+        output.Next.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.RightShoulder) ? 4 : 0);
+        output.Next.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.RightThumb) ? 8 : 0);
+        if (output.Next.Axis > 0) output.Next.Buttons += (byte)32;
+
+        // Each D-pad poll nudges velocity by 0.02. X is limited to -0.6..0.6, and Z to -0.6..0, so
+        // moving backward only brings it back toward zero.
+        output.VelocityX= Math.Max(-0.6f, output.VelocityX + ((input.Buttons == SharpDX.XInput.GamepadButtonFlags.DPadLeft) ? -0.02f : 0));
+        output.VelocityX = Math.Min(0.6f, output.VelocityX + ((input.Buttons == SharpDX.XInput.GamepadButtonFlags.DPadRight) ? 0.02f : 0));
+
+        output.VelocityZ = Math.Max(-0.6f, output.VelocityZ + ((input.Buttons == SharpDX.XInput.GamepadButtonFlags.DPadUp) ? -0.02f : 0));
+        output.VelocityZ = Math.Min(0.0f, output.VelocityZ + ((input.Buttons == SharpDX.XInput.GamepadButtonFlags.DPadDown) ? 0.02f : 0));
+        
+        // Both controllers share one velocity so they move together.
+        output.Next.VelocityX = output.VelocityX;
+        output.Next.VelocityZ = output.VelocityZ;
+
+        return output;
+    }
+
+    public override void Update()
+    {
+
+    }
+}
