@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HidApiAdapter;
 
 /// <summary>
 /// Base for a Bluetooth device that is connected on its own thread and delivers fixed 67-byte

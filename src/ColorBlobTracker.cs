@@ -246,7 +246,9 @@ public sealed class ColorBlobTracker
         blobSettings.MaxArea = 100000;
         blobSettings.FilterByInertia = true;
         blobSettings.MinInertiaRatio = 0.01f;
-        blobSettings.MaxInertiaRatio = 1f;
+        // OpenCV's upper bounds are exclusive, so the maxima are left open (its defaults); a bound
+        // of 1 would drop every round or convex blob.
+        blobSettings.MaxInertiaRatio = float.MaxValue;
         blobSettings.FilterByColor = false;
         blobSettings.blobColor = 255;
         blobSettings.FilterByCircularity = false;
@@ -254,7 +256,7 @@ public sealed class ColorBlobTracker
         blobSettings.MaxCircularity = 1;
         blobSettings.FilterByConvexity = true;
         blobSettings.MinConvexity = 0.3f;
-        blobSettings.MaxConvexity = 1;
+        blobSettings.MaxConvexity = float.MaxValue;
         blobSettings.MinDistBetweenBlobs = 1;
 
         Point lastPoint = Point.Empty;

@@ -7,7 +7,7 @@ public abstract partial class ControllerBase
 	{
 	}
 
-	public abstract void Connect(string address);
+	public abstract void Initialize(string address);
 
 	public abstract void Disconnect();
 
@@ -16,6 +16,14 @@ public abstract partial class ControllerBase
 	public abstract void Update();
 
 	public abstract ControllerStatus GetStatus();
+
+	public enum ControllerStatus
+	{
+		Lost,
+		Rotation,
+		Position,
+		RotationPosition
+	}
 
 	/// <summary>
 	/// A state can chain a secondary state through Next. Accessors take primary=false to read Next

@@ -12,34 +12,34 @@ public sealed class DisplayIsolator
     /// </summary>
     public static void IsolateDisplay(uint displayIndex)
     {
-        DisplayDevice device = new DisplayDevice();
+        DisplayManager.DisplayDevice device = new DisplayManager.DisplayDevice();
         device.Size = Marshal.SizeOf(device);
         DisplayNative.EnumDisplayDevices(null, displayIndex, ref device, 0);
-        DeviceConfig config = new DeviceConfig();
+        DisplayRefreshRates.DisplayDeviceMode config = new DisplayRefreshRates.DisplayDeviceMode();
         // Mode -1 reads the current settings, including the desktop position.
         DisplayNative.EnumDisplaySettings(device.DeviceName, -1, ref config);
-        int offsetX = config.Union.PositionX;
-        int offsetY = config.Union.PositionY;
-        config.Union.PositionX = 0;
-        config.Union.PositionY = 0;
+        int offsetX = config.unionFields.X;
+        int offsetY = config.unionFields.Y;
+        config.unionFields.X = 0;
+        config.unionFields.Y = 0;
         // NoReset stages the change in the registry without applying it, so all displays can be
         // repositioned before one combined apply.
-        DisplayNative.ChangeDisplaySettingsEx(device.DeviceName, ref config, IntPtr.Zero, DisplayChangeFlags.UpdateRegistry | DisplayChangeFlags.SetPrimary | DisplayChangeFlags.NoReset, IntPtr.Zero);
+        DisplayNative.ChangeDisplaySettingsEx(device.DeviceName, ref config, IntPtr.Zero, DisplayManager.DisplayChangeFlags.UpdateRegistry | DisplayManager.DisplayChangeFlags.SetPrimary | DisplayManager.DisplayChangeFlags.NoReset, IntPtr.Zero);
 
-        device = new DisplayDevice();
+        device = new DisplayManager.DisplayDevice();
         device.Size = Marshal.SizeOf(device);
         for (uint id = 0; DisplayNative.EnumDisplayDevices(null, id, ref device, 0); id++)
         {
-            if ((device.StateFlags & DeviceState.AttachedToDesktop) == DeviceState.AttachedToDesktop && id != displayIndex)
+            if ((device.StateFlags & DisplayManager.DisplayDeviceStateFlags.AttachedToDesktop) == DisplayManager.DisplayDeviceStateFlags.AttachedToDesktop && id != displayIndex)
             {
                 device.Size = Marshal.SizeOf(device);
-                DeviceConfig other = new DeviceConfig();
+                DisplayRefreshRates.DisplayDeviceMode other = new DisplayRefreshRates.DisplayDeviceMode();
                 DisplayNative.EnumDisplaySettings(device.DeviceName, -1, ref other);
                 // Example: if the chosen display was at (1920,0), a display at (0,0) moves to
                 // (-1920,0).
-                other.Union.PositionX -= offsetX;
-                other.Union.PositionY -= offsetY;
-                DisplayNative.ChangeDisplaySettingsEx(device.DeviceName, ref other, IntPtr.Zero, DisplayChangeFlags.UpdateRegistry | DisplayChangeFlags.NoReset, IntPtr.Zero);
+                other.unionFields.X -= offsetX;
+                other.unionFields.Y -= offsetY;
+                DisplayNative.ChangeDisplaySettingsEx(device.DeviceName, ref other, IntPtr.Zero, DisplayManager.DisplayChangeFlags.UpdateRegistry | DisplayManager.DisplayChangeFlags.NoReset, IntPtr.Zero);
             }
             // The size must be reset because each EnumDisplayDevices call overwrites the struct.
             device.Size = Marshal.SizeOf(device);

@@ -15,7 +15,7 @@ public sealed partial class DisplayManager
         string lpszDeviceName,
         ref DeviceMode lpDevMode,
         IntPtr hwnd,
-        ChangeDisplaySettingsFlags dwflags,
+        DisplayChangeFlags dwflags,
         IntPtr lParam);
 
     /// <summary>
@@ -112,6 +112,25 @@ public sealed partial class DisplayManager
         BadDualView = -6
     }
 
+    [Flags()]
+    public enum DisplayChangeFlags : uint
+    {
+        UpdateRegistry = 0x1,
+        SetPrimary = 0x10,
+        Reset = 0x40000000,
+        NoReset = 0x10000000
+    }
+
+    [Flags()]
+    public enum PrinterFieldSet : int
+    {
+        Position = 0x20,
+        BitsPerPel = 0x40000,
+        PelsWidth = 0x80000,
+        PelsHeight = 0x100000,
+        DisplayFrequency = 0x400000
+    }
+
     public static void ListAttachedDisplays()
     {
         DisplayDevice d = new DisplayDevice();
@@ -164,7 +183,7 @@ public sealed partial class DisplayManager
         // Requests 90 Hz and persists it to the registry; the returned string holds the result
         // code, the old frequency and the requested one.
         devScr.DisplayFrequency = 90;
-        ChangeResult t = ChangeDisplaySettingsEx(d.DeviceName, ref devScr, IntPtr.Zero, ChangeDisplaySettingsFlags.CDS_UPDATEREGISTRY, IntPtr.Zero);
+        ChangeResult t = ChangeDisplaySettingsEx(d.DeviceName, ref devScr, IntPtr.Zero, DisplayChangeFlags.UpdateRegistry, IntPtr.Zero);
         return String.Concat(t, "  Width ", oldFrequency, " Height ", devScr.DisplayFrequency);
 
     }

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 
-internal sealed class DisplayRefreshRates
+public sealed class DisplayRefreshRates
 {
     /// <summary>
     /// The layout follows the Win32 DEVMODE structure; the order and sizes of the fields have to
@@ -24,7 +24,7 @@ internal sealed class DisplayRefreshRates
         [MarshalAs(UnmanagedType.U4)]
         public uint fields;
 
-        public DevModeUnion unionFields;
+        public DisplayManager.PointL unionFields;
         [MarshalAs(UnmanagedType.U4)]
         public uint paperSize;
         [MarshalAs(UnmanagedType.U4)]
@@ -75,7 +75,7 @@ internal sealed class DisplayRefreshRates
 
 
     [DllImport("user32.dll")]
-    private static extern bool EnumDisplayDevices(string lpDevice, uint iDevNum, ref DisplayDevice lpDisplayDevice, uint dwFlags);
+    private static extern bool EnumDisplayDevices(string lpDevice, uint iDevNum, ref DisplayManager.DisplayDevice lpDisplayDevice, uint dwFlags);
 
     [DllImport("user32.dll")]
     public static extern bool EnumDisplaySettings(string lpszDeviceName, int iModeNum, ref DisplayDeviceMode lpDevMode);

@@ -59,9 +59,9 @@ public sealed class HeadPoseTracker {
         this.recenterPending = false;
 
         // Radians to degrees, e.g. pi/2 becomes 90.
-        angles.X = (float)(lDataPacket.aue.afs.X * 180.0f / Math.PI);
-        angles.Z = (float)(lDataPacket.aue.afs.Z * 180.0f / Math.PI);
-        angles.Y = (float)(lDataPacket.aue.afs.Y * 180.0f / Math.PI);
+        angles.X = (float)(lDataPacket.aue.rotationEuler.X * 180.0f / Math.PI);
+        angles.Z = (float)(lDataPacket.aue.rotationEuler.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lDataPacket.aue.rotationEuler.Y * 180.0f / Math.PI);
 
         if (!this.IsSensorStale()) {
 
@@ -108,9 +108,9 @@ public sealed class HeadPoseTracker {
 
         HeadTracker.UpdateFrame(ref lDataPacket.aue, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
 
-        angles.X = (float)(lDataPacket.aue.afs.X * 180.0f / Math.PI);
-        angles.Z = (float)(lDataPacket.aue.afs.Z * 180.0f / Math.PI);
-        angles.Y = (float)(lDataPacket.aue.afs.Y * 180.0f / Math.PI);
+        angles.X = (float)(lDataPacket.aue.rotationEuler.X * 180.0f / Math.PI);
+        angles.Z = (float)(lDataPacket.aue.rotationEuler.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lDataPacket.aue.rotationEuler.Y * 180.0f / Math.PI);
 
 
         // Apply Smoothing Filter

@@ -12,26 +12,26 @@ public sealed partial class MainForm : Form
         sensitivity = (int)global::BelnoTro.Properties.Settings.Default.sensitivity;
         ipd = global::BelnoTro.Properties.Settings.Default.ipd;
         // A negative stored IPD is treated as unset and replaced by 0.63, which matches the scale
-        // of ipdScrollBar.Value / 100 used when the slider moves.
+        // of ipdTrackBar.Value / 100 used when the slider moves.
         if (ipd < 0f) ipd = 0.63f;
-        global::BelnoTro.ui.ComboBoxManager.SensorMode.setSelection(sensorModeCombo, global::BelnoTro.Properties.Settings.Default.sensorMode);
-        global::BelnoTro.ui.ComboBoxManager.SBSMode.setSelection(sbsModeCombo, global::BelnoTro.Properties.Settings.Default.sbsMode);
+        global::BelnoTro.ui.ComboBoxManager.SensorMode.setSelection(captureCombo, global::BelnoTro.Properties.Settings.Default.sensorMode);
+        global::BelnoTro.ui.ComboBoxManager.SBSMode.setSelection(videoModeCombo, global::BelnoTro.Properties.Settings.Default.sbsMode);
         global::BelnoTro.ui.ComboBoxManager.VRMode.setSelection(vrModeCombo, global::BelnoTro.Properties.Settings.Default.psvrMode);
         resetKey = global::BelnoTro.Properties.Settings.Default.resetKey;
         mouseLockToggleKey = global::BelnoTro.Properties.Settings.Default.mouseLockToggleKey;
-        checkUpdateCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.checkUpdate;
-        global::BelnoTro.ui.ComboBoxManager.ScreenSelect.setSelection(screenSelectCombo, global::BelnoTro.Properties.Settings.Default.display);
+        checkUpdatesCheck.Checked = global::BelnoTro.Properties.Settings.Default.checkUpdate;
+        global::BelnoTro.ui.ComboBoxManager.ScreenSelect.setSelection(screenCombo, global::BelnoTro.Properties.Settings.Default.display);
         lensParamsTextBox.Text = global::BelnoTro.Properties.Settings.Default.lensParams;
         freepieMappingTextBox.Text = global::BelnoTro.Properties.Settings.Default.freepieMapping;
-        freepieIOCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.freepieIO;
-        positionTrackingCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.positionTracking;
-        invertXPositionCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.invertXPositionTracker;
+        freepieCheck.Checked = global::BelnoTro.Properties.Settings.Default.freepieIO;
+        enableTrackingCheck.Checked = global::BelnoTro.Properties.Settings.Default.positionTracking;
+        trackingOptionCheck.Checked = global::BelnoTro.Properties.Settings.Default.invertXPositionTracker;
         if (!string.IsNullOrWhiteSpace(global::BelnoTro.Properties.Settings.Default.webcamName))
         {
             // The saved webcam name is added as an item by itself so it can be shown selected
             // before any device enumeration fills the list.
-            webcamCombo.Items.Add(global::BelnoTro.Properties.Settings.Default.webcamName);
-            webcamCombo.SelectedItem = global::BelnoTro.Properties.Settings.Default.webcamName;
+            cameraCombo.Items.Add(global::BelnoTro.Properties.Settings.Default.webcamName);
+            cameraCombo.SelectedItem = global::BelnoTro.Properties.Settings.Default.webcamName;
         }
         // TrackBar.Value throws ArgumentOutOfRangeException if a stored value lies outside the
         // control's Minimum..Maximum, which stops loading every later setting.
@@ -39,15 +39,15 @@ public sealed partial class MainForm : Form
         sbsHeightTrackBar.Value = global::BelnoTro.Properties.Settings.Default.sbsHeight;
         externalYawTrackBar.Value = global::BelnoTro.Properties.Settings.Default.externalYawOffset;
         headZOffsetTrackBar.Value = global::BelnoTro.Properties.Settings.Default.headZOffset;
-        headZMouseWheelCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.headZOffsetMouseWheel;
+        offsetOptionCheck.Checked = global::BelnoTro.Properties.Settings.Default.headZOffsetMouseWheel;
         headYOffsetTrackBar.Value = global::BelnoTro.Properties.Settings.Default.headYOffset;
-        highQualityScalingCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.highQualityScaling;
-        noloEnabledCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.noloVREnabled;
-        vsyncTimingTrackBar.Value = global::BelnoTro.Properties.Settings.Default.vsyncTiming;
-        vsyncCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.vsync;
+        highQualityScalingCheck.Checked = global::BelnoTro.Properties.Settings.Default.highQualityScaling;
+        trackerOptionCheck.Checked = global::BelnoTro.Properties.Settings.Default.noloVREnabled;
+        offsetPercentTrackBar.Value = global::BelnoTro.Properties.Settings.Default.vsyncTiming;
+        smoothOutputCheck.Checked = global::BelnoTro.Properties.Settings.Default.vsync;
         sensorSmoothingTrackBar.Value = global::BelnoTro.Properties.Settings.Default.sensorSmoothing;
         sensorPredictionTrackBar.Value = global::BelnoTro.Properties.Settings.Default.sensorPrediction;
-        noloOrientationCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.noloOrientation;
+        armOptionCheck1.Checked = global::BelnoTro.Properties.Settings.Default.noloOrientation;
         if (!string.IsNullOrWhiteSpace(global::BelnoTro.Properties.Settings.Default.lowHighHsv))
         {
             // int.Parse throws on any non-numeric token, so a malformed stored string aborts the
@@ -60,58 +60,58 @@ public sealed partial class MainForm : Form
             {
                 // The tracker may not exist yet at load time, in which case the stored limits are
                 // dropped and the tracker keeps its own values.
-                if (positionTracker != null) positionTracker.SetHsvLimits(hsvLimits[0], hsvLimits[1], hsvLimits[2], hsvLimits[3], hsvLimits[4], hsvLimits[5]);
+                if (positionTracker != null) positionTracker.AddSampleColors(hsvLimits[0], hsvLimits[1], hsvLimits[2], hsvLimits[3], hsvLimits[4], hsvLimits[5]);
             }
         }
-        colorRangeTrackBar.Value = global::BelnoTro.Properties.Settings.Default.positionColorRange;
+        exposureTrackBar.Value = global::BelnoTro.Properties.Settings.Default.positionColorRange;
         SetLedsOn(global::BelnoTro.Properties.Settings.Default.positionLedsOn);
         // The depth mode is set after the LED mode, so any handler that reacts to LED radios sees
         // the final LED choice first.
         SetDepthMode(global::BelnoTro.Properties.Settings.Default.positionDepthMode);
-        positionSensitivityTrackBar.Value = global::BelnoTro.Properties.Settings.Default.positionSensitivity;
-        altDetectCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.positionAltDetect;
-        positionSmoothTrackBar.Value = global::BelnoTro.Properties.Settings.Default.positionSmooth;
-        resetAllAxisCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.resetAllAxis;
-        handXTrackBar.Value = global::BelnoTro.Properties.Settings.Default.handX;
-        handYTrackBar.Value = global::BelnoTro.Properties.Settings.Default.handY;
-        handZTrackBar.Value = global::BelnoTro.Properties.Settings.Default.handZ;
-        followHeadsetCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.followHeadset;
-        rotateWithHeadsetCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.rotateWithHeadset;
-        cinemaSizeTrackBar.Value = global::BelnoTro.Properties.Settings.Default.cinemaSize;
-        fullScreenSteamVRCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.fullScreenSteamVR;
-        brightnessTrackBar.Value = global::BelnoTro.Properties.Settings.Default.brightness;
+        trackingSpeedTrackBar.Value = global::BelnoTro.Properties.Settings.Default.positionSensitivity;
+        altDetectCheck.Checked = global::BelnoTro.Properties.Settings.Default.positionAltDetect;
+        thresholdTrackBar.Value = global::BelnoTro.Properties.Settings.Default.positionSmooth;
+        rendererOptionCheck.Checked = global::BelnoTro.Properties.Settings.Default.resetAllAxis;
+        handOffsetXTrackBar.Value = global::BelnoTro.Properties.Settings.Default.handX;
+        handOffsetYTrackBar.Value = global::BelnoTro.Properties.Settings.Default.handY;
+        handOffsetZTrackBar.Value = global::BelnoTro.Properties.Settings.Default.handZ;
+        handOptionCheck1.Checked = global::BelnoTro.Properties.Settings.Default.followHeadset;
+        handOptionCheck2.Checked = global::BelnoTro.Properties.Settings.Default.rotateWithHeadset;
+        cinemaDistanceTrackBar.Value = global::BelnoTro.Properties.Settings.Default.cinemaSize;
+        outputOptionCheck.Checked = global::BelnoTro.Properties.Settings.Default.fullScreenSteamVR;
+        cinemaSizeTrackBar.Value = global::BelnoTro.Properties.Settings.Default.brightness;
         handPitchTrackBar.Value = global::BelnoTro.Properties.Settings.Default.handPitchOffset;
         handRollTrackBar.Value = global::BelnoTro.Properties.Settings.Default.handRollOffset;
-        virtualArmLengthTrackBar.Value = global::BelnoTro.Properties.Settings.Default.virtualArmLength;
-        freePiePollRateTrackBar.Value = global::BelnoTro.Properties.Settings.Default.freePiePollRate;
-        invertNoloXCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.invertNoloX;
-        startDelayTrackBar.Value = global::BelnoTro.Properties.Settings.Default.singleMonitorStartDelay;
+        handDistanceTrackBar.Value = global::BelnoTro.Properties.Settings.Default.virtualArmLength;
+        virtualArmLengthTrackBar.Value = global::BelnoTro.Properties.Settings.Default.freePiePollRate;
+        armOptionCheck2.Checked = global::BelnoTro.Properties.Settings.Default.invertNoloX;
+        outputModeTrackBar.Value = global::BelnoTro.Properties.Settings.Default.singleMonitorStartDelay;
         int s = global::BelnoTro.Properties.Settings.Default.steamVRStartMode;
         // Values outside 0..3 leave all four radios as the designer set them; SaveSettings then
         // writes back whichever of 1..3 is checked, else 0.
         switch (s)
         {
             case 0:
-                steamVRStartRadio0.Checked = true;
+                outputModeRadio1.Checked = true;
                 break;
             case 1:
-                steamVRStartRadio1.Checked = true;
+                outputModeRadio2.Checked = true;
                 break;
             case 2:
-                steamVRStartRadio2.Checked = true;
+                outputModeRadio3.Checked = true;
                 break;
             case 3:
-                steamVRStartRadio3.Checked = true;
+                outputModeRadio4.Checked = true;
                 break;
         }
         driftCorrectionTrackBar.Value = global::BelnoTro.Properties.Settings.Default.driftCorrection;           
-        forceDisplayChangeCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.forceMainDisplayChange;
+        extendedScreenCheck.Checked = global::BelnoTro.Properties.Settings.Default.forceMainDisplayChange;
         // Each combo is rebound from the currently discovered controllers; a stored controller
         // that is no longer found cannot be matched to an item.
-        BindControllerCombo(headControllerCombo, ControllerBase.Side.HEAD, ControllerBase.Descriptor.fromSerial(BelnoTro.Properties.Settings.Default.btControllerHead));
-        BindControllerCombo(leftControllerCombo, ControllerBase.Side.LEFT_HAND, ControllerBase.Descriptor.fromSerial(BelnoTro.Properties.Settings.Default.btControllerLeft));
-        BindControllerCombo(rightControllerCombo, ControllerBase.Side.RIGHT_HAND, ControllerBase.Descriptor.fromSerial(BelnoTro.Properties.Settings.Default.btControllerRight));
-        autoStartCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.autoStart;
+        BindControllerCombo(controllerSourceCombo, ControllerBase.Side.HEAD, ControllerBase.Descriptor.fromSerial(BelnoTro.Properties.Settings.Default.btControllerHead));
+        BindControllerCombo(leftHandCombo, ControllerBase.Side.LEFT_HAND, ControllerBase.Descriptor.fromSerial(BelnoTro.Properties.Settings.Default.btControllerLeft));
+        BindControllerCombo(rightHandCombo, ControllerBase.Side.RIGHT_HAND, ControllerBase.Descriptor.fromSerial(BelnoTro.Properties.Settings.Default.btControllerRight));
+        advancedOptionCheck.Checked = global::BelnoTro.Properties.Settings.Default.autoStart;
         // The map is rebuilt from scratch so entries from an earlier load do not linger.
         gameConfigs.Clear();
         string mapping = global::BelnoTro.Properties.Settings.Default.reshadeGamePathToPresetMap;
@@ -150,18 +150,18 @@ public sealed partial class MainForm : Form
         customConfigCheck.Checked = global::BelnoTro.Properties.Settings.Default.reshadeCustomPreset;
         intensityTrackBar.Value = global::BelnoTro.Properties.Settings.Default.dynamicVignette;
         mouseButtonToggleKey = global::BelnoTro.Properties.Settings.Default.mouseButtonToggleKey;
-        mouseButtonKeyLabel.Text = "Left Mouse Button Key [" + KeyName(mouseButtonToggleKey) + "]";
-        mouseInvertYCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.mouseInvertY;
+        logHintLabel.Text = "Left Mouse Button Key [" + KeyName(mouseButtonToggleKey) + "]";
+        altModeCheck.Checked = global::BelnoTro.Properties.Settings.Default.mouseInvertY;
         // frameLimit carries the cursor view key; SaveSettings writes it back to cursorViewKey, so
         // both directions must stay paired.
         frameLimit = global::BelnoTro.Properties.Settings.Default.cursorViewKey;
-        cursorViewKeyLabel.Text = "Mouse Cursor View Key [" + KeyName(frameLimit) + "]";
+        supportHintLabel.Text = "Mouse Cursor View Key [" + KeyName(frameLimit) + "]";
         disableEffectsCheck.Checked = global::BelnoTro.Properties.Settings.Default.generateSBS;
-        autoStartProgramCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.autoStartProgram;
-        freePieOutputCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.freePieOutput;
+        extraOptionCheck.Checked = global::BelnoTro.Properties.Settings.Default.autoStartProgram;
+        delayCheck.Checked = global::BelnoTro.Properties.Settings.Default.freePieOutput;
         // SelectedIndex throws if the stored slot is below -1 or not less than the item count.
-        freePieOutputSlotCombo.SelectedIndex = global::BelnoTro.Properties.Settings.Default.freePieOutputSlot;
-        deadZoneTrackBar.Value = global::BelnoTro.Properties.Settings.Default.deadZone;
+        delayCombo.SelectedIndex = global::BelnoTro.Properties.Settings.Default.freePieOutputSlot;
+        scaleTrackBar.Value = global::BelnoTro.Properties.Settings.Default.deadZone;
     }
 
     private void SaveSettings()
@@ -173,80 +173,80 @@ public sealed partial class MainForm : Form
         global::BelnoTro.Properties.Settings.Default.psvrMode = ((global::BelnoTro.ui.ComboBoxManager.VRMode)vrModeCombo.SelectedItem).value.ToString();
         global::BelnoTro.Properties.Settings.Default.resetKey = resetKey;
         global::BelnoTro.Properties.Settings.Default.mouseLockToggleKey = mouseLockToggleKey;
-        global::BelnoTro.Properties.Settings.Default.checkUpdate = checkUpdateCheckBox.Checked;
+        global::BelnoTro.Properties.Settings.Default.checkUpdate = checkUpdatesCheck.Checked;
         // The null check is on SelectedValue but the cast reads SelectedItem; both must be set for
         // the display label to be stored.
-        if (screenSelectCombo.SelectedValue != null)
-            global::BelnoTro.Properties.Settings.Default.display = ((global::BelnoTro.ui.ComboBoxManager.ScreenSelect)screenSelectCombo.SelectedItem).label;
+        if (screenCombo.SelectedValue != null)
+            global::BelnoTro.Properties.Settings.Default.display = ((global::BelnoTro.ui.ComboBoxManager.ScreenSelect)screenCombo.SelectedItem).label;
         global::BelnoTro.Properties.Settings.Default.lensParams = lensParamsTextBox.Text;
-        global::BelnoTro.Properties.Settings.Default.freepieIO = freepieIOCheckBox.Checked;
+        global::BelnoTro.Properties.Settings.Default.freepieIO = freepieCheck.Checked;
         global::BelnoTro.Properties.Settings.Default.freepieMapping = freepieMappingTextBox.Text;
-        global::BelnoTro.Properties.Settings.Default.positionTracking = positionTrackingCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.invertXPositionTracker = invertXPositionCheckBox.Checked;
+        global::BelnoTro.Properties.Settings.Default.positionTracking = enableTrackingCheck.Checked;
+        global::BelnoTro.Properties.Settings.Default.invertXPositionTracker = trackingOptionCheck.Checked;
         // With no webcam selected, the previously stored name is kept rather than cleared.
-        if (webcamCombo.SelectedItem != null)
-            global::BelnoTro.Properties.Settings.Default.webcamName = webcamCombo.SelectedItem.ToString();
+        if (cameraCombo.SelectedItem != null)
+            global::BelnoTro.Properties.Settings.Default.webcamName = cameraCombo.SelectedItem.ToString();
 
         global::BelnoTro.Properties.Settings.Default.sbsWidth = sbsWidthTrackBar.Value;
         global::BelnoTro.Properties.Settings.Default.sbsHeight = sbsHeightTrackBar.Value;
         global::BelnoTro.Properties.Settings.Default.externalYawOffset = externalYawTrackBar.Value;
         global::BelnoTro.Properties.Settings.Default.headZOffset = headZOffsetTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.headZOffsetMouseWheel = headZMouseWheelCheckBox.Checked;
+        global::BelnoTro.Properties.Settings.Default.headZOffsetMouseWheel = offsetOptionCheck.Checked;
         global::BelnoTro.Properties.Settings.Default.headYOffset = headYOffsetTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.highQualityScaling = highQualityScalingCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.noloVREnabled = noloEnabledCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.vsyncTiming = vsyncTimingTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.vsync = vsyncCheckBox.Checked;
+        global::BelnoTro.Properties.Settings.Default.highQualityScaling = highQualityScalingCheck.Checked;
+        global::BelnoTro.Properties.Settings.Default.noloVREnabled = trackerOptionCheck.Checked;
+        global::BelnoTro.Properties.Settings.Default.vsyncTiming = offsetPercentTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.vsync = smoothOutputCheck.Checked;
         global::BelnoTro.Properties.Settings.Default.sensorSmoothing = sensorSmoothingTrackBar.Value;
         global::BelnoTro.Properties.Settings.Default.sensorPrediction = sensorPredictionTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.noloOrientation = noloOrientationCheckBox.Checked;
+        global::BelnoTro.Properties.Settings.Default.noloOrientation = armOptionCheck1.Checked;
         // When no tracker exists the last stored limits stay untouched, so they survive a session
         // without tracking.
-        if (positionTracker != null && positionTracker.GetHsvLimits() != null)
-            global::BelnoTro.Properties.Settings.Default.lowHighHsv = string.Join(",", positionTracker.GetHsvLimits());
-        global::BelnoTro.Properties.Settings.Default.positionColorRange = colorRangeTrackBar.Value;
+        if (positionTracker != null && positionTracker.GetSampleColors() != null)
+            global::BelnoTro.Properties.Settings.Default.lowHighHsv = string.Join(",", positionTracker.GetSampleColors());
+        global::BelnoTro.Properties.Settings.Default.positionColorRange = exposureTrackBar.Value;
         global::BelnoTro.Properties.Settings.Default.positionLedsOn = GetLedsOn();
         global::BelnoTro.Properties.Settings.Default.positionDepthMode = GetDepthMode();
-        global::BelnoTro.Properties.Settings.Default.positionSensitivity = positionSensitivityTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.positionAltDetect = altDetectCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.positionSmooth = positionSmoothTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.resetAllAxis = resetAllAxisCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.handX = handXTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.handY = handYTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.handZ = handZTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.followHeadset = followHeadsetCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.rotateWithHeadset = rotateWithHeadsetCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.cinemaSize = cinemaSizeTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.fullScreenSteamVR = fullScreenSteamVRCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.brightness = brightnessTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.positionSensitivity = trackingSpeedTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.positionAltDetect = altDetectCheck.Checked;
+        global::BelnoTro.Properties.Settings.Default.positionSmooth = thresholdTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.resetAllAxis = rendererOptionCheck.Checked;
+        global::BelnoTro.Properties.Settings.Default.handX = handOffsetXTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.handY = handOffsetYTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.handZ = handOffsetZTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.followHeadset = handOptionCheck1.Checked;
+        global::BelnoTro.Properties.Settings.Default.rotateWithHeadset = handOptionCheck2.Checked;
+        global::BelnoTro.Properties.Settings.Default.cinemaSize = cinemaDistanceTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.fullScreenSteamVR = outputOptionCheck.Checked;
+        global::BelnoTro.Properties.Settings.Default.brightness = cinemaSizeTrackBar.Value;
         global::BelnoTro.Properties.Settings.Default.handPitchOffset = handPitchTrackBar.Value;
         global::BelnoTro.Properties.Settings.Default.handRollOffset = handRollTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.virtualArmLength = virtualArmLengthTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.freePiePollRate = freePiePollRateTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.invertNoloX = invertNoloXCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.singleMonitorStartDelay = startDelayTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.virtualArmLength = handDistanceTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.freePiePollRate = virtualArmLengthTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.invertNoloX = armOptionCheck2.Checked;
+        global::BelnoTro.Properties.Settings.Default.singleMonitorStartDelay = outputModeTrackBar.Value;
 
         // Later checks win; with the radios in one group at most one is checked, and none checked
         // stores 0.
         int s = 0;
-        if (steamVRStartRadio1.Checked) s = 1;
-        if (steamVRStartRadio2.Checked) s = 2;
-        if (steamVRStartRadio3.Checked) s = 3;
+        if (outputModeRadio2.Checked) s = 1;
+        if (outputModeRadio3.Checked) s = 2;
+        if (outputModeRadio4.Checked) s = 3;
         global::BelnoTro.Properties.Settings.Default.steamVRStartMode = s;
         global::BelnoTro.Properties.Settings.Default.driftCorrection = driftCorrectionTrackBar.Value;
-        global::BelnoTro.Properties.Settings.Default.forceMainDisplayChange = forceDisplayChangeCheckBox.Checked;
+        global::BelnoTro.Properties.Settings.Default.forceMainDisplayChange = extendedScreenCheck.Checked;
         // An empty or cleared combo stores null, so the next load passes null to fromSerial for
         // that side.
-        if (headControllerCombo.SelectedValue != null) 
-            global::BelnoTro.Properties.Settings.Default.btControllerHead = ControllerBase.Descriptor.toSerial((ControllerBase.Descriptor)headControllerCombo.SelectedValue);
+        if (controllerSourceCombo.SelectedValue != null) 
+            global::BelnoTro.Properties.Settings.Default.btControllerHead = ControllerBase.Descriptor.toSerial((ControllerBase.Descriptor)controllerSourceCombo.SelectedValue);
         else global::BelnoTro.Properties.Settings.Default.btControllerHead = null;
-        if (leftControllerCombo.SelectedValue != null) 
-            global::BelnoTro.Properties.Settings.Default.btControllerLeft = ControllerBase.Descriptor.toSerial((ControllerBase.Descriptor)leftControllerCombo.SelectedValue);
+        if (leftHandCombo.SelectedValue != null) 
+            global::BelnoTro.Properties.Settings.Default.btControllerLeft = ControllerBase.Descriptor.toSerial((ControllerBase.Descriptor)leftHandCombo.SelectedValue);
         else global::BelnoTro.Properties.Settings.Default.btControllerLeft = null;
-        if (rightControllerCombo.SelectedValue != null) 
-            global::BelnoTro.Properties.Settings.Default.btControllerRight = ControllerBase.Descriptor.toSerial((ControllerBase.Descriptor)rightControllerCombo.SelectedValue);
+        if (rightHandCombo.SelectedValue != null) 
+            global::BelnoTro.Properties.Settings.Default.btControllerRight = ControllerBase.Descriptor.toSerial((ControllerBase.Descriptor)rightHandCombo.SelectedValue);
         else global::BelnoTro.Properties.Settings.Default.btControllerRight = null;
-        global::BelnoTro.Properties.Settings.Default.autoStart = autoStartCheckBox.Checked;
+        global::BelnoTro.Properties.Settings.Default.autoStart = advancedOptionCheck.Checked;
 
         // Builds the same "path=preset|api;" format LoadSettings reads; entries without exactly
         // two values are dropped here and lost on the next save.
@@ -268,13 +268,13 @@ public sealed partial class MainForm : Form
         global::BelnoTro.Properties.Settings.Default.reshadeCustomPreset = customConfigCheck.Checked;
         global::BelnoTro.Properties.Settings.Default.dynamicVignette = intensityTrackBar.Value;
         global::BelnoTro.Properties.Settings.Default.mouseButtonToggleKey = mouseButtonToggleKey;
-        global::BelnoTro.Properties.Settings.Default.mouseInvertY = mouseInvertYCheckBox.Checked;
+        global::BelnoTro.Properties.Settings.Default.mouseInvertY = altModeCheck.Checked;
         global::BelnoTro.Properties.Settings.Default.cursorViewKey = frameLimit;
         global::BelnoTro.Properties.Settings.Default.generateSBS = disableEffectsCheck.Checked;
-        global::BelnoTro.Properties.Settings.Default.autoStartProgram = autoStartProgramCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.freePieOutput = freePieOutputCheckBox.Checked;
-        global::BelnoTro.Properties.Settings.Default.freePieOutputSlot = freePieOutputSlotCombo.SelectedIndex;
-        global::BelnoTro.Properties.Settings.Default.deadZone = deadZoneTrackBar.Value;
+        global::BelnoTro.Properties.Settings.Default.autoStartProgram = extraOptionCheck.Checked;
+        global::BelnoTro.Properties.Settings.Default.freePieOutput = delayCheck.Checked;
+        global::BelnoTro.Properties.Settings.Default.freePieOutputSlot = delayCombo.SelectedIndex;
+        global::BelnoTro.Properties.Settings.Default.deadZone = scaleTrackBar.Value;
 
         // Nothing written above reaches disk until this Save; an exception earlier in the method
         // loses the whole batch.
@@ -285,10 +285,10 @@ public sealed partial class MainForm : Form
     {
         // Slider units are hundredths, e.g. 63 gives 0.63; the VR server receives a tenth of that,
         // 0.063, while the display renderer gets 0.63.
-        ipd = ipdScrollBar.Value / 100f;
-        if (vrServer != null) vrServer.SetIpd(ipd / 10f);
+        ipd = ipdTrackBar.Value / 100f;
+        if (driverLink != null) driverLink.SetGain(ipd / 10f);
         if (displayRenderer != null) displayRenderer.SetIpd(ipd);
-        ipdLabel.Text = ipd.ToString();
+        ipdValueLabel.Text = ipd.ToString();
     }
 
     private void OnLicenseCheckClick(object sender, EventArgs e)
@@ -310,29 +310,31 @@ public sealed partial class MainForm : Form
 
     private void OnLicenseActivateClick(object sender, EventArgs e)
     {
-        licenseWarningPanel.Visible = false;
+        licenseErrorLabel.Visible = false;
         // Activation always uses machine ID mode 1, and the field keeps that mode for later use.
         machineIdMode = 1;
         // The synchronous return decides the UI state now; the callback may report a result again
         // later on another thread.
-        bool r = LicenseService.Activate(licenseTextBox.Text.Trim(), true, SystemHelper.GetMachineId(machineIdMode), new LicenseService.LicenseCallback(OnLicenseResult));
+        bool r = LicenseService.Activate(licenseKeyTextBox.Text.Trim(), true, SystemHelper.GetMachineId(machineIdMode), new LicenseService.LicenseCallback(OnLicenseResult));
         ApplyLicenseState(r);
     }
 
     private void ApplyLicenseState(bool valid)
     {
+        // Only the licence service's answer reaches here, so it alone decides the trial path.
+        isLicensed = valid;
         if (valid)
         {
-            licenseTextBox.Enabled = false;
-            licenseActivateButton.Enabled = false;
+            licenseKeyTextBox.Enabled = false;
+            activateButton.Enabled = false;
             // Only a key that activated is persisted, trimmed as it was sent.
-            global::BelnoTro.Properties.Settings.Default.license = licenseTextBox.Text.Trim();
+            global::BelnoTro.Properties.Settings.Default.license = licenseKeyTextBox.Text.Trim();
             global::BelnoTro.Properties.Settings.Default.Save();
         }
         else
         {
-            licenseTextBox.Enabled = true;
-            licenseActivateButton.Enabled = true;
+            licenseKeyTextBox.Enabled = true;
+            activateButton.Enabled = true;
             ShowError(StringLookup.Lookup("License is not valid", true), false);
         }
     }
@@ -363,14 +365,14 @@ public sealed partial class MainForm : Form
 
     private void OnCheckUpdateClick(object sender, EventArgs e)
     {
-        if (checkUpdateCheckBox.Checked) CheckForUpdates(true);
+        if (checkUpdatesCheck.Checked) CheckForUpdates(true);
     }
 
     private void OnScreenSelectDropDown(object sender, EventArgs e)
     {
         // The screen list is refreshed only while not running, so the chosen display cannot change
         // under an active session.
-        if (!isRunning) global::BelnoTro.ui.ComboBoxManager.ScreenSelect.populateComboBox(screenSelectCombo, Screen.AllScreens);
+        if (!isRunning) global::BelnoTro.ui.ComboBoxManager.ScreenSelect.populateComboBox(screenCombo, Screen.AllScreens);
     }
 
     private void OnLensParamsLeave(object sender, EventArgs e)
@@ -397,12 +399,12 @@ public sealed partial class MainForm : Form
         if (positionTracker == null) return;
         // Tracking starts only with a named webcam; otherwise nothing happens, yet the toggle
         // button still changes to "Stop".
-        if (webcamCombo.SelectedItem != null && !string.IsNullOrWhiteSpace(webcamCombo.SelectedItem.ToString()))
+        if (cameraCombo.SelectedItem != null && !string.IsNullOrWhiteSpace(cameraCombo.SelectedItem.ToString()))
         {
             int mode = GetDepthMode();
             // The label is passed only while its box is visible; smoothing goes from hundredths,
             // so 50 becomes 0.5.
-            positionTracker.Start(webcamCombo.SelectedItem.ToString(), previewLabelTextBox.Visible ? previewLabelTextBox.Text : string.Empty, flipPreviewCheckBox.Checked, colorRangeTrackBar.Value, mode, altDetectCheckBox.Checked, positionSmoothTrackBar.Value / 100f);
+            positionTracker.Start(cameraCombo.SelectedItem.ToString(), previewTextBox.Visible ? previewTextBox.Text : string.Empty, flipPreviewCheck.Checked, exposureTrackBar.Value, mode, altDetectCheck.Checked, thresholdTrackBar.Value / 100f);
             previewTimer.Start();
         }
     }
@@ -419,32 +421,53 @@ public sealed partial class MainForm : Form
     private void OnToggleTrackingClick(object sender, EventArgs e)
     {
         if (positionTracker == null) return;
-        if (positionTracker.IsRunning())
+        if (positionTracker.IsActive())
         {
             StopTracking();
-            trackingToggleButton.Text = "Start";
+            toggleTrackingButton.Text = "Start";
         }
         else
         {
             StartTracking();
-            trackingToggleButton.Text = "Stop";
+            toggleTrackingButton.Text = "Stop";
         }
     }
 
     private void RefreshPreview(object sender, EventArgs e)
     {
-        if (positionTracker != null && positionTracker.IsRunning() && previewImageBox.Visible)
+        if (positionTracker != null && positionTracker.IsActive() && trackingPreview.Visible)
         {
             // Drawing is marshalled to the image box's thread because the timer may tick on
             // another thread.
-            UiThread.Invoke(previewImageBox, new Action(UpdatePreviewImage));
+            UiThread.Invoke(trackingPreview, new Action(UpdatePreviewImage));
         }
+    }
+
+    private void UpdatePreviewImage()
+    {
+        trackingPreview.Image = positionTracker.GetFrame();
+    }
+
+    [System.Runtime.InteropServices.DllImport("avicap32.dll")]
+    private static extern IntPtr capCreateCaptureWindowA(string lpszWindowName, int dwStyle, int x, int y, int nWidth, int nHeight, int hWndParent, int nID);
+
+    [System.Runtime.InteropServices.DllImport("user32.dll")]
+    private static extern int SendMessage(IntPtr hWnd, uint msg, int wParam, int lParam);
+
+    private IntPtr CreateCaptureWindow(string name, int style, int x, int y, int width, int height, int parent, int id)
+    {
+        return capCreateCaptureWindowA(name, style, x, y, width, height, parent, id);
+    }
+
+    private int SendCaptureMessage(IntPtr hWnd, uint msg, int wParam, int lParam)
+    {
+        return SendMessage(hWnd, msg, wParam, lParam);
     }
 
     private void OnShowScreenInfoClick(object sender, EventArgs e)
     {
         MessageBox.Show(StringLookup.Lookup("Are you sure you want to force the change?\nThis may crash the main SteamVR application", true));
-        ShowMessage("Displaying active" + DisplayManager.DescribeDisplay(screenSelectCombo.SelectedItem.ToString()), false);
+        ShowMessage("Displaying active" + DisplayManager.DescribeDisplay(screenCombo.SelectedItem.ToString()), false);
     }
 
     private void OnSbsSizeChanged(object sender, EventArgs e)
@@ -454,13 +477,13 @@ public sealed partial class MainForm : Form
 
     private void OnExternalYawChanged(object sender, EventArgs e)
     {
-        externalYawLabel.Text = externalYawTrackBar.Value.ToString();
-        orientationFilter.SetYawOffset(externalYawTrackBar.Value);
+        yawValueLabel.Text = externalYawTrackBar.Value.ToString();
+        headTracker.SetSampleIndex(externalYawTrackBar.Value);
     }
 
     private void OnHeadZOffsetChanged(object sender, EventArgs e)
     {
-        headZOffsetLabel.Text = headZOffsetTrackBar.Value.ToString();
+        headZOffsetValueLabel.Text = headZOffsetTrackBar.Value.ToString();
         // Zoom is set only for positive offsets: at Maximum it is 1 - 1/2 = 0.5, at half of
         // Maximum 0.75. Returning to zero leaves the last zoom in place.
         if (headZOffsetTrackBar.Value > 0) if (displayRenderer != null) displayRenderer.SetZoom(1f - (headZOffsetTrackBar.Value / (float)headZOffsetTrackBar.Maximum) / 2f);
@@ -469,23 +492,23 @@ public sealed partial class MainForm : Form
 
     private void OnHighQualityScalingChanged(object sender, EventArgs e)
     {
-        if (displayRenderer != null) displayRenderer.SetHighQualityScaling(highQualityScalingCheckBox.Checked);
+        if (displayRenderer != null) displayRenderer.SetHighQualityScaling(highQualityScalingCheck.Checked);
     }
 
     private void OnHeadYOffsetChanged(object sender, EventArgs e)
     {
-        headYOffsetLabel.Text = headYOffsetTrackBar.Value.ToString();
+        headYOffsetValueLabel.Text = headYOffsetTrackBar.Value.ToString();
         PushTrackerSettings(sender, e);
     }
 
     private void OnSensorPredictionChanged(object sender, EventArgs e)
     {
-        sensorPredictionLabel.Text = sensorPredictionTrackBar.Value.ToString() + " frames";
+        predictionValueLabel.Text = sensorPredictionTrackBar.Value.ToString() + " frames";
     }
 
     private void OnSensorSmoothingChanged(object sender, EventArgs e)
     {
-        sensorSmoothingLabel.Text = (sensorSmoothingTrackBar.Value / 100f).ToString();
+        smoothingValueLabel.Text = (sensorSmoothingTrackBar.Value / 100f).ToString();
     }
 
     private void OnHelpLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -505,20 +528,20 @@ public sealed partial class MainForm : Form
         if (positionTracker == null) return;
         // Click position is normalised to 0..1 of the box size, so picking does not depend on
         // preview scaling.
-        float x = e.X / (float)previewImageBox.Width;
-        float y = e.Y / (float)previewImageBox.Height;
-        positionTracker.PickColor(x, y);
-        ShowColorSample(pickedColorPanel, e);
+        float x = e.X / (float)trackingPreview.Width;
+        float y = e.Y / (float)trackingPreview.Height;
+        positionTracker.SetSamplePoint(x, y);
+        ShowColorSample(rightColorPanel, e);
     }
 
     private void OnFlipPreviewChanged(object sender, EventArgs e)
     {
-        if (positionTracker != null) positionTracker.SetFlip(flipPreviewCheckBox.Checked);
+        if (positionTracker != null) positionTracker.SetShowMask(flipPreviewCheck.Checked);
     }
 
     private void OnPreviewLabelChanged(object sender, EventArgs e)
     {
-        if (positionTracker != null && previewLabelTextBox.Visible) positionTracker.SetLabel(previewLabelTextBox.Text);
+        if (positionTracker != null && previewTextBox.Visible) positionTracker.SetPendingSettings(previewTextBox.Text);
     }
 
     private void SetDepthMode(int mode)
@@ -526,13 +549,13 @@ public sealed partial class MainForm : Form
         switch (mode)
         {
             case 0:
-                depthModeRadio0.Checked = true;
+                targetRadio1.Checked = true;
                 break;
             case 1:
-                depthModeRadio1.Checked = true;
+                targetRadio2.Checked = true;
                 break;
             case 2:
-                depthModeRadio2.Checked = true;
+                targetRadio3.Checked = true;
                 break;
         }
     }
@@ -540,8 +563,8 @@ public sealed partial class MainForm : Form
     private int GetDepthMode()
     {
         int mode = 0;
-        if (depthModeRadio1.Checked) mode = 1;
-        if (depthModeRadio2.Checked) mode = 2;
+        if (targetRadio2.Checked) mode = 1;
+        if (targetRadio3.Checked) mode = 2;
         return mode;
     }
 
@@ -550,13 +573,13 @@ public sealed partial class MainForm : Form
         switch (leds)
         {
             case 0:
-                ledsRadio0.Checked = true;
+                depthModeRadio1.Checked = true;
                 break;
             case 1:
-                ledsRadio1.Checked = true;
+                depthModeRadio2.Checked = true;
                 break;
             case 2:
-                ledsRadio2.Checked = true;
+                depthModeRadio3.Checked = true;
                 break;
         }
     }
@@ -564,14 +587,14 @@ public sealed partial class MainForm : Form
     private int GetLedsOn()
     {
         int leds = 0;
-        if (ledsRadio1.Checked) leds = 1;
-        if (ledsRadio2.Checked) leds = 2;
+        if (depthModeRadio2.Checked) leds = 1;
+        if (depthModeRadio3.Checked) leds = 2;
         return leds;
     }
 
     private void OnAltDetectChanged(object sender, EventArgs e)
     {
-        if (positionTracker != null) positionTracker.SetAltDetect(altDetectCheckBox.Checked);
+        if (positionTracker != null) positionTracker.SetUseDilation(altDetectCheck.Checked);
     }
 
     private void OnSupportLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -588,20 +611,20 @@ public sealed partial class MainForm : Form
 
     private void OnPreviewColorPick(object sender, MouseEventArgs e)
     {
-        ShowColorSample(hoverColorPanel, e);
+        ShowColorSample(leftColorPanel, e);
     }
 
     private void ShowColorSample(Panel panel, MouseEventArgs e)
     {
-        if (previewImageBox.Image != null)
+        if (trackingPreview.Image != null)
         {
             panel.Visible = true;
-            System.Drawing.Bitmap bmp = previewImageBox.Image.Bitmap;
+            System.Drawing.Bitmap bmp = trackingPreview.Image.Bitmap;
             // Box coordinates are scaled to bitmap pixels, e.g. X 320 in a 640-wide box over a
             // 1280-wide bitmap reads pixel 640. A point on the far edge can map to Width, which
             // GetPixel rejects.
-            int x = (int)(e.X * (bmp.Width / (float)previewImageBox.Width));
-            int y = (int)(e.Y * (bmp.Height / (float)previewImageBox.Height));
+            int x = (int)(e.X * (bmp.Width / (float)trackingPreview.Width));
+            int y = (int)(e.Y * (bmp.Height / (float)trackingPreview.Height));
             System.Drawing.Color col = bmp.GetPixel(x, y);
             panel.BackColor = col;
         }
@@ -610,7 +633,7 @@ public sealed partial class MainForm : Form
     private void FixDepthModeSelection(object sender, EventArgs e)
     {
         // LED mode 1 does not allow depth mode 2, which is moved back to mode 1.
-        if (ledsRadio1.Checked && depthModeRadio2.Checked) depthModeRadio1.Checked = true;
+        if (depthModeRadio2.Checked && targetRadio3.Checked) targetRadio2.Checked = true;
     }
 
     private void BindControllerCombo(ComboBox combo, ControllerBase.Side side, ControllerBase.Descriptor selected)
@@ -648,15 +671,16 @@ public sealed partial class MainForm : Form
             }
             count++;
         }
-        // The value is set by address and then by index to cover both binding paths; an unmatched
-        // address leaves whatever the value setter chose.
-        combo.SelectedValue = selected.address;
+        // The selection is cleared and then set by index. name and address are fields, which data
+        // binding does not see, so setting SelectedValue by address only cleared it on Windows (and
+        // throws NullReferenceException in Mono's ComboBox); an unmatched address leaves none selected.
+        combo.SelectedIndex = -1;
         if (combo.Items.Count > count) combo.SelectedIndex = count;
     }
 
     private void OnLeftHandReset(object sender, EventArgs e)
     {
-        BindControllerCombo(leftControllerCombo, ControllerBase.Side.LEFT_HAND, null);
+        BindControllerCombo(leftHandCombo, ControllerBase.Side.LEFT_HAND, null);
     }
 
     private void OnControllerHelpLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -673,46 +697,46 @@ public sealed partial class MainForm : Form
 
     private void PushTrackerSettings(object sender, EventArgs e)
     {
-        trackerSettings.handX = handXTrackBar.Value;
-        trackerSettings.handY = handYTrackBar.Value;
-        trackerSettings.handZ = handZTrackBar.Value;
-        trackerSettings.resetAllAxis = resetAllAxisCheckBox.Checked;
-        trackerSettings.followHeadset = followHeadsetCheckBox.Checked;
-        trackerSettings.rotateWithHeadset = rotateWithHeadsetCheckBox.Checked;
+        trackerSettings.handX = handOffsetXTrackBar.Value;
+        trackerSettings.handY = handOffsetYTrackBar.Value;
+        trackerSettings.handZ = handOffsetZTrackBar.Value;
+        trackerSettings.resetAllAxis = rendererOptionCheck.Checked;
+        trackerSettings.followHeadset = handOptionCheck1.Checked;
+        trackerSettings.rotateWithHeadset = handOptionCheck2.Checked;
         trackerSettings.handPitch = handPitchTrackBar.Value;
         trackerSettings.handRoll = handRollTrackBar.Value;
         // Arm length slider is in tenths, so 15 gives 1.5.
-        trackerSettings.armLength = virtualArmLengthTrackBar.Value / 10f;
+        trackerSettings.armLength = handDistanceTrackBar.Value / 10f;
         trackerSettings.headYOffset = headYOffsetTrackBar.Value;
         trackerSettings.headZOffset = headZOffsetTrackBar.Value;
-        trackerSettings.positionSensitivity = positionSensitivityTrackBar.Value;
-        trackerSettings.invertX = invertXPositionCheckBox.Checked;
-        trackerSettings.noloEnabled = noloEnabledCheckBox.Checked;
+        trackerSettings.positionSensitivity = trackingSpeedTrackBar.Value;
+        trackerSettings.invertX = trackingOptionCheck.Checked;
+        trackerSettings.noloEnabled = trackerOptionCheck.Checked;
     }
 
     private void ApplyCinemaSettings(object sender, EventArgs e)
     {
         // Size is in hundredths; brightness is cast to byte, so the slider range must stay within
         // 0..255 or the value wraps.
-        TrackerNative.SetCinemaSettings(cinemaSizeTrackBar.Value / 100f, (byte)brightnessTrackBar.Value);
+        TrackerNative.SetCinemaSettings(cinemaDistanceTrackBar.Value / 100f, (byte)cinemaSizeTrackBar.Value);
     }
 
     private void OnHandPitchChanged(object sender, EventArgs e)
     {
-        handPitchLabel.Text = handPitchTrackBar.Value.ToString();
+        handPitchValueLabel.Text = handPitchTrackBar.Value.ToString();
         PushTrackerSettings(sender, e);
     }
 
     private void OnHandRollChanged(object sender, EventArgs e)
     {
-        handRollLabel.Text = handRollTrackBar.Value.ToString();
+        handRollValueLabel.Text = handRollTrackBar.Value.ToString();
         PushTrackerSettings(sender, e);
     }
 
     private void OnVirtualArmLengthChanged(object sender, EventArgs e)
     {
-        if (freePieBridge != null) freePieBridge.SetPollRate(freePiePollRateTrackBar.Value);
-        freePiePollRateLabel.Text = freePiePollRateTrackBar.Value.ToString() + " frames";
+        if (controllerTracker != null) controllerTracker.SetPollRate(virtualArmLengthTrackBar.Value);
+        armLengthValueLabel.Text = virtualArmLengthTrackBar.Value.ToString() + " frames";
     }
 
     private void OnAutoStartProgramChanged(object sender, EventArgs e)
@@ -726,12 +750,12 @@ public sealed partial class MainForm : Form
         // Slider units are ten-thousandths, so 25 gives 0.0025; the label shows the value read
         // back from the tracker.
         HeadTracker.SetDrift(driftCorrectionTrackBar.Value / 10000f);
-        driftCorrectionLabel.Text = HeadTracker.GetDrift().ToString();
+        driftValueLabel.Text = HeadTracker.GetDrift().ToString();
     }
 
     private void OnStatusLogVisibleChanged(object sender, EventArgs e)
     {
-        if (blueLightIndicator.Visible) ShowTooltip("Blue light being used");
+        if (helpImage.Visible) ShowTooltip("Blue light being used");
     }
 
     private void LoadReshadePresetForGame(bool launch)
@@ -772,6 +796,6 @@ public sealed partial class MainForm : Form
     private void OnPollDelayChanged(object sender, EventArgs e)
     {
         // The slider is in milliseconds, so 16 gives 0.016 seconds.
-        if(vrServer != null) vrServer.SetPollDelay(pollDelayTrackBar.Value / 1000f, 0);
+        if(driverLink != null) driverLink.SetPollDelay(pollDelayTrackBar.Value / 1000f, 0);
     }
 }

@@ -430,6 +430,17 @@ public sealed partial class MainForm : Form
         ShowMessage(StringTable.ht(-1425704364), false);
     }
 
+    [System.Runtime.InteropServices.DllImport("user32.dll")]
+    private static extern bool MoveWindow(IntPtr hWnd, int x, int y, int width, int height, bool repaint);
+
+    /// <summary>
+    /// The process name of the last game picked for the conversion, or null if none was.
+    /// </summary>
+    private string GetLastGameProcess()
+    {
+        return Path.GetFileNameWithoutExtension(Settings.Default.reshadeLastGamePath);
+    }
+
     private void OnOpenSupport(object sender, EventArgs e)
     {
         ShowMessage(StringTable.ht(-1425704446), false);

@@ -728,7 +728,7 @@ public sealed partial class MainForm
             this.qualityValueLabel.Text = StringTable.ht(-1425709031) + this.qualityFactor;
             if (this.renderer != null)
             {
-                this.renderer.rq(this.rendererOptionCheck.Checked);
+                this.renderer.SetInvertYaw(this.rendererOptionCheck.Checked);
             }
         });
         // 
@@ -1107,9 +1107,9 @@ public sealed partial class MainForm
         this.thresholdTrackBar.Value = 65;
         this.thresholdTrackBar.ValueChanged += new System.EventHandler((sender, e) =>
         {
-            if (this.tracker != null)
+            if (this.positionTracker != null)
             {
-                this.tracker.zg(this.thresholdTrackBar.Value / 100f);
+                this.positionTracker.SetSmoothingFactor(this.thresholdTrackBar.Value / 100f);
             }
         });
         // 
@@ -1261,9 +1261,9 @@ public sealed partial class MainForm
         this.exposureTrackBar.Value = 20;
         this.exposureTrackBar.ValueChanged += new System.EventHandler((sender, e) =>
         {
-            if (this.tracker != null)
+            if (this.positionTracker != null)
             {
-                this.tracker.za(this.exposureTrackBar.Value);
+                this.positionTracker.SetColorTolerance(this.exposureTrackBar.Value);
             }
         });
         // 
@@ -1299,7 +1299,7 @@ public sealed partial class MainForm
             }
             catch (System.Exception)
             {
-                this.ShowMessage(StringTable.ht(-1425707785), false);
+                MainForm.ShowMessage(StringTable.ht(-1425707785), false);
             }
         });
         // 
@@ -1355,12 +1355,12 @@ public sealed partial class MainForm
         this.cameraCombo.TabIndex = 12;
         this.cameraCombo.Click += new System.EventHandler((sender, e) =>
         {
-            if (this.tracker == null)
+            if (this.positionTracker == null)
             {
                 return;
             }
             this.cameraCombo.Items.Clear();
-            string[] cameras = this.tracker.yp();
+            string[] cameras = this.positionTracker.LoadDeviceNames();
             if (cameras != null)
             {
                 foreach (string camera in cameras)
@@ -1940,7 +1940,7 @@ public sealed partial class MainForm
             int exitCode = SystemHelper.RunBundledTool(output);
             if (exitCode != 256 && exitCode != 1)
             {
-                this.ShowError(StringLookup.Lookup(StringTable.ht(-1425708925), true)
+                MainForm.ShowError(StringLookup.Lookup(StringTable.ht(-1425708925), true)
                     + StringTable.ht(-1425708674)
                     + System.AppDomain.CurrentDomain.BaseDirectory
                     + StringTable.ht(-1425708699)

@@ -23,7 +23,7 @@ public sealed partial class MainForm : Form
         this.currentVrMode = ((ComboBoxManager.VRMode)this.vrModeCombo.SelectedItem).value;
         this.currentHeadset = ComboBoxManager.HeadsetSelect.HeadsetType.PSVR;
         // With the target-window option unchecked, the render thread gets a null target name.
-        if (!targetWindowCheck.Checked)
+        if (!extraOutputCheck.Checked)
         {
             a = null;
         }
@@ -108,7 +108,7 @@ public sealed partial class MainForm : Form
             return;
         }
 
-        if (this.autoTrackCheck.Checked)
+        if (this.enableTrackingCheck.Checked)
         {
             this.StartTracking();
         }
@@ -117,7 +117,7 @@ public sealed partial class MainForm : Form
         // carries over.
         this.recenterHandled = false;
         this.calibrateHandled = false;
-        if (this.overlayCheck.Checked)
+        if (this.outputOptionCheck.Checked)
         {
             this.overlayRequested = true;
             // An overlay failure is reported but does not stop the capture. overlayRequested stays
@@ -264,9 +264,15 @@ public sealed partial class MainForm : Form
 
         this.SetRunning(true);
         this.statusWatch.Restart();
+        // Single-display start: the countdown dialog starts the saved program (SteamVR when none
+        // is chosen) once only one display is left.
+        if (this.outputModeRadio3.Checked)
+        {
+            new AutoStartForm(new AutoStartForm.notifyReadyDelegate(this.StartAutoStartProgram), this.extraOptionCheck.Checked ? BelnoTro.Properties.Settings.Default.autoStartProgramPath : null, this.outputModeTrackBar.Value).Show(this);
+        }
         if (this.currentVrMode == ComboBoxManager.VRMode.VrModeType.NONVR_SBS_SLOW)
         {
-            this.sbsWindow = new SbsWindow(this.swapEyesCheck.Checked);
+            this.sbsWindow = new SbsWindow(this.debugCheck.Checked);
             this.sbsWindow.Prepare();
             // A SelectedValue of -1 means no specific screen. The SBS window then keeps its
             // default position.
@@ -294,7 +300,7 @@ public sealed partial class MainForm : Form
         }
 
         // The screen index is shifted by one, so combo entry 0 maps to -1.
-        this.LaunchRenderThread(a, this.directModeCheck.Checked, this.currentVrMode == ComboBoxManager.VRMode.VrModeType.VR, this.screenCombo.SelectedIndex - 1);
+        this.LaunchRenderThread(a, this.extendedScreenCheck.Checked, this.currentVrMode == ComboBoxManager.VRMode.VrModeType.VR, this.screenCombo.SelectedIndex - 1);
         // Timers are enabled only at the very end, so an early return never leaves a timer
         // running.
         if (!this.isLicensed && this.sessionTimer != null)
@@ -317,6 +323,15 @@ public sealed partial class MainForm : Form
         return true;
     }
 
+    /// <summary>
+    /// AutoStartForm's callback, on its checker thread: "program;args" is split and started.
+    /// </summary>
+    private void StartAutoStartProgram(string programPath)
+    {
+        string[] p = SystemHelper.SplitKeyValue(programPath);
+        SystemHelper.RunProcess(p[0], p[1], null, true);
+    }
+
     private bool StartPsvrTracking()
     {
         int num = this.GetLedsOn();
@@ -329,9 +344,9 @@ public sealed partial class MainForm : Form
         {
             // The smoothing slider runs from 0 to 100 and is passed as a 0..1 fraction. For
             // example, 35 becomes 0.35.
-            TrackerNative.Configure((float) this.smoothingTrackBar.Value / 100f, (byte) this.ledLevelTrackBar.Value);
+            TrackerNative.Configure((float) this.cinemaDistanceTrackBar.Value / 100f, (byte) this.cinemaSizeTrackBar.Value);
             HeadTracker.Reset(true, true);
-            this.awaitingTracking = this.headTracker.Start();
+            this.awaitingTracking = this.headTracker.InitializeDevice();
             // A HID registration failure is only reported. The method still returns the result of
             // Open.
             bool flag2 = this.RegisterHidDevice();
@@ -381,16 +396,16 @@ public sealed partial class MainForm : Form
 
     /// <summary>
     /// Timer events arrive on a thread-pool thread, so the work is marshalled to the UI thread
-    /// through messageLabel.
+    /// through statusBarLabel.
     /// </summary>
     private void OnIdleTimerElapsed(object a, ElapsedEventArgs h)
     {
-        UiThread.Invoke(this.messageLabel, new Action(this.OnIdleTimeout));
+        UiThread.Invoke(this.statusBarLabel, new Action(this.OnIdleTimeout));
     }
 
     private void OnRecenterTimerElapsed(object a, ElapsedEventArgs h)
     {
-        UiThread.Invoke(this.messageLabel, new Action(this.OnSessionExpired));
+        UiThread.Invoke(this.statusBarLabel, new Action(this.OnSessionExpired));
     }
 
     /// <summary>
@@ -439,11 +454,11 @@ public sealed partial class MainForm : Form
         this.targetWindow = IntPtr.Zero;
         this.StopTracking();
         this.UnlockControls();
-        this.controllerInput.Reset();
+        this.controllerInput.Stop();
         this.ShowPoseText("Not connected");
         // In direct VR mode, the display is handed back through IsolateDisplay with displayId when
         // the session stops.
-        if (this.directModeCheck.Checked && this.currentVrMode == ComboBoxManager.VRMode.VrModeType.VR)
+        if (this.extendedScreenCheck.Checked && this.currentVrMode == ComboBoxManager.VRMode.VrModeType.VR)
         {
             DisplayIsolator.IsolateDisplay((uint) this.displayId);
         }
@@ -454,7 +469,7 @@ public sealed partial class MainForm : Form
         // The quality value is saved so UnlockControls can restore it. In auto-track mode it is
         // forced to the minimum and locked.
         this.savedQuality = this.qualityTrackBar.Value;
-        if (this.autoTrackCheck.Checked)
+        if (this.enableTrackingCheck.Checked)
         {
             this.qualityTrackBar.Value = this.qualityTrackBar.Minimum;
             this.qualityTrackBar.Enabled = false;
@@ -462,12 +477,12 @@ public sealed partial class MainForm : Form
 
         this.vrModeCombo.Enabled = false;
         this.screenCombo.Enabled = false;
-        this.directModeCheck.Enabled = false;
-        this.resolutionCombo.Enabled = false;
-        this.sensorOptionsCheck.Enabled = false;
-        this.calibrateButton.Enabled = false;
-        this.openTrackKeyButton.Enabled = false;
-        this.bindConnectKeyButton.Enabled = false;
+        this.extendedScreenCheck.Enabled = false;
+        this.refreshRateCombo.Enabled = false;
+        this.debugCheck.Enabled = false;
+        this.pendingCheckButton.Enabled = false;
+        this.trackingResetButton.Enabled = false;
+        this.bindKeyButton.Enabled = false;
         this.launchButton.Enabled = false;
         this.presetCombo.Enabled = false;
         this.hookCheckBox.Enabled = false;
@@ -477,12 +492,12 @@ public sealed partial class MainForm : Form
         this.settingsButton.Enabled = false;
         this.intensityTrackBar.Enabled = false;
         this.editButton.Enabled = false;
-        this.emulatorOffRadio.Enabled = false;
-        this.emulatorMouseRadio.Enabled = false;
-        this.emulatorJoystickRadio.Enabled = false;
+        this.launchOptionRadio1.Enabled = false;
+        this.launchOptionRadio2.Enabled = false;
+        this.launchOptionRadio3.Enabled = false;
         this.openFolderButton.Enabled = false;
-        // startWithWindowsCheck is disabled here, but UnlockControls does not enable it again.
-        this.startWithWindowsCheck.Enabled = false;
+        // advancedOptionCheck is disabled here, but UnlockControls does not enable it again.
+        this.advancedOptionCheck.Enabled = false;
     }
 
     private void UnlockControls()
@@ -502,12 +517,12 @@ public sealed partial class MainForm : Form
         this.qualityTrackBar.Enabled = true;
         this.vrModeCombo.Enabled = true;
         this.screenCombo.Enabled = true;
-        this.directModeCheck.Enabled = true;
-        this.resolutionCombo.Enabled = true;
-        this.sensorOptionsCheck.Enabled = true;
-        this.calibrateButton.Enabled = true;
-        this.openTrackKeyButton.Enabled = true;
-        this.bindConnectKeyButton.Enabled = true;
+        this.extendedScreenCheck.Enabled = true;
+        this.refreshRateCombo.Enabled = true;
+        this.debugCheck.Enabled = true;
+        this.pendingCheckButton.Enabled = true;
+        this.trackingResetButton.Enabled = true;
+        this.bindKeyButton.Enabled = true;
         this.launchButton.Enabled = true;
         this.presetCombo.Enabled = true;
         this.hookCheckBox.Enabled = true;
@@ -517,9 +532,9 @@ public sealed partial class MainForm : Form
         this.settingsButton.Enabled = true;
         this.intensityTrackBar.Enabled = true;
         this.editButton.Enabled = true;
-        this.emulatorOffRadio.Enabled = true;
-        this.emulatorMouseRadio.Enabled = true;
-        this.emulatorJoystickRadio.Enabled = true;
+        this.launchOptionRadio1.Enabled = true;
+        this.launchOptionRadio2.Enabled = true;
+        this.launchOptionRadio3.Enabled = true;
         this.openFolderButton.Enabled = true;
     }
 
@@ -528,11 +543,11 @@ public sealed partial class MainForm : Form
         this.isRunning = a;
         if (this.isRunning)
         {
-            this.trackingButton.Text = StringLookup.Lookup("Stop tracking", true);
+            this.sideActionButton.Text = StringLookup.Lookup("Stop tracking", true);
             return;
         }
 
-        this.trackingButton.Text = StringLookup.Lookup("Start tracking", true);
+        this.sideActionButton.Text = StringLookup.Lookup("Start tracking", true);
     }
 
     /// <summary>
@@ -632,21 +647,21 @@ public sealed partial class MainForm : Form
         // slider's range.
         if (input.header.dwType == 0 && this.isRunning)
         {
-            bool flag = this.controllerInput.HandleMouse(input.header.hDevice, input.mouse, this.mouseWheelCheck.Checked);
-            if (!flag && this.mouseWheelCheck.Checked && (int) input.mouse.buttonsStr.usButtonFlags == 1024)
+            bool flag = this.controllerInput.ForwardRawMouse(input.header.hDevice, input.mouse, this.offsetOptionCheck.Checked);
+            if (!flag && this.offsetOptionCheck.Checked && (int) input.mouse.buttonsStr.usButtonFlags == 1024)
             {
                 // usButtonData holds the signed wheel delta. A positive value means the wheel
                 // rolled forward.
                 if ((short) input.mouse.buttonsStr.usButtonData > 0)
                 {
-                    if (this.fovTrackBar.Value + 1 <= this.fovTrackBar.Maximum)
+                    if (this.headZOffsetTrackBar.Value + 1 <= this.headZOffsetTrackBar.Maximum)
                     {
-                        this.fovTrackBar.Value++;
+                        this.headZOffsetTrackBar.Value++;
                     }
                 }
-                else if (this.fovTrackBar.Value - 1 >= this.fovTrackBar.Minimum)
+                else if (this.headZOffsetTrackBar.Value - 1 >= this.headZOffsetTrackBar.Minimum)
                 {
-                    this.fovTrackBar.Value--;
+                    this.headZOffsetTrackBar.Value--;
                 }
             }
         }
@@ -674,17 +689,17 @@ public sealed partial class MainForm : Form
             {
                 // The filter slider is divided by 1000 and the drift slider by 5000. For example,
                 // 250 becomes 0.25 and 100 becomes 0.02.
-                sample = this.headTracker.ProcessReport(array2, ref this.orientation, this.predictionTrackBar.Value, (float) this.filterTrackBar.Value / 1000f, (float) this.driftTrackBar.Value / 5000f);
+                sample = this.headTracker.ReadPoseWrapped(array2, ref this.orientation, this.sensorPredictionTrackBar.Value, (float) this.sensorSmoothingTrackBar.Value / 1000f, (float) this.driftCorrectionTrackBar.Value / 5000f);
             }
 
             if (sample != null)
             {
                 // Distance is changed only when the result stays within the slider's range.
                 // Otherwise the delta is dropped.
-                int num3 = this.distanceTrackBar.Value + sample.FrameDelta;
-                if (num3 <= this.distanceTrackBar.Maximum && num3 >= this.distanceTrackBar.Minimum)
+                int num3 = this.headZOffsetTrackBar.Value + sample.FrameDelta;
+                if (num3 <= this.headZOffsetTrackBar.Maximum && num3 >= this.headZOffsetTrackBar.Minimum)
                 {
-                    this.distanceTrackBar.Value += sample.FrameDelta;
+                    this.headZOffsetTrackBar.Value += sample.FrameDelta;
                 }
 
                 if (sample.StateChanged)
@@ -695,7 +710,7 @@ public sealed partial class MainForm : Form
 
             // Poses are forwarded only while running, outside cinematic mode, and while the
             // tracker is stable.
-            if (this.isRunning && !this.cinematicMode && !this.headTracker.IsUnstable())
+            if (this.isRunning && !this.cinematicMode && !this.headTracker.IsSensorStale())
             {
                 switch (this.currentVrMode)
                 {
@@ -710,9 +725,9 @@ public sealed partial class MainForm : Form
                         break;
                     case ComboBoxManager.VRMode.VrModeType.VR:
                         // Yaw is scaled around 180 degrees, then wrapped into -180..180. For
-                        // example, with yawScale 2 and X = 100: 200 - 180 = 20.
-                        this.orientation.X *= this.yawScale;
-                        this.orientation.X -= 180 * (this.yawScale - 1);
+                        // example, with qualityFactor 2 and X = 100: 200 - 180 = 20.
+                        this.orientation.X *= this.qualityFactor;
+                        this.orientation.X -= 180 * (this.qualityFactor - 1);
                         while (this.orientation.X > 180.0)
                         {
                             this.orientation.X -= 360f;
@@ -727,19 +742,19 @@ public sealed partial class MainForm : Form
                         break;
                 }
 
-                if (this.freePieCheck.Checked)
+                if (this.delayCheck.Checked)
                 {
                     // A FreePIE write failure unchecks the option, so the error is shown once and
                     // not on every frame.
                     FreePieOutput output = new FreePieOutput();
                     try
                     {
-                        output.WriteSample(this.orientation, this.freePieSlotCombo.SelectedIndex);
+                        output.WriteSample(this.orientation, this.delayCombo.SelectedIndex);
                     }
                     catch (Exception)
                     {
                         MainForm.ShowMessage(StringLookup.Lookup("Failed sending to opentrack", true), false);
-                        this.freePieCheck.Checked = false;
+                        this.delayCheck.Checked = false;
                     }
                 }
             }
@@ -751,12 +766,12 @@ public sealed partial class MainForm : Form
                 this.statusWatch.Restart();
                 if (this.awaitingTracking)
                 {
-                    if (this.headTracker.IsUnstable())
+                    if (this.headTracker.IsSensorStale())
                     {
                         object[] args = new object[5];
                         args[0] = StringLookup.Lookup("PSVR Warning: ", true);
                         args[1] = "";
-                        args[2] = this.headTracker.GetStatusText();
+                        args[2] = this.headTracker.GetDeviceStatus();
                         args[3] = "";
                         args[4] = ((array2 != null) ? array2.Length.ToString() : "null");
                         this.ShowPoseText(string.Concat(args));
@@ -764,13 +779,13 @@ public sealed partial class MainForm : Form
                     }
                     else
                     {
-                        if (this.beepCheck.Checked)
+                        if (this.debugCheck.Checked)
                         {
                             SystemSounds.Beep.Play();
                         }
 
                         MainForm.ShowMessage(StringLookup.Lookup("PSVR is properly tracking now", true), false);
-                        this.headTracker.Calibrate(this.trackingEnabledCheck.Checked);
+                        this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
                         this.awaitingTracking = false;
                     }
                 }
@@ -802,25 +817,25 @@ public sealed partial class MainForm : Form
             switch (this.pendingAction)
             {
                 case MainForm.FormAction.None:
-                    if (this.isRunning && this.connectKey > 0 && (int) input.keyboard.VKey == this.connectKey && (input.keyboard.Flags & 1) == 1)
+                    if (this.isRunning && this.resetKey > 0 && (int) input.keyboard.VKey == this.resetKey && (input.keyboard.Flags & 1) == 1)
                     {
-                        UiThread.Invoke(this.trackingEnabledCheck, new Action(this.ToggleTrackingEnabled));
+                        UiThread.Invoke(this.rendererOptionCheck, new Action(this.ToggleTrackingEnabled));
                     }
 
-                    if (this.isRunning && this.toggleTrackingKey > 0 && (int) input.keyboard.VKey == this.toggleTrackingKey && (input.keyboard.Flags & 1) == 1)
+                    if (this.isRunning && this.mouseButtonToggleKey > 0 && (int) input.keyboard.VKey == this.mouseButtonToggleKey && (input.keyboard.Flags & 1) == 1)
                     {
-                        UiThread.Invoke(this.emulatorOffRadio, delegate
+                        UiThread.Invoke(this.launchOptionRadio1, delegate
                         {
-                            if (this.poseEmulator != null && !this.emulatorOffRadio.Checked)
+                            if (this.poseEmulator != null && !this.launchOptionRadio1.Checked)
                             {
-                                this.poseEmulator.SetMode((this.emulatorMouseRadio.Checked ? 0 : 1));
+                                this.poseEmulator.SetMode((this.launchOptionRadio2.Checked ? 0 : 1));
                             }
                         });
                     }
 
-                    if (this.isRunning && this.openTrackResetKey > 0 && (int) input.keyboard.VKey == this.openTrackResetKey && (input.keyboard.Flags & 1) == 1)
+                    if (this.isRunning && this.mouseLockToggleKey > 0 && (int) input.keyboard.VKey == this.mouseLockToggleKey && (input.keyboard.Flags & 1) == 1)
                     {
-                        this.controllerInput.Recenter();
+                        this.controllerInput.ToggleCalibration();
                     }
 
                     if (!this.isRunning || this.frameLimit <= 0 || (int) input.keyboard.VKey != this.frameLimit)
@@ -844,19 +859,23 @@ public sealed partial class MainForm : Form
                     UiThread.Invoke(this.autoRestartCheck, new Action(this.ToggleAutoRestart));
                     break;
                 case MainForm.FormAction.BindConnectKey:
-                    this.connectKeyLabel.Text = StringLookup.Lookup("Connect/disconnect VR key: ", true) + "" + this.KeyName(input.keyboard.VKey);
-                    this.connectKey = (int) input.keyboard.VKey;
+                    this.pendingStatusLabel.Text = StringLookup.Lookup("Connect/disconnect VR key: ", true) + "" + this.KeyName(input.keyboard.VKey);
+                    this.resetKey = (int) input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage(string.Empty, false);
                     break;
+                // The key-assign buttons set ResetShaders, ShowAbout, ShowLog and OpenSupport; each
+                // binds the key of its slot.
+                case MainForm.FormAction.ResetShaders:
                 case MainForm.FormAction.BindOpenTrackResetKey:
-                    this.openTrackKeyLabel.Text = StringLookup.Lookup("OpenTrack reset key: ", true) + "" + this.KeyName(input.keyboard.VKey);
-                    this.openTrackResetKey = (int) input.keyboard.VKey;
+                    this.controllerStatusLabel.Text = StringLookup.Lookup("OpenTrack reset key: ", true) + "" + this.KeyName(input.keyboard.VKey);
+                    this.mouseLockToggleKey = (int) input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage(string.Empty, false);
                     break;
                 // A four-key combo is captured step by step. Each key must differ from the one
                 // before it, or the step waits for another key.
+                case MainForm.FormAction.ShowAbout:
                 case MainForm.FormAction.BindComboFirst:
                     this.presetLabel.Text = "Button 1: " + this.KeyName(input.keyboard.VKey) + " + ";
                     this.channelLevels[0] = input.keyboard.VKey;
@@ -893,14 +912,16 @@ public sealed partial class MainForm : Form
                     }
 
                     break;
+                case MainForm.FormAction.ShowLog:
                 case MainForm.FormAction.BindToggleKey:
-                    this.toggleKeyLabel.Text = "Toggle tracking key: " + this.KeyName(input.keyboard.VKey) + "";
-                    this.toggleTrackingKey = (int) input.keyboard.VKey;
+                    this.logHintLabel.Text = "Toggle tracking key: " + this.KeyName(input.keyboard.VKey) + "";
+                    this.mouseButtonToggleKey = (int) input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage("Toggle tracking key set to " + this.KeyName(input.keyboard.VKey) + " ", false);
                     break;
+                case MainForm.FormAction.OpenSupport:
                 case MainForm.FormAction.BindResetKey:
-                    this.resetKeyLabel.Text = "Reset orientation key: " + this.KeyName(input.keyboard.VKey) + "";
+                    this.supportHintLabel.Text = "Reset orientation key: " + this.KeyName(input.keyboard.VKey) + "";
                     this.frameLimit = (int) input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage("Reset orientation key set to " + this.KeyName(input.keyboard.VKey), false);
@@ -956,7 +977,7 @@ public sealed partial class MainForm : Form
         // Updates are held back while autoRestartEnabled is set.
         if (!this.autoRestartEnabled && this.poseEmulator != null)
         {
-            this.poseEmulator.Update(a.X, this.invertPitch ? -a.Y : a.Y, this.yawScale);
+            this.poseEmulator.Update(a.X, this.altModeEnabled ? -a.Y : a.Y, this.qualityFactor);
         }
     }
 
@@ -976,6 +997,41 @@ public sealed partial class MainForm : Form
     private void ResetView()
     {
         UiThread.Invoke(this, new Action(this.ApplyViewReset));
+    }
+
+    /// <summary>
+    /// Recentres the view on the next report: yaw only, or all axes when the option is ticked.
+    /// </summary>
+    private void ApplyViewReset()
+    {
+        this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
+    }
+
+    private void EnableTrackingCheck()
+    {
+        this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
+    }
+
+    /// <summary>
+    /// The connect key recentres the view like the Reset button.
+    /// </summary>
+    private void ToggleTrackingEnabled()
+    {
+        this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
+    }
+
+    private void ToggleAutoRestart()
+    {
+        this.autoRestartCheck.Checked = !this.autoRestartCheck.Checked;
+    }
+
+    /// <summary>
+    /// Ends the waiting-for-tracking state and clears the message line when a session stops.
+    /// </summary>
+    private void ResetStatus()
+    {
+        this.awaitingTracking = false;
+        MainForm.ShowMessage(string.Empty, false);
     }
 
     private unsafe void ReportTrackingStats()
@@ -1012,27 +1068,27 @@ public sealed partial class MainForm : Form
                 this.hmdPose.Yaw = (double) a.X;
                 this.hmdPose.Pitch = (double) (-(double) a.Y);
                 this.hmdPose.Roll = (double) a.Z;
-                if (this.positionTracker != null && this.positionTracker.IsTracking())
+                if (this.positionTracker != null && this.positionTracker.IsActive())
                 {
-                    double[] array = this.positionTracker.GetPosition();
+                    double[] array = this.positionTracker.GetOutput();
                     // The position is divided by 50 and then multiplied by Scale. The offsets are
                     // divided by 20 while tracking and by 5 without tracking.
-                    this.hmdPose.X = (float) array[0] * (this.trackerSettings.Scale / 50f) * (float) (this.trackerSettings.InvertX ? -1 : 1);
-                    this.hmdPose.Y = (float) (array[1] * this.trackerSettings.Scale / 50.0) + this.trackerSettings.OffsetY / 20f;
-                    this.hmdPose.Z = (float) (array[2] * this.trackerSettings.Scale / 50.0) - this.trackerSettings.OffsetZ / 20f;
+                    this.hmdPose.X = (float) array[0] * (this.trackerSettings.positionSensitivity / 50f) * (float) (this.trackerSettings.invertX ? -1 : 1);
+                    this.hmdPose.Y = (float) (array[1] * this.trackerSettings.positionSensitivity / 50.0) + this.trackerSettings.headYOffset / 20f;
+                    this.hmdPose.Z = (float) (array[2] * this.trackerSettings.positionSensitivity / 50.0) - this.trackerSettings.headZOffset / 20f;
                 }
                 else
                 {
                     this.hmdPose.X = 0.0;
-                    this.hmdPose.Y = (double) (this.trackerSettings.OffsetY / 5f);
-                    this.hmdPose.Z = (double) (this.trackerSettings.OffsetZ / 5f);
+                    this.hmdPose.Y = (double) (this.trackerSettings.headYOffset / 5f);
+                    this.hmdPose.Z = (double) (this.trackerSettings.headZOffset / 5f);
                 }
 
                 this.hmdPosition.X = this.hmdPose.X;
                 this.hmdPosition.Y = this.hmdPose.Y;
                 this.hmdPosition.Z = this.hmdPose.Z;
                 bool flag = false;
-                ControllerBase.ControllerStatus status = this.controllerInput.Update(ref this.hmdPose, ref this.hmdPosition, ref flag);
+                ControllerBase.ControllerStatus status = this.controllerInput.UpdatePose(ref this.hmdPose, ref this.hmdPosition, ref flag);
                 // When the controller input reports a changed position and is not lost, only the
                 // position is sent. Otherwise the full pose is sent.
                 if (flag && status != ControllerBase.ControllerStatus.Lost)
@@ -1063,7 +1119,7 @@ public sealed partial class MainForm : Form
         updater.Text = a;
         if (MainForm.instance != null)
         {
-            UiThread.Invoke(MainForm.instance.statusLabel, new Action(updater.Apply));
+            UiThread.Invoke(MainForm.instance.statusBarLabel, new Action(updater.Apply));
         }
     }
 
@@ -1102,7 +1158,7 @@ public sealed partial class MainForm : Form
         notifier.Text = a;
         if (MainForm.instance != null)
         {
-            UiThread.Invoke(MainForm.instance.messageLabel, new Action(notifier.Show));
+            UiThread.Invoke(MainForm.instance.statusBarLabel, new Action(notifier.Show));
         }
     }
 
@@ -1113,7 +1169,7 @@ public sealed partial class MainForm : Form
         notifier.IsWarning = h;
         if (MainForm.instance != null)
         {
-            UiThread.Invoke(MainForm.instance.messageLabel, new Action(notifier.Show));
+            UiThread.Invoke(MainForm.instance.statusBarLabel, new Action(notifier.Show));
         }
     }
 
@@ -1127,20 +1183,20 @@ public sealed partial class MainForm : Form
 
     private void ShowPose(float a, float h, float l)
     {
-        this.poseLabel.Text = string.Format("Yaw: {0:+000;-000}\nPitch: {1:+000;-000}\nRoll: {2:+000;-000}", a, h,
+        this.headerLabel.Text = string.Format("Yaw: {0:+000;-000}\nPitch: {1:+000;-000}\nRoll: {2:+000;-000}", a, h,
             l);
     }
 
     private void ShowPoseText(string a)
     {
-        this.poseLabel.Text = a;
+        this.headerLabel.Text = a;
     }
 
     private void OnPendingCheck(object a, EventArgs h)
     {
-        if (!this.headTracker.IsUnstable())
+        if (!this.headTracker.IsSensorStale())
         {
-            UiThread.Invoke(this.trackingEnabledCheck, new Action(this.EnableTrackingCheck));
+            UiThread.Invoke(this.rendererOptionCheck, new Action(this.EnableTrackingCheck));
         }
     }
 
@@ -1254,6 +1310,6 @@ public sealed partial class MainForm : Form
 
     private void OnControlMouseLeave(object a, EventArgs h)
     {
-        UiThread.Invoke(this, delegate { this.helpLabel.Text = string.Empty; });
+        UiThread.Invoke(this, delegate { this.infoTextBox.Text = string.Empty; });
     }
 }

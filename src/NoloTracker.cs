@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using NOLO;
 
 /// <summary>
 /// Exposes one tracked part of the headset or controllers as a ControllerBase; every instance
@@ -29,14 +30,14 @@ internal sealed class NoloTracker : ControllerBase {
         /// The delegates are kept in fields because native code holds only the function pointers;
         /// if these fields were locals the delegates could be collected while still being called.
         /// </summary>
-        private gr connectCallback = null;
-        private gr disconnectCallback = null;
-        private aw dataCallback = null;
-        private gt expandCallback = null;
-        private cx leftController;
-        private cx rightController;
-        private bu headData;
-        private cq origin;
+        private funcCallback connectCallback = null;
+        private funcCallback disconnectCallback = null;
+        private DataCallback dataCallback = null;
+        private expandMsgFunc expandCallback = null;
+        private Controller leftController;
+        private Controller rightController;
+        private HMD headData;
+        private Vector3 origin;
         private object syncRoot = new Object();
 
         /// <summary>
@@ -44,7 +45,7 @@ internal sealed class NoloTracker : ControllerBase {
         /// repeated Begin also drops any earlier trigger recentre.
         /// </summary>
         public void Begin() {
-            origin = default(cq);
+            origin = default(Vector3);
 
             bool lockTaken = false;
             try {
@@ -54,9 +55,9 @@ internal sealed class NoloTracker : ControllerBase {
                 if (!started) {
                     RegisterCallbacks();
 
-                    cy.ads(StringTable.ht(-1425723790));
+                    NoloClientLib.StartNoloServer(StringTable.ht(-1425723790));
 
-                    cy.adv();
+                    NoloClientLib.OpenNoloZeroMQ();
                     started = true;
                 }
             } finally {
@@ -73,7 +74,7 @@ internal sealed class NoloTracker : ControllerBase {
             try {
                 System.Threading.Monitor.Enter(syncRoot, ref lockTaken);
                 if (started) {
-                    cy.adw();
+                    NoloClientLib.CloseNoloZeroMQ();
                     started = false;
                 }
             } finally {
@@ -83,49 +84,49 @@ internal sealed class NoloTracker : ControllerBase {
         }
 
         private void RegisterCallbacks() {
-            connectCallback = new gr(() => {
+            connectCallback = new funcCallback(() => {
                 SystemHelper.WriteLog(StringTable.ht(-1425723890), null);
             });
-            cy.adt(ap.Connected, Marshal.GetFunctionPointerForDelegate(connectCallback));
+            NoloClientLib.RegisterCallBack(CallBackType.Connected, Marshal.GetFunctionPointerForDelegate(connectCallback));
 
-            disconnectCallback = new gr(this.OnDisconnected);
-            cy.adt(ap.Disconnected, Marshal.GetFunctionPointerForDelegate(disconnectCallback));
+            disconnectCallback = new funcCallback(this.OnDisconnected);
+            NoloClientLib.RegisterCallBack(CallBackType.Disconnected, Marshal.GetFunctionPointerForDelegate(disconnectCallback));
 
-            dataCallback = new aw(this.OnData);
-            cy.adt(ap.Data, Marshal.GetFunctionPointerForDelegate(dataCallback));
+            dataCallback = new DataCallback(this.OnData);
+            NoloClientLib.RegisterCallBack(CallBackType.Data, Marshal.GetFunctionPointerForDelegate(dataCallback));
 
-            expandCallback = new gt(this.OnExpandEvent);
-            cy.adt(ap.Expand, Marshal.GetFunctionPointerForDelegate(expandCallback));
+            expandCallback = new expandMsgFunc(this.OnExpandEvent);
+            NoloClientLib.RegisterCallBack(CallBackType.Expand, Marshal.GetFunctionPointerForDelegate(expandCallback));
         }
 
         /// <summary>
-        /// On the trigger action the origin becomes current head position minus the packet's qx
-        /// vector. This runs on the native callback without taking syncRoot, so it can read
+        /// On a system-button double click the origin becomes current head position minus the
+        /// packet's initial head position. This runs on the native callback without taking syncRoot, so it can read
         /// headData while OnData is replacing it.
         /// </summary>
-        private void OnExpandEvent(dj action) {
+        private void OnExpandEvent(ExpandMsgType action) {
 
-            if (action == dj.JY_ACTION_BUTTON_TRIGGER) {
-                cq offset = default(cq);
-                offset.abo = headData.qw.abo - headData.qx.abo;
-                offset.abp = headData.qw.abp - headData.qx.abp;
-                offset.abq = headData.qw.abq - headData.qx.abq;
+            if (action == ExpandMsgType.DoubleClickSystem) {
+                Vector3 offset = default(Vector3);
+                offset.x = headData.HMDPosition.x - headData.HMDInitPosition.x;
+                offset.y = headData.HMDPosition.y - headData.HMDInitPosition.y;
+                offset.z = headData.HMDPosition.z - headData.HMDInitPosition.z;
 
                 this.origin = offset;
 
-                Console.WriteLine("Orig X: " + headData.qx.abo + ", Y: " + headData.qx.abp + ", Z: " + headData.qx.abq);
-                Console.WriteLine("Cur  X: " + origin.abo + ", Y: " + origin.abp + ", Z: " + origin.abq);
+                Console.WriteLine("Orig X: " + headData.HMDInitPosition.x + ", Y: " + headData.HMDInitPosition.y + ", Z: " + headData.HMDInitPosition.z);
+                Console.WriteLine("Cur  X: " + origin.x + ", Y: " + origin.y + ", Z: " + origin.z);
             }
         }
 
-        private void OnData(ed data) {
+        private void OnData(NoloData data) {
             bool lockTaken = false;
             try {
                 System.Threading.Monitor.Enter(syncRoot, ref lockTaken);
 
-                headData = data.ame;
-                leftController = data.amc;
-                rightController = data.amd;
+                headData = data.hmdData;
+                leftController = data.leftData;
+                rightController = data.rightData;
 
             } finally {
                 if (lockTaken)
@@ -146,13 +147,13 @@ internal sealed class NoloTracker : ControllerBase {
 
             if (target == NoloTracker.ADDRESS.NOLO_LEFT) {
                 if (state.Confidence > 0.0f) {
-                    cy.adx(dt.LeftHand, (int)(255.0f * state.Confidence));
+                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.LeftControllerDevice, (int)(255.0f * state.Confidence));
                 }
             }
 
             if (target == NoloTracker.ADDRESS.NOLO_RIGHT) {
                 if (state.Confidence > 0.0f) {
-                    cy.adx(dt.RightHand, (int)(255.0f * state.Confidence));
+                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.RightControllerDevice, (int)(255.0f * state.Confidence));
                 }
             }
 
@@ -166,55 +167,55 @@ internal sealed class NoloTracker : ControllerBase {
                 // Head position is made relative to the recentre origin; with head X 1.2 and
                 // origin X 0.2 the result is 1.0. The same origin is also subtracted from both
                 // hand positions below.
-                cq headPosition = default(cq);
-                headPosition.abo = headData.qw.abo - this.origin.abo;
-                headPosition.abp = headData.qw.abp - this.origin.abp;
-                headPosition.abq = headData.qw.abq - this.origin.abq;
+                Vector3 headPosition = default(Vector3);
+                headPosition.x = headData.HMDPosition.x - this.origin.x;
+                headPosition.y = headData.HMDPosition.y - this.origin.y;
+                headPosition.z = headData.HMDPosition.z - this.origin.z;
 
                 address = target;
                 if (address == NoloTracker.ADDRESS.NOLO_HEAD_ROT_POS) {
-                    state.Pitch = this.headData.qz.ari;
-                    state.Roll = this.headData.qz.arj;
-                    state.Yaw = this.headData.qz.ark;
-                    state.Scale = this.headData.qz.arl;
+                    state.Pitch = this.headData.HMDRotation.x;
+                    state.Roll = this.headData.HMDRotation.y;
+                    state.Yaw = this.headData.HMDRotation.z;
+                    state.Scale = this.headData.HMDRotation.w;
 
                     // Positions are carried in the Velocity fields of ControllerState.
-                    state.VelocityX = headPosition.abo; state.VelocityY = headPosition.abp; state.VelocityZ = headPosition.abq;
+                    state.VelocityX = headPosition.x; state.VelocityY = headPosition.y; state.VelocityZ = headPosition.z;
 
                 } else if (address == NoloTracker.ADDRESS.NOLO_HEAD_POS) {
-                    state.VelocityX = headPosition.abo; state.VelocityY = headPosition.abp; state.VelocityZ = headPosition.abq;
+                    state.VelocityX = headPosition.x; state.VelocityY = headPosition.y; state.VelocityZ = headPosition.z;
 
                 } else if (address == NoloTracker.ADDRESS.NOLO_HEAD_ROT) {
-                    state.Pitch = this.headData.qz.ari;
-                    state.Roll = this.headData.qz.arj;
-                    state.Yaw = this.headData.qz.ark;
-                    state.Scale = this.headData.qz.arl;
+                    state.Pitch = this.headData.HMDRotation.x;
+                    state.Roll = this.headData.HMDRotation.y;
+                    state.Yaw = this.headData.HMDRotation.z;
+                    state.Scale = this.headData.HMDRotation.w;
 
                 } else if (address == NoloTracker.ADDRESS.NOLO_LEFT) {
 
-                    state.Pitch = leftController.adm.ari;
-                    state.Roll = leftController.adm.arj;
-                    state.Yaw = leftController.adm.ark;
-                    state.Scale = leftController.adm.arl;
+                    state.Pitch = leftController.ControllerRotation.x;
+                    state.Roll = leftController.ControllerRotation.y;
+                    state.Yaw = leftController.ControllerRotation.z;
+                    state.Scale = leftController.ControllerRotation.w;
 
 
-                    state.VelocityX = leftController.adl.abo - this.origin.abo;
-                    state.VelocityY = leftController.adl.abp - this.origin.abp;
-                    state.VelocityZ = leftController.adl.abq - this.origin.abq;
+                    state.VelocityX = leftController.ControllerPosition.x - this.origin.x;
+                    state.VelocityY = leftController.ControllerPosition.y - this.origin.y;
+                    state.VelocityZ = leftController.ControllerPosition.z - this.origin.z;
 
                     // Bit 0x02 of the button byte sets Axis; when set, 0x20 is added to Buttons
                     // further down.
-                    state.Axis = (int)((((leftController.adn & (byte)0x02) > 0) ? 1 : 0));
+                    state.Axis = (int)((((leftController.Buttons & (byte)0x02) > 0) ? 1 : 0));
                     // Remaps hardware bits to output bits: 0x08 to 1, 0x04 to 2, 0x10 to 4, 0x20
                     // to 8. Buttons is assigned first, so earlier bits are reset every call.
-                    state.Buttons = (((leftController.adn & (byte)0x08) > 0) ? (byte)1 : (byte)0);
-                    state.Buttons += (byte)(((leftController.adn & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
-                    state.Buttons += (byte)(((leftController.adn & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
-                    state.Buttons += (byte)(((leftController.adn & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
+                    state.Buttons = (((leftController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
+                    state.Buttons += (byte)(((leftController.Buttons & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
+                    state.Buttons += (byte)(((leftController.Buttons & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
+                    state.Buttons += (byte)(((leftController.Buttons & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
 
 
-                    state.Trigger = leftController.adp.abx;
-                    state.Grip = leftController.adp.aby;
+                    state.Trigger = leftController.ControllerTouchAxis.x;
+                    state.Grip = leftController.ControllerTouchAxis.y;
 
                     if (state.Axis > 0.0f) {
                         state.Buttons += (0x20);
@@ -222,23 +223,23 @@ internal sealed class NoloTracker : ControllerBase {
 
                 } else if (address == NoloTracker.ADDRESS.NOLO_RIGHT) {
 
-                    state.Pitch = rightController.adm.ari;
-                    state.Roll = rightController.adm.arj;
-                    state.Yaw = rightController.adm.ark;
-                    state.Scale = rightController.adm.arl;
+                    state.Pitch = rightController.ControllerRotation.x;
+                    state.Roll = rightController.ControllerRotation.y;
+                    state.Yaw = rightController.ControllerRotation.z;
+                    state.Scale = rightController.ControllerRotation.w;
 
-                    state.VelocityX = rightController.adl.abo - this.origin.abo;
-                    state.VelocityY = rightController.adl.abp - this.origin.abp;
-                    state.VelocityZ = rightController.adl.abq - this.origin.abq;
+                    state.VelocityX = rightController.ControllerPosition.x - this.origin.x;
+                    state.VelocityY = rightController.ControllerPosition.y - this.origin.y;
+                    state.VelocityZ = rightController.ControllerPosition.z - this.origin.z;
 
-                    state.Axis = (int)((((rightController.adn & (byte)0x02) > 0) ? 1 : 0));
-                    state.Buttons = (((rightController.adn & (byte)0x08) > 0) ? (byte)1 : (byte)0);
-                    state.Buttons += (byte)(((rightController.adn & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
-                    state.Buttons += (byte)(((rightController.adn & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
-                    state.Buttons += (byte)(((rightController.adn & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
+                    state.Axis = (int)((((rightController.Buttons & (byte)0x02) > 0) ? 1 : 0));
+                    state.Buttons = (((rightController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
+                    state.Buttons += (byte)(((rightController.Buttons & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
+                    state.Buttons += (byte)(((rightController.Buttons & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
+                    state.Buttons += (byte)(((rightController.Buttons & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
 
-                    state.Trigger = rightController.adp.abx;
-                    state.Grip = rightController.adp.aby;
+                    state.Trigger = rightController.ControllerTouchAxis.x;
+                    state.Grip = rightController.ControllerTouchAxis.y;
 
                     if (state.Axis > 0.0f) {
                         state.Buttons += (0x20);

@@ -535,19 +535,28 @@ public static class HeadTracker {
 public sealed class DisplayNative {
     // Used to apply a display mode
 	[DllImport("user32.dll", EntryPoint = "ChangeDisplaySettingsEx")]
-	public static extern DisplayChangeResult ChangeDisplaySettingsEx(string lpDeviceName, ref DeviceConfig lpDevMode, IntPtr hwnd, DisplayChangeFlags dwflags, IntPtr lParam);
+	public static extern DisplayManager.ChangeResult ChangeDisplaySettingsEx(string lpDeviceName, ref DisplayRefreshRates.DisplayDeviceMode lpDevMode, IntPtr hwnd, DisplayManager.DisplayChangeFlags dwflags, IntPtr lParam);
     
     // Overload used to apply the registry settings
     [DllImport("user32.dll", EntryPoint = "ChangeDisplaySettingsEx")]
-	public static extern DisplayChangeResult ChangeDisplaySettingsEx(string lpszDeviceName, IntPtr lpDevMode, IntPtr hwnd, DisplayChangeFlags dwflags, IntPtr lParam);
+	public static extern DisplayManager.ChangeResult ChangeDisplaySettingsEx(string lpszDeviceName, IntPtr lpDevMode, IntPtr hwnd, DisplayManager.DisplayChangeFlags dwflags, IntPtr lParam);
 
 	[DllImport("user32.dll", EntryPoint = "EnumDisplayDevices")]
-	public static extern bool EnumDisplayDevices(string lpDevice, uint iDevNum, ref DisplayDevice lpDisplayDevice, uint dwFlags);
+	public static extern bool EnumDisplayDevices(string lpDevice, uint iDevNum, ref DisplayManager.DisplayDevice lpDisplayDevice, uint dwFlags);
 
     // Used to get the display mode at an index
 	[DllImport("user32.dll", EntryPoint = "EnumDisplaySettings")]
-	public static extern bool EnumDisplaySettings(string deviceName, int modeNum, ref DeviceConfig devMode);
+	public static extern bool EnumDisplaySettings(string deviceName, int modeNum, ref DisplayRefreshRates.DisplayDeviceMode devMode);
 
     public DisplayNative() {
+    }
+}
+
+static class Program {
+    [STAThread]
+    static void Main() {
+        System.Windows.Forms.Application.EnableVisualStyles();
+        System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+        System.Windows.Forms.Application.Run(new MainForm());
     }
 }

@@ -256,7 +256,7 @@ internal sealed class RawInputMouseDevice : ControllerBase {
         return str[str.Length - 1];
     }
 
-    internal void ProcessMouseInput(IntPtr device, dje_zJLYG2P3X5V2BYQ9ER8QQ4_ejd.RAWMOUSE mouse, bool zoom) {
+    internal void ProcessMouseInput(IntPtr device, RawInputNative.RAWMOUSE mouse, bool zoom) {
 
         if (this.active && this.address == "" + device) {
 

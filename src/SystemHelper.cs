@@ -1,4 +1,3 @@
-using DirectShowLib;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -672,40 +671,40 @@ public sealed class SystemHelper
 
             if (d.ContainsKey("extendedScreen"))
             {
-                fo.Primary.Width = (int)o["extendedScreen"]["width"];
-                fo.Primary.Height = (int)o["extendedScreen"]["height"];
-                fo.Primary.ToTheLeft = (bool)o["extendedScreen"]["toTheLeft"];
-                fo.Primary.Distance = (float)o["extendedScreen"]["distance"];
-                msg += "extendedScreen toTheLeft = " + fo.Primary.ToTheLeft;
+                fo.Primary.SecondaryIndex = (int)o["extendedScreen"]["width"];
+                fo.Primary.PrimaryIndex = (int)o["extendedScreen"]["height"];
+                fo.Primary.IsEnabled = (bool)o["extendedScreen"]["toTheLeft"];
+                fo.Primary.DeadZone = (float)o["extendedScreen"]["distance"];
+                msg += "extendedScreen toTheLeft = " + fo.Primary.IsEnabled;
             }
 
             if (d.ContainsKey("leftController"))
             {
                 try
                 {
-                    fo.Secondary.Width = (int)o["leftController"]["width"];
-                    fo.Secondary.Height = (int)o["leftController"]["height"];
+                    fo.Secondary.SecondaryIndex = (int)o["leftController"]["width"];
+                    fo.Secondary.PrimaryIndex = (int)o["leftController"]["height"];
                     try
                     {
                         // A missing distance defaults to 1.0 instead of failing the whole
                         // controller block.
-                        fo.Secondary.Distance = (float)o["leftController"]["distance"];
+                        fo.Secondary.DeadZone = (float)o["leftController"]["distance"];
                     }
                     catch
                     {
-                        fo.Secondary.Distance = 1.0f;
+                        fo.Secondary.DeadZone = 1.0f;
                     }
-                    fo.Secondary.ToTheLeft = (bool)o["leftController"]["toTheLeft"];
-                    fo.Secondary.SetValue("topLeft", (string)o["leftController"]["topLeft"]);
-                    fo.Secondary.SetValue("topRight", (string)o["leftController"]["topRight"]);
-                    fo.Secondary.SetValue("middleRight", (string)o["leftController"]["middleRight"]);
-                    fo.Secondary.SetValue("middleLeft", (string)o["leftController"]["middleLeft"]);
-                    fo.Secondary.SetValue("lowerLeft", (string)o["leftController"]["lowerLeft"]);
-                    fo.Secondary.SetValue("lowerRight", (string)o["leftController"]["lowerRight"]);
-                    fo.Secondary.SetValue("offsets", (string)o["leftController"]["offsets"]);
-                    fo.Secondary.SetValue("9to2by5", (string)o["leftController"]["9to2by5"]);
+                    fo.Secondary.IsEnabled = (bool)o["leftController"]["toTheLeft"];
+                    fo.Secondary.AddMapping("square", (string)o["leftController"]["topLeft"]);
+                    fo.Secondary.AddMapping("triangle", (string)o["leftController"]["topRight"]);
+                    fo.Secondary.AddMapping("cross", (string)o["leftController"]["middleRight"]);
+                    fo.Secondary.AddMapping("circle", (string)o["leftController"]["middleLeft"]);
+                    fo.Secondary.AddMapping("move", (string)o["leftController"]["lowerLeft"]);
+                    fo.Secondary.AddMapping("PsButton", (string)o["leftController"]["lowerRight"]);
+                    fo.Secondary.AddMapping("start", (string)o["leftController"]["offsets"]);
+                    fo.Secondary.AddMapping("select", (string)o["leftController"]["9to2by5"]);
 
-                    msg += "leftController toTheLeft = " + fo.Secondary.ToTheLeft;
+                    msg += "leftController toTheLeft = " + fo.Secondary.IsEnabled;
                 }
                 catch (Exception e)
                 {
@@ -719,27 +718,27 @@ public sealed class SystemHelper
             {
                 try
                 {
-                    fo.Tertiary.Width = (int)o["rightController"]["width"];
-                    fo.Tertiary.Height = (int)o["rightController"]["height"];
+                    fo.Tertiary.SecondaryIndex = (int)o["rightController"]["width"];
+                    fo.Tertiary.PrimaryIndex = (int)o["rightController"]["height"];
                     try
                     {
-                        fo.Tertiary.Distance = (float)o["rightController"]["distance"];
+                        fo.Tertiary.DeadZone = (float)o["rightController"]["distance"];
                     }
                     catch
                     {
-                        fo.Tertiary.Distance = 1.0f;
+                        fo.Tertiary.DeadZone = 1.0f;
                     }
-                    fo.Tertiary.ToTheLeft = (bool)o["rightController"]["toTheLeft"];
-                    fo.Tertiary.SetValue("topLeft", (string)o["rightController"]["topLeft"]);
-                    fo.Tertiary.SetValue("topRight", (string)o["rightController"]["topRight"]);
-                    fo.Tertiary.SetValue("middleRight", (string)o["rightController"]["middleRight"]);
-                    fo.Tertiary.SetValue("middleLeft", (string)o["rightController"]["middleLeft"]);
-                    fo.Tertiary.SetValue("lowerLeft", (string)o["rightController"]["lowerLeft"]);
-                    fo.Tertiary.SetValue("lowerRight", (string)o["rightController"]["lowerRight"]);
-                    fo.Tertiary.SetValue("offsets", (string)o["rightController"]["offsets"]);
-                    fo.Tertiary.SetValue("9to2by5", (string)o["rightController"]["9to2by5"]);
+                    fo.Tertiary.IsEnabled = (bool)o["rightController"]["toTheLeft"];
+                    fo.Tertiary.AddMapping("square", (string)o["rightController"]["topLeft"]);
+                    fo.Tertiary.AddMapping("triangle", (string)o["rightController"]["topRight"]);
+                    fo.Tertiary.AddMapping("cross", (string)o["rightController"]["middleRight"]);
+                    fo.Tertiary.AddMapping("circle", (string)o["rightController"]["middleLeft"]);
+                    fo.Tertiary.AddMapping("move", (string)o["rightController"]["lowerLeft"]);
+                    fo.Tertiary.AddMapping("PsButton", (string)o["rightController"]["lowerRight"]);
+                    fo.Tertiary.AddMapping("start", (string)o["rightController"]["offsets"]);
+                    fo.Tertiary.AddMapping("select", (string)o["rightController"]["9to2by5"]);
 
-                    msg += "rightController toTheLeft = " + fo.Tertiary.ToTheLeft;
+                    msg += "rightController toTheLeft = " + fo.Tertiary.IsEnabled;
                 }
                 catch (Exception e)
                 {
@@ -1036,4 +1035,11 @@ public sealed class SystemHelper
                 return Color.FromArgb(alpha, red, green, blue);
         }
     }
+}
+
+internal sealed class DefaultValues
+{
+    public float NoiseThreshold;
+
+    public float FlickerThreshold;
 }

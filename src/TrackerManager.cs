@@ -24,7 +24,7 @@ public sealed class TrackerManager
     }
 
     private MainForm.TrackerSettings settings;
-    private TrackerDevice trackerDevice;
+    private SharedMemoryBridge trackerDevice;
     private ControllerBase headController;
     private ControllerBase leftController;
     private ControllerBase rightController;
@@ -123,7 +123,7 @@ public sealed class TrackerManager
         {
             ControllerState state = headController.GetState();
             type = headController.GetStatus();
-            if (type == ControllerStatus.ROT || type == ControllerStatus.ROT_POS)
+            if (type == ControllerStatus.Rotation || type == ControllerStatus.RotationPosition)
             {
                 // When IsActive is set the rotation goes to the motion struct and hasMotion
                 // becomes true. Otherwise the angles are written directly into the pose. hasMotion
@@ -131,28 +131,28 @@ public sealed class TrackerManager
                 if (state.IsActive)
                 {
                     hasMotion = state.IsActive;
-                    motion.amr = -state.Pitch;
-                    motion.ams = -state.btn;
-                    motion.amt = state.Yaw;
-                    motion.amq = state.Scale;
+                    motion.RotX = -state.Pitch;
+                    motion.RotY = -state.Roll;
+                    motion.RotZ = state.Yaw;
+                    motion.RotW = state.Scale;
                 }
                 else
                 {
-                    pose.kz = state.X;
-                    pose.la = state.Y;
-                    pose.lb = state.Z;
+                    pose.Yaw = state.X;
+                    pose.Pitch = state.Y;
+                    pose.Roll = state.Z;
                 }
             }
             // Pose and motion Z are negated together, so both outputs share the same axis
             // convention.
-            if (type == ControllerStatus.POS || type == ControllerStatus.ROT_POS)
+            if (type == ControllerStatus.Position || type == ControllerStatus.RotationPosition)
             {
-                pose.lc = state.VelocityX;
-                pose.ld = state.VelocityY;
-                pose.le = -state.VelocityZ;
-                motion.amu = state.VelocityX;
-                motion.amv = state.VelocityY;
-                motion.amw = -state.VelocityZ;
+                pose.X = state.VelocityX;
+                pose.Y = state.VelocityY;
+                pose.Z = -state.VelocityZ;
+                motion.X = state.VelocityX;
+                motion.Y = state.VelocityY;
+                motion.Z = -state.VelocityZ;
             }
         }
         // The head pose is cached even without a head controller, because UpdateFromPose adds
@@ -165,7 +165,7 @@ public sealed class TrackerManager
     /// Returns true when at least one head or hand controller was created. Each controller is
     /// connected to its descriptor address before any device channel is configured for it.
     /// </summary>
-    public bool Initialize(MainForm.TrackerSettings settings, TrackerDevice device, Descriptor head, Descriptor left, Descriptor right)
+    public bool Initialize(MainForm.TrackerSettings settings, SharedMemoryBridge device, Descriptor head, Descriptor left, Descriptor right)
     {
         bool flag = false;
 
@@ -175,12 +175,12 @@ public sealed class TrackerManager
         if (head != null && head.address != null)
         {
             headController = head.getControllerInstance();
-            headController.__n8484dce82623109ff573caee(head.address);
+            headController.Initialize(head.address);
             flag = true;
 
             if (head.type == Type.NOLO)
             {
-                device.uf(0.0001f);
+                device.SetSmoothing(0.0001f);
             }
         }
         // Choosing the same device for both hands keeps it only on the right. UpdateTrackers later
@@ -192,29 +192,29 @@ public sealed class TrackerManager
         if (right != null && right.address != null)
         {
             rightController = right.getControllerInstance();
-            rightController.__n8484dce82623109ff573caee(right.address);
+            rightController.Initialize(right.address);
         }
         if (left != null && left.address != null)
         {
             leftController = left.getControllerInstance();
-            leftController.__n8484dce82623109ff573caee(left.address);
+            leftController.Initialize(left.address);
         }
         // Each hand channel is configured only after its controller exists, so a side with no
         // tracker gets no hand status flag or channel mapping.
         if (rightController != null)
         {
-            device.tw(StatusFlags.RIGHT_HAND, true);
-            device.un(Channel.RIGHT, 1, ChannelCode.TRIGGER);
-            device.un(Channel.RIGHT, 0, ChannelCode.TRACKPAD);
-            device.um(Channel.RIGHT, 12884902143u);
+            device.SetFlag(StatusFlags.RIGHT_HAND, true);
+            device.SetCodes(Channel.Right, 1, ChannelCode.TRIGGER);
+            device.SetCodes(Channel.Right, 0, ChannelCode.TRACKPAD);
+            device.SetBits(Channel.Right, 12884902143u);
             flag = true;
         }
         if (leftController != null)
         {
-            device.tw(StatusFlags.LEFT_HAND, true);
-            device.un(Channel.LEFT, 1, ChannelCode.TRIGGER);
-            device.un(Channel.LEFT, 0, ChannelCode.TRACKPAD);
-            device.um(Channel.LEFT, 12884902143u);
+            device.SetFlag(StatusFlags.LEFT_HAND, true);
+            device.SetCodes(Channel.Left, 1, ChannelCode.TRIGGER);
+            device.SetCodes(Channel.Left, 0, ChannelCode.TRACKPAD);
+            device.SetBits(Channel.Left, 12884902143u);
             flag = true;
         }
         return flag;
@@ -233,85 +233,85 @@ public sealed class TrackerManager
     private void UpdateFromMotion(Channel channel, ControllerState state)
     {
         MotionState v = default;
-        v.amr = -state.Pitch;
-        v.ams = -state.btn;
-        v.amt = state.Yaw;
-        v.amq = state.Scale;
-        v.amu = state.VelocityX;
-        v.amv = state.VelocityY;
-        v.amw = -state.VelocityZ;
-        trackerDevice.up(channel, v, ref state.Confidence);
+        v.RotX = -state.Pitch;
+        v.RotY = -state.Roll;
+        v.RotZ = state.Yaw;
+        v.RotW = state.Scale;
+        v.X = state.VelocityX;
+        v.Y = state.VelocityY;
+        v.Z = -state.VelocityZ;
+        trackerDevice.SendControllerQuaternion(channel, v, ref state.Confidence);
         state.Confidence = 0f;
-        trackerDevice.us(channel, 0, state.IsButtonPressed(0), false);
-        trackerDevice.us(channel, 1, state.IsButtonPressed(1), false);
-        trackerDevice.us(channel, 2, state.IsButtonPressed(2), false);
-        trackerDevice.us(channel, 15, state.IsButtonPressed(3), false);
-        trackerDevice.ut(channel, 0, state.GetTrigger(), state.GetGrip(), false);
-        trackerDevice.us(channel, 16, state.IsButtonPressed(4), false);
-        trackerDevice.ut(channel, 1, state.GetAxis(), 0f, true);
+        trackerDevice.SetButton(channel, 0, state.IsButtonPressed(0), false);
+        trackerDevice.SetButton(channel, 1, state.IsButtonPressed(1), false);
+        trackerDevice.SetButton(channel, 2, state.IsButtonPressed(2), false);
+        trackerDevice.SetButton(channel, 15, state.IsButtonPressed(3), false);
+        trackerDevice.SetAxis(channel, 0, state.GetTrigger(), state.GetGrip(), false);
+        trackerDevice.SetButton(channel, 16, state.IsButtonPressed(4), false);
+        trackerDevice.SetAxis(channel, 1, state.GetAxis(), 0f, true);
     }
 
     /// <summary>
     /// Positions the hand relative to the cached head pose. The offset settings divided by 100 are
-    /// centimetre-style values. For example, bly = 20 gives a sideways offset of 0.2, negated to
+    /// centimetre-style values. For example, handX = 20 gives a sideways offset of 0.2, negated to
     /// -0.2 on the left channel.
     /// </summary>
     private void UpdateFromPose(Channel channel, ControllerState state)
     {
         Pose v = default;
-        v.kz = state.X;
-        if (settings.bmg)
+        v.Yaw = state.X;
+        if (settings.rotateWithHeadset)
         {
-            v.kz += lastHeadPose.kz;
+            v.Yaw += lastHeadPose.Yaw;
         }
-        v.la = state.Y + settings.bmb;
-        v.lb = state.Z + settings.bmc;
-        float num = settings.bly / 100f;
-        if (channel == Channel.LEFT)
+        v.Pitch = state.Y + settings.handPitch;
+        v.Roll = state.Z + settings.handRoll;
+        float num = settings.handX / 100f;
+        if (channel == Channel.Left)
         {
             num = 0f - num;
         }
 
-        // With bmf set, the offsets are rotated by the head's kz angle, so they follow the
+        // With followHeadset set, the offsets are rotated by the head's Yaw angle, so they follow the
         // direction the head faces. A tracked hand also rotates its own X/Z position. An untracked
         // hand rotates only the fixed offsets and adds its position unrotated.
-        if (settings.bmf)
+        if (settings.followHeadset)
         {
             if (state.IsTracked)
             {
-                v.lc = lastHeadPose.lc + (state.VelocityX + num) * (float)Math.Cos((double)lastHeadPose.kz * Math.PI / 180.0) - (state.VelocityZ + settings.bma / 100f) * (float)Math.Sin((double)lastHeadPose.kz * Math.PI / 180.0);
-                v.ld = lastHeadPose.ld + settings.blz / 100f - (state.VelocityZ + settings.bma / 100f) * (float)Math.Sin((double)lastHeadPose.la * Math.PI / 180.0);
-                v.le = lastHeadPose.le + (state.VelocityZ + settings.bma / 100f) * (float)Math.Cos((double)lastHeadPose.kz * Math.PI / 180.0) + (state.VelocityX + num) * (float)Math.Sin((double)lastHeadPose.kz * Math.PI / 180.0);
+                v.X = lastHeadPose.X + (state.VelocityX + num) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - (state.VelocityZ + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                v.Y = lastHeadPose.Y + settings.handY / 100f - (state.VelocityZ + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Pitch * Math.PI / 180.0);
+                v.Z = lastHeadPose.Z + (state.VelocityZ + settings.handZ / 100f) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + (state.VelocityX + num) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
             }
             else
             {
-                v.lc = state.VelocityX + lastHeadPose.lc + num * (float)Math.Cos((double)lastHeadPose.kz * Math.PI / 180.0) - settings.bma / 100f * (float)Math.Sin((double)lastHeadPose.kz * Math.PI / 180.0);
-                v.ld = state.VelocityY + lastHeadPose.ld + settings.blz / 100f;
-                v.le = state.VelocityZ + lastHeadPose.le + settings.bma / 100f * (float)Math.Cos((double)lastHeadPose.kz * Math.PI / 180.0) + num * (float)Math.Sin((double)lastHeadPose.kz * Math.PI / 180.0);
+                v.X = state.VelocityX + lastHeadPose.X + num * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - settings.handZ / 100f * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                v.Y = state.VelocityY + lastHeadPose.Y + settings.handY / 100f;
+                v.Z = state.VelocityZ + lastHeadPose.Z + settings.handZ / 100f * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + num * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
             }
         }
         else
         {
-            v.lc = state.VelocityX + lastHeadPose.lc + num;
-            v.ld = state.VelocityY + lastHeadPose.ld + settings.blz / 100f;
-            v.le = state.VelocityZ + lastHeadPose.le + settings.bma / 100f;
+            v.X = state.VelocityX + lastHeadPose.X + num;
+            v.Y = state.VelocityY + lastHeadPose.Y + settings.handY / 100f;
+            v.Z = state.VelocityZ + lastHeadPose.Z + settings.handZ / 100f;
         }
 
-        // Pushes the hand along its own pitch by bmd. The angle is capped at 85 degrees, so for
-        // example with state.Y = 90 and bmd = 0.1 the lift is about 0.0996 and the forward shift
+        // Pushes the hand along its own pitch by armLength. The angle is capped at 85 degrees, so for
+        // example with state.Y = 90 and armLength = 0.1 the lift is about 0.0996 and the forward shift
         // is about -0.0087.
-        v.ld += (float)((double)settings.bmd * Math.Sin(Math.Min(85f, state.Y) * Math.PI / 180.0));
-        v.le += (float)((double)settings.bmd * (-Math.Cos(Math.Min(85f, state.Y) * Math.PI / 180.0)));
+        v.Y += (float)((double)settings.armLength * Math.Sin(Math.Min(85f, state.Y) * Math.PI / 180.0));
+        v.Z += (float)((double)settings.armLength * (-Math.Cos(Math.Min(85f, state.Y) * Math.PI / 180.0)));
 
-        trackerDevice.uo(channel, v);
+        trackerDevice.SendControllerPose(channel, v);
 
-        trackerDevice.us(channel, 0, state.IsButtonPressed(0), false);
-        trackerDevice.us(channel, 1, state.IsButtonPressed(1), false);
-        trackerDevice.us(channel, 2, state.IsButtonPressed(2), false);
-        trackerDevice.us(channel, 15, state.IsButtonPressed(3), false);
-        trackerDevice.ut(channel, 0, state.GetTrigger(), state.GetGrip(), false);
-        trackerDevice.us(channel, 16, state.IsButtonPressed(4), false);
-        trackerDevice.ut(channel, 1, state.GetAxis(), 0f, true);
+        trackerDevice.SetButton(channel, 0, state.IsButtonPressed(0), false);
+        trackerDevice.SetButton(channel, 1, state.IsButtonPressed(1), false);
+        trackerDevice.SetButton(channel, 2, state.IsButtonPressed(2), false);
+        trackerDevice.SetButton(channel, 15, state.IsButtonPressed(3), false);
+        trackerDevice.SetAxis(channel, 0, state.GetTrigger(), state.GetGrip(), false);
+        trackerDevice.SetButton(channel, 16, state.IsButtonPressed(4), false);
+        trackerDevice.SetAxis(channel, 1, state.GetAxis(), 0f, true);
     }
 
     /// <summary>
@@ -408,11 +408,11 @@ public sealed class TrackerManager
         }
         if (val != null)
         {
-            UpdateController(Channel.LEFT, val);
+            UpdateController(Channel.Left, val);
         }
         if (val2 != null)
         {
-            UpdateController(Channel.RIGHT, val2);
+            UpdateController(Channel.Right, val2);
         }
     }
 
@@ -420,7 +420,7 @@ public sealed class TrackerManager
     /// Returns true when at least one hand controller is a raw-input mouse that received this
     /// input.
     /// </summary>
-    internal bool ForwardRawMouse(IntPtr device, dje_zJLYG2P3X5V2BYQ9ER8QQ4_ejd.RAWMOUSE mouse, bool flag)
+    internal bool ForwardRawMouse(IntPtr device, RawInputNative.RAWMOUSE mouse, bool flag)
     {
         bool result = false;
         if (leftController != null && leftController is RawInputMouseDevice)
@@ -445,7 +445,7 @@ public sealed class TrackerManager
     /// </summary>
     internal void ToggleCalibration()
     {
-        ax.ls(calibrationToggle);
+        InterceptMouse.hook(calibrationToggle);
         calibrationToggle = !calibrationToggle;
     }
 }

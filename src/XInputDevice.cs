@@ -1,5 +1,4 @@
 using SharpDX.XInput;
-using SharpDX.DirectInput;
 using System.Collections.Generic;
 using System;
 
@@ -8,7 +7,6 @@ internal sealed class XInputDevice : ControllerBase
 {
 
     Controller _inputController;
-    DirectInput _directInput = new DirectInput();
     ControllerBase.ControllerState output = new ControllerBase.ControllerState();
 
     public XInputDevice()
@@ -33,10 +31,10 @@ internal sealed class XInputDevice : ControllerBase
 
     public override ControllerBase.ControllerStatus GetStatus()
     {
-        return ControllerBase.ControllerStatus.Controller;
+        return ControllerBase.ControllerStatus.RotationPosition;
     }
 
-    public override void __n8484dce82623109ff573caee(string address)
+    public override void Initialize(string address)
     {
 
         _inputController = new Controller(UserIndex.One);

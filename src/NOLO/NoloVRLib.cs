@@ -8,6 +8,25 @@ namespace NOLO
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     public delegate void expandMsgFunc(ExpandMsgType msg);
 
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    public delegate void DataCallback(NoloData data);
+
+    public enum CallBackType
+    {
+        Connected,
+        Disconnected,
+        Data,
+        Expand
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct NoloData
+    {
+        public Controller leftData;
+        public Controller rightData;
+        public HMD hmdData;
+    }
+
     public enum ExpandMsgType
     {
         DoubleClickMenu = 1,

@@ -1,49 +1,45 @@
 using System;
-using System.Numerics;
-using System.IO.Ports;
 
-namespace BelnoTro.tracking
-{
-    class GarvadexHandControllerAccess : BTControllerAccess
+    class GarvadexHandController : BluetoothPeripheral
     {
         public static string UUID = "0e0a30d7-3b7b-417b-83ea-d2cd2b04ccf5";
 
         /// <summary>
-        /// readData writes btData without taking the lock that getData holds, so a copy can mix
+        /// OnDataReceived writes btData without taking the lock that GetState holds, so a copy can mix
         /// values from two packets.
         /// </summary>
-        private ControllerData btData = new ControllerData();
-        private ControllerData btDataCopy = new ControllerData();
+        private ControllerState btData = new ControllerState();
+        private ControllerState btDataCopy = new ControllerState();
 
         public string address;
 
-        public override string getUUID()
+        public override string GetGUID()
         {
             return UUID;
         }
 
-        public override ControllerAccess.Outputs getOutputs()
+        public override ControllerStatus GetStatus()
         {
-            return Outputs.ROT_POS;
+            return ControllerStatus.RotationPosition;
         }
 
-        public override void init(string address)
+        public override void Initialize(string address)
         {
             this.address = address;
 
-                btData.positionRelativeToHeadset = true;
-                btData.optionalSecond = new ControllerData();
-            btData.optionalSecond.positionRelativeToHeadset = true;
+                btData.IsTracked = true;
+                btData.Next = new ControllerState();
+            btData.Next.IsTracked = true;
         }
 
-        public override void start()
+        public override void Disconnect()
         {
-                startConnect(address);
+                Connect(address);
         }
 
-        public override void stop()
+        public override void Update()
         {
-            disconnect();
+            Disconnect2();
         }
 
         /// <summary>
@@ -56,66 +52,65 @@ namespace BelnoTro.tracking
         }
 
         // runs in separate thread
-        public override void readData(byte[] buffer)
+        public override void OnDataReceived(byte[] buffer)
         {
-            btData.version = buffer[0];
-            btData.optionalSecond.version = btData.version;
-            btData.yaw = BitConverter.ToSingle(buffer, 1);
-            btData.optionalSecond.yaw = btData.yaw;
-            btData.pitch = BitConverter.ToSingle(buffer, 5);
-            btData.optionalSecond.pitch = btData.pitch;
-            btData.roll = BitConverter.ToSingle(buffer, 9);
-            btData.optionalSecond.roll = btData.roll;
+            btData.Id = buffer[0];
+            btData.Next.Id = btData.Id;
+            btData.X = BitConverter.ToSingle(buffer, 1);
+            btData.Next.X = btData.X;
+            btData.Y = BitConverter.ToSingle(buffer, 5);
+            btData.Next.Y = btData.Y;
+            btData.Z = BitConverter.ToSingle(buffer, 9);
+            btData.Next.Z = btData.Z;
 
-            btData.rx = BitConverter.ToSingle(buffer, 13);
-            btData.optionalSecond.rx = btData.rx;
-            btData.ry = BitConverter.ToSingle(buffer, 17);
-            btData.optionalSecond.ry = btData.ry;
-            btData.rz = BitConverter.ToSingle(buffer, 21);
-            btData.optionalSecond.rz = btData.rz;
-            btData.rw = BitConverter.ToSingle(buffer, 25);
-            btData.optionalSecond.rw = btData.rw;
+            btData.Pitch = BitConverter.ToSingle(buffer, 13);
+            btData.Next.Pitch = btData.Pitch;
+            btData.Roll = BitConverter.ToSingle(buffer, 17);
+            btData.Next.Roll = btData.Roll;
+            btData.Yaw = BitConverter.ToSingle(buffer, 21);
+            btData.Next.Yaw = btData.Yaw;
+            btData.Scale = BitConverter.ToSingle(buffer, 25);
+            btData.Next.Scale = btData.Scale;
             
-            btData.px = BitConverter.ToSingle(buffer, 29);
-            btData.optionalSecond.px = btData.px;
-            btData.py = BitConverter.ToSingle(buffer, 33);
-            btData.optionalSecond.py = btData.py;
+            btData.VelocityX = BitConverter.ToSingle(buffer, 29);
+            btData.Next.VelocityX = btData.VelocityX;
+            btData.VelocityY = BitConverter.ToSingle(buffer, 33);
+            btData.Next.VelocityY = btData.VelocityY;
 
 
             // Z arrives as an unsigned 16-bit value in units of 1/100000, so it is always zero or
             // negative. For example, 50000 becomes -0.5.
-            btData.pz = -BitConverter.ToUInt16(buffer, 37) / 100000.0f;
-            btData.optionalSecond.pz = -BitConverter.ToUInt16(buffer, 39) / 100000.0f;
+            btData.VelocityZ = -BitConverter.ToUInt16(buffer, 37) / 100000.0f;
+            btData.Next.VelocityZ = -BitConverter.ToUInt16(buffer, 39) / 100000.0f;
 
 
-            btData.touchX = BitConverter.ToSingle(buffer, 41);
-            btData.touchY = BitConverter.ToSingle(buffer, 45);
+            btData.Trigger = BitConverter.ToSingle(buffer, 41);
+            btData.Grip = BitConverter.ToSingle(buffer, 45);
 
-            btData.trigger = BitConverter.ToSingle(buffer, 49);
+            btData.Axis = BitConverter.ToSingle(buffer, 49);
 
-            btData.buttonsMask = buffer[53];
+            btData.Buttons = buffer[53];
 
             // second controller
-            btData.optionalSecond.touchX = BitConverter.ToSingle(buffer, 54);
-            btData.optionalSecond.touchY = BitConverter.ToSingle(buffer, 58);
+            btData.Next.Trigger = BitConverter.ToSingle(buffer, 54);
+            btData.Next.Grip = BitConverter.ToSingle(buffer, 58);
 
-            btData.optionalSecond.trigger = BitConverter.ToSingle(buffer, 62);
+            btData.Next.Axis = BitConverter.ToSingle(buffer, 62);
 
-            btData.optionalSecond.buttonsMask = buffer[66];
+            btData.Next.Buttons = buffer[66];
         }
 
-        public override ControllerAccess.ControllerData getData()
+        public override ControllerState GetState()
         {
 
             lock (btData)
             {
                 // Returns the shared btDataCopy, so the caller's result is overwritten by the next
-                // getData call.
-                return btData.copy(btDataCopy);
+                // GetState call.
+                return btData.CopyTo(btDataCopy);
             }
         }
 
 
 
     }
-}

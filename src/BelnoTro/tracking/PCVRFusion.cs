@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
-using Emgu.CV;
-using Emgu.CV.Structure;
 
 namespace BelnoTro.tracking
 {
@@ -58,7 +56,7 @@ namespace BelnoTro.tracking
 
             reset();
             grav_gain = 0.5f;
-            MainForm.userMessage("New orient " + orient, false);
+            MainForm.ShowMessage("New orient " + orient, false);
         }
 
         public void reset()
@@ -183,7 +181,7 @@ namespace BelnoTro.tracking
             // normalize
             orient = Quaternion.Normalize(orient);
             // The returned Euler angles are in radians, and the caller turns them into degrees.
-            return BelnoTro.utils.GarvadexUtils.toEulerWMR(orient);
+            return SystemHelper.QuaternionToEulerSafe(orient);
         }
 
 

@@ -4,15 +4,11 @@ using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.IO;
 using System.Threading;
-using Emgu.CV;
-using Emgu.CV.Structure;
 using System.Security.Permissions;
 using HidApiAdapter;
 using System.Numerics;
 
-namespace BelnoTro.tracking
-{
-    class PCVRWrapper
+    public sealed class MixedRealityDetector
     {
         /// <summary>
         /// Matched as a substring of the HID path, so only a device whose path contains this whole
@@ -34,16 +30,16 @@ namespace BelnoTro.tracking
 
         private bool reset = false;
 
-        private sensorDataCallback callback;
+        private PoseCallback callback;
 
         private byte[] hololens_sensors_imu_on = new byte[] { 2, 7 };
 
-        public delegate void sensorDataCallback(processing.Rotation rot);
+        public delegate void PoseCallback(Vector32 rot);
 
 
 
 
-        private PCVRFusion fusion = new PCVRFusion();
+        private OrientationTracker fusion = new OrientationTracker();
 
         // this should be zero - level in all axis..................
 
@@ -65,13 +61,13 @@ namespace BelnoTro.tracking
                 if (hd_list.Any()) {
                 if (log)
                 {
-                    utils.GarvadexUtils.log("Detected devices");
+                    SystemHelper.WriteLog("Detected devices", null);
                 }
                 // loop over the list and print some info
                     foreach (HidDevice hd in hd_list) {
                         hd.Connect();
                         if(log)
-                            utils.GarvadexUtils.log("device: " + hd.Path() + "\nmanufacturer: " + hd.Manufacturer() + "\nproduct: " + hd.Product() + "\nserial number: " + hd.SerialNumber() + "\n");
+                            SystemHelper.WriteLog("device: " + hd.Path() + "\nmanufacturer: " + hd.Manufacturer() + "\nproduct: " + hd.Product() + "\nserial number: " + hd.SerialNumber() + "\n", null);
 
                         // Only the connected state is dropped by Disconnect, so the returned
                         // object can be connected again by the caller.
@@ -86,13 +82,13 @@ namespace BelnoTro.tracking
             return dev;
         }
 
-        public static bool isWMRConnected()
+        public static bool acq()
         {
             return searchDevices(WMR_HID) != null;
         }
 
 
-        public bool start(sensorDataCallback callback)
+        public bool StartTracking(PoseCallback callback)
         {
             bool status = false;
             this.callback = callback;
@@ -191,7 +187,7 @@ namespace BelnoTro.tracking
                             vec3f_from_hololens_gyro(sensors_data.gyro, i, out raw_gyro_rads);
 
 
-                            rot = fusion.update(delta_time_s, raw_gyro_rads, raw_accel_meters, ref mag);
+                            rot = fusion.Update(delta_time_s, raw_gyro_rads, raw_accel_meters, ref mag);
 
 
                             if (reset)
@@ -208,7 +204,7 @@ namespace BelnoTro.tracking
 
 
                             if (callback != null)
-                                callback(new processing.Rotation(rot.X * 57.29578f - ROT_OFFSET, -rot.Y * 57.29578f - ROT_OFFSET, rot.Z * 57.29578f - ROT_OFFSET));
+                                callback(new Vector32(rot.X * 57.29578f - ROT_OFFSET, -rot.Y * 57.29578f - ROT_OFFSET, rot.Z * 57.29578f - ROT_OFFSET));
 
                             }
 
@@ -231,7 +227,7 @@ namespace BelnoTro.tracking
 
         public void resetSensorFusion()
         {
-            fusion.reset();
+            fusion.ResetOrientation();
         }
 
 
@@ -284,7 +280,7 @@ namespace BelnoTro.tracking
                                             vec3f_from_hololens_gyro(sensors_data.gyro, i, out raw_gyro_rads);
 
 
-                                            fusion.update(delta_time_s, raw_gyro_rads, raw_accel_meters, ref mag);
+                                            fusion.Update(delta_time_s, raw_gyro_rads, raw_accel_meters, ref mag);
 
                                             last_sample_tick = sensors_data.gyro_timestamp[i];
                                         }
@@ -314,12 +310,12 @@ namespace BelnoTro.tracking
 
             for (int i = 0; i < 4; i++)
             {
-                result.temperature[i] = (UInt16)PSVRLib.PSVR.getUIntFromUInt16(buff, idx);
+                result.temperature[i] = (UInt16)BitConverter.ToUInt16(buff, idx);
                 idx += sizeof(UInt16);
             }
             for (int i = 0; i < 4; i++)
             {
-                result.gyro_timestamp[i] = PSVRLib.PSVR.getUIntFromUInt64(buff, idx);
+                result.gyro_timestamp[i] = BitConverter.ToUInt64(buff, idx);
                 idx += sizeof(UInt64);
             }
 
@@ -328,7 +324,7 @@ namespace BelnoTro.tracking
             {
                 for (int j = 0; j < 32; j++)
                 {
-                    result.gyro[i, j] = (short)PSVRLib.PSVR.getIntFromInt16(buff, idx);
+                    result.gyro[i, j] = (short)BitConverter.ToInt16(buff, idx);
                     idx += sizeof(short);
                 }
 
@@ -337,7 +333,7 @@ namespace BelnoTro.tracking
 
             for (int i = 0; i < 4; i++)
             {
-                result.accel_timestamp[i] = PSVRLib.PSVR.getUIntFromUInt64(buff, idx);
+                result.accel_timestamp[i] = BitConverter.ToUInt64(buff, idx);
                 idx += sizeof(UInt64);
             }
 
@@ -345,7 +341,7 @@ namespace BelnoTro.tracking
             {
                 for (int j = 0; j < 4; j++)
                 {
-                    result.accel[i, j] = (uint)PSVRLib.PSVR.getUIntFromUInt32(buff, idx);
+                    result.accel[i, j] = (uint)BitConverter.ToUInt32(buff, idx);
                     idx += sizeof(UInt32);
                 }
 
@@ -354,7 +350,7 @@ namespace BelnoTro.tracking
 
             for (int i = 0; i < 4; i++)
             {
-                result.video_timestamp[i] = PSVRLib.PSVR.getUIntFromUInt64(buff, idx);
+                result.video_timestamp[i] = BitConverter.ToUInt64(buff, idx);
                 idx += sizeof(UInt64);
             }
 
@@ -423,4 +419,3 @@ namespace BelnoTro.tracking
 
         }
     }
-}

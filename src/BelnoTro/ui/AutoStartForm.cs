@@ -7,13 +7,9 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-using BelnoTro.utils;
+using Microsoft.Win32;
 using BelnoTro.ui;
-using BelnoTro.sound;
-using BelnoTro.scale;
-using BelnoTro.video;
 using BelnoTro;
-using tgui.utils;
 
 namespace BelnoTro.ui
 {
@@ -56,7 +52,7 @@ namespace BelnoTro.ui
             if (string.IsNullOrWhiteSpace(programPath) || programPath.Contains("-applaunch 250820"))
             {
                 delayedProgramStartLabel.Text = "SteamVR";
-                programPath = tgui.utils.SteamVR.searchSteamPath() + "\\steam.exe -applaunch 250820";
+                programPath = searchSteamPath() + "\\steam.exe -applaunch 250820";
             }
             else
             {
@@ -64,16 +60,16 @@ namespace BelnoTro.ui
             }
 
             // The wait runs off the UI thread so the dialog stays responsive. It must only touch
-            // controls through UIThread.
+            // controls through UiThread.Invoke.
             displaysChecker = new System.Threading.Thread(singleDisplayDetected);
             displaysChecker.Start();
         }
 
         private void delayedProgramStartButton_Click(object sender, EventArgs e)
         {
-            GarvadexUtils.log("Let's ask user for what programg should we run, opening dialog...", null);
+            SystemHelper.WriteLog("Let's ask user for what programg should we run, opening dialog...", null);
             OpenFileDialog ofd = new OpenFileDialog();
-            ofd.Title = Localisation.getText("msgChooseProgramPath", true);
+            ofd.Title = StringLookup.Lookup("msgChooseProgramPath", true);
             ofd.Filter = "EXE files|*.exe";
             ofd.DereferenceLinks = false;
             ofd.InitialDirectory = "C:\\";
@@ -105,7 +101,7 @@ namespace BelnoTro.ui
                 // shown.
                 if (delayedLoopCount > 0)
                 {
-                    this.UIThread(() =>
+                    UiThread.Invoke(this, () =>
                     {
                         this.Text = "Waiting " + delayedLoopCount + " seconds";
                     });
@@ -113,7 +109,7 @@ namespace BelnoTro.ui
                 Thread.Sleep(INITIAL_DELAY);
             }
 
-            this.UIThread(() =>
+            UiThread.Invoke(this, () =>
             {
                 this.Text = "Waiting for single display connected";
             });
@@ -131,7 +127,7 @@ namespace BelnoTro.ui
                 notifyReady(programPath);
             }
 
-            this.UIThread(() =>
+            UiThread.Invoke(this, () =>
             {
                 Close();
             });
@@ -145,7 +141,13 @@ namespace BelnoTro.ui
         private void defaultDelayedProgramStartButton_Click(object sender, EventArgs e)
         {
             delayedProgramStartLabel.Text = "SteamVR";
-            programPath = tgui.utils.SteamVR.searchSteamPath() + "\\steam.exe -applaunch 250820";
+            programPath = searchSteamPath() + "\\steam.exe -applaunch 250820";
+        }
+
+        // Steam writes its folder to the registry; without it Steam's default folder is assumed.
+        private static string searchSteamPath()
+        {
+            return (string)Registry.GetValue("HKEY_CURRENT_USER\\Software\\Valve\\Steam", "SteamPath", null) ?? "C:\\Program Files (x86)\\Steam";
         }
 
         protected override void Dispose(bool disposing)
@@ -259,9 +261,11 @@ namespace BelnoTro.ui
         }
     }
 
-    internal static class ControlExtensions
-    {
-        public static void UIThread(this Control control, Action code)
+}
+
+internal static class UiThread
+{
+        public static void Invoke(Control control, Action code)
         {
             if (control.InvokeRequired)
             {
@@ -272,7 +276,7 @@ namespace BelnoTro.ui
             code.Invoke();
         }
 
-        public static void UIThread(this ToolStrip control, Action code)
+        public static void Invoke(ToolStrip control, Action code)
         {
             if (control.InvokeRequired)
             {
@@ -292,5 +296,4 @@ namespace BelnoTro.ui
             }
             code.Invoke();
         }
-    }
 }

@@ -1,0 +1,184 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.MemoryMappedFiles;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// FreePIE input poses (ControllerTracker, StartCapture's handler), SystemHelper.ParseProfiles,
+// MixedRealityDetector and AutoStartForm.
+[Collection("UI")]
+public class OtherVersionTests
+{
+    private static readonly string SlotFile = Path.Combine(Path.GetTempPath(), "freepie_io_6dof.txt");
+
+    // One line per slot: yaw pitch roll x y z, as the FreePIE stand-in keeps them.
+    private static void WriteSlots(params float[][] slots)
+    {
+        File.WriteAllLines(SlotFile, slots.Select(s => string.Join(" ", s.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture)))));
+    }
+
+    private static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    private static ControllerTracker.ControllerPose[] WaitForBatch(ControllerTracker tracker, Func<ControllerTracker.ControllerPose[], bool> ready)
+    {
+        ControllerTracker.ControllerPose[] got = null;
+        ManualResetEvent seen = new ManualResetEvent(false);
+        tracker.SetHandler(t => { if (ready(t)) { got = t; seen.Set(); } });
+        tracker.Start();
+        Assert.True(seen.WaitOne(5000));
+        return got;
+    }
+
+    [Fact]
+    public void ControllerTrackerHandsTheFreePieSlotsToTheHandlerAndStopEndsItsThread()
+    {
+        WriteSlots(new[] { 10f, 20f, 30f, 1f, 2f, 3f }, new[] { 0f, 0f, 0f, 4f, 5f, 6f }, new[] { 0f, 0f, 0f, 7f, 8f, 9f }, new[] { 0f, 0.5f, 0f, 0f, 5f, 0f });
+        ControllerTracker tracker = new ControllerTracker();
+        tracker.SetPollRate(1);
+        ControllerTracker.ControllerPose[] t = WaitForBatch(tracker, p => p.Length == 4 && p[0].Yaw == 10f);
+        Thread thread = Field<Thread>(tracker, "thread");
+        tracker.Stop();
+
+        Assert.False(thread.IsAlive);
+        Assert.Equal(new[] { 10f, 20f, 30f, 1f, 2f, 3f }, new[] { t[0].Yaw, t[0].Pitch, t[0].Roll, t[0].X, t[0].Y, t[0].Z });
+        Assert.Equal(new[] { 7f, 8f, 9f }, new[] { t[2].X, t[2].Y, t[2].Z });
+        Assert.Equal(5f, t[3].Y);
+        Assert.Equal(0.5f, t[3].Pitch);
+    }
+
+    [Fact]
+    public unsafe void StartRunsTheFreePieTrackerAndTheAutoStartDialog()
+    {
+        string marker = Path.Combine(Path.GetTempPath(), "autostart-" + Guid.NewGuid().ToString("N"));
+        string script = marker + ".sh";
+        File.WriteAllText(script, "#!/bin/sh\ntouch " + marker + "\n");
+        Process.Start("chmod", "+x " + script).WaitForExit();
+        WriteSlots(new[] { 10f, 20f, 30f, 1f, 2f, 3f }, new[] { 11f, 12f, 13f, 4f, 5f, 6f }, new[] { 21f, 22f, 23f, 7f, 8f, 9f }, new[] { 0f, 0.25f, 0f, 0f, 0f, 0f });
+        using (MemoryMappedFile map = MemoryMappedFile.CreateNew(SharedMemoryBridge.MapName, sizeof(SharedLayout)))
+        using (MemoryMappedViewAccessor view = map.CreateViewAccessor())
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+            // Default bindings (the tracker runs); the hands read slots 1 and 2 too.
+            InputBindings bindings = Field<InputBindings>(form, "inputBindings");
+            Assert.True(bindings.IsDefault);
+            bindings.Secondary.PrimaryIndex = bindings.Secondary.SecondaryIndex = 1;
+            bindings.Tertiary.PrimaryIndex = 2;
+            Field<RadioButton>(form, "outputModeRadio3").Checked = true;
+            Field<CheckBox>(form, "extraOptionCheck").Checked = true;
+            Field<TrackBar>(form, "outputModeTrackBar").Value = 1;
+            BelnoTro.Properties.Settings.Default.autoStartProgramPath = script;
+            Field<ComboBox>(form, "vrModeCombo").SelectedIndex = 0;
+            typeof(MainForm).GetMethod("OnSideActionClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            SharedLayout s = default(SharedLayout);
+            Stopwatch watch = Stopwatch.StartNew();
+            while ((!File.Exists(marker) || s.boh.ami == 0) && watch.ElapsedMilliseconds < 20000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+                view.Read(0, out s);
+            }
+            ControllerTracker tracker = Field<ControllerTracker>(form, "controllerTracker");
+            typeof(MainForm).GetMethod("OnSideActionClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            form.Close();
+            form.Dispose();
+
+            Assert.NotNull(tracker);
+            Assert.Null(Field<ControllerTracker>(form, "controllerTracker"));
+            // Position: X and Z negated, all scaled by DeadZone (0.1); the headset has no rotation
+            // slot in the default bindings, so it keeps the default pose's.
+            Assert.Equal(new[] { -0.1, 0.2, -0.3, 0 }, new[] { s.hmdPose.X, s.hmdPose.Y, s.hmdPose.Z, s.hmdPose.Yaw }.Select(v => Math.Round(v, 5)));
+            Assert.Equal(new[] { -0.4, 0.5, -0.6, 11, 12, 13 }, new[] { s.bog.pose.X, s.bog.pose.Y, s.bog.pose.Z, s.bog.pose.Yaw, s.bog.pose.Pitch, s.bog.pose.Roll }.Select(v => Math.Round(v, 5)));
+            Assert.Equal(new[] { -0.7, 0.8, -0.9 }, new[] { s.boh.pose.X, s.boh.pose.Y, s.boh.pose.Z }.Select(v => Math.Round(v, 5)));
+            // The fourth slot's Pitch is the left trigger, axis 1.
+            Assert.Equal(0.25f, s.bog.axis[2]);
+            Assert.True(File.Exists(marker));
+        }
+        File.Delete(marker);
+        File.Delete(script);
+    }
+
+    [Fact]
+    public void ParseProfilesReadsIndicesEnabledScaleAndButtons()
+    {
+        string msg = "";
+        InputBindings b = SystemHelper.ParseProfiles("{ extendedScreen: { width: 1, height: 0, toTheLeft: true, distance: 2.5 },"
+            + " leftController: { width: 2, height: 3, toTheLeft: true, topLeft: 'grip', lowerRight: 'touchUp' },"
+            + " rightController: { width: 4, height: 5, toTheLeft: false, distance: 0.5 } }", ref msg);
+
+        Assert.Equal(new[] { 1, 0, 2, 3, 4, 5 }, new[] { b.Primary.SecondaryIndex, b.Primary.PrimaryIndex, b.Secondary.SecondaryIndex, b.Secondary.PrimaryIndex, b.Tertiary.SecondaryIndex, b.Tertiary.PrimaryIndex });
+        Assert.Equal(2.5f, b.Primary.DeadZone);
+        Assert.Equal(1.0f, b.Secondary.DeadZone);
+        Assert.False(b.Tertiary.IsEnabled);
+        Assert.Equal(InputBindings.BindingProfile.SteamVRAction.grip, b.Secondary.ButtonMap[InputBindings.BindingProfile.PSMoveAction.square]);
+        Assert.Equal(InputBindings.BindingProfile.SteamVRAction.touchUp, b.Secondary.ButtonMap[InputBindings.BindingProfile.PSMoveAction.PsButton]);
+        Assert.DoesNotContain("exception", msg);
+    }
+
+    [Fact]
+    public void ParseProfilesGivesNullForBadJsonAndKeepsABlockThatFails()
+    {
+        string msg = "";
+        Assert.Null(SystemHelper.ParseProfiles("{ not json", ref msg));
+        Assert.Contains("controllers.json", msg);
+
+        msg = "";
+        InputBindings b = SystemHelper.ParseProfiles("{ leftController: { width: 2, height: 3, toTheLeft: false, topLeft: 'nothing' } }", ref msg);
+        Assert.Equal(3, b.Secondary.PrimaryIndex);
+        Assert.False(b.Secondary.IsEnabled);
+        Assert.Empty(b.Secondary.ButtonMap);
+        Assert.Contains("leftController has exception", msg);
+    }
+
+    [Fact]
+    public void MixedRealityDetectorFindsNoHeadsetAndAStartReportsIt()
+    {
+        Assert.False(MixedRealityDetector.acq());
+        Assert.False(new MixedRealityDetector().StartTracking(r => { }));
+    }
+
+    [Fact]
+    public void MixedRealityDetectorTurnsAPacketIntoGyroAndAccelSamples()
+    {
+        // 497 bytes: id, 4 temperatures, 4 gyro stamps, 3x32 gyro, 4 accel stamps, 3x4 accel, 4 video stamps.
+        byte[] packet = new byte[497];
+        packet[0] = 1;
+        BitConverter.GetBytes(123456789UL).CopyTo(packet, 1 + 8 + 8);
+        for (int j = 0; j < 32; j++)
+        {
+            BitConverter.GetBytes((short)(j < 8 ? 1000 : 0)).CopyTo(packet, 41 + j * 2);      // axis 0
+            BitConverter.GetBytes((short)-2000).CopyTo(packet, 41 + 64 + j * 2);             // axis 1
+            BitConverter.GetBytes((short)(j / 8 * 100)).CopyTo(packet, 41 + 128 + j * 2);    // axis 2
+        }
+        BitConverter.GetBytes(9820u).CopyTo(packet, 233 + 32 + 4 * 4 + 4);                  // accel axis 1, sample 1
+        Type type = typeof(MixedRealityDetector);
+        Type packetType = type.GetNestedType("hololens_sensors_packet", BindingFlags.NonPublic);
+        object decoded = Activator.CreateInstance(packetType);
+        object[] args = { decoded, packet };
+        Assert.True((bool)type.GetMethod("decodePacket", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new MixedRealityDetector(), args));
+        decoded = args[0];
+
+        Assert.Equal(123456789UL, ((ulong[])packetType.GetField("gyro_timestamp").GetValue(decoded))[1]);
+        object[] gyro = { decoded.GetType().GetField("gyro").GetValue(decoded), 0, null };
+        type.GetMethod("vec3f_from_hololens_gyro", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, gyro);
+        // Each sample is the mean of 8 raw values in mrad/s, negated, axes 0 and 1 swapped.
+        System.Numerics.Vector3 v = (System.Numerics.Vector3)gyro[2];
+        Assert.Equal(new[] { 2.0, -1.0, 0.0 }, new[] { Math.Round(v.X, 5), Math.Round(v.Y, 5), Math.Round(v.Z, 5) });
+        gyro[1] = 3;
+        type.GetMethod("vec3f_from_hololens_gyro", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, gyro);
+        Assert.Equal(-0.3f, ((System.Numerics.Vector3)gyro[2]).Z, 5);
+        object[] accel = { decoded.GetType().GetField("accel").GetValue(decoded), 1, null };
+        type.GetMethod("vec3f_from_hololens_accel", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, accel);
+        v = (System.Numerics.Vector3)accel[2];
+        Assert.Equal(new[] { -9.82, 0.0, 0.0 }, new[] { Math.Round(v.X, 5), Math.Round(v.Y, 5), Math.Round(v.Z, 5) });
+    }
+
+}
