@@ -6,8 +6,8 @@ using BelnoTro.ui;
 
 public sealed partial class MainForm : Form
 {
-    // Where RunUpdateCheck reads the latest version: the program's own site, as its help links use.
-    internal static string updateUrl = StringLookup.Lookup("https://trinityvr.garvadex.com", true);
+    // Where RunUpdateCheck reads the latest version; the user setting points it at the update server.
+    internal static string updateUrl = global::BelnoTro.Properties.Settings.Default.updateUrl;
 
     public MainForm()
     {

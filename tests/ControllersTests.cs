@@ -6,7 +6,7 @@ using NOLO;
 using Xunit;
 
 // Hand controllers: TrackerManager, the controller classes and the NOLO/Bluetooth packet rules.
-[Collection("DriverLink")]
+[Collection("UI")]
 public class ControllersTests
 {
     private static MainForm.TrackerSettings Settings(int handX, int handY, int handZ, int handPitch)
@@ -217,5 +217,27 @@ public class ControllersTests
         var headList = TrackerManager.BuildDescriptors(ControllerBase.Side.HEAD);
         Assert.Equal(3, headList.Count(x => x.type == ControllerBase.Type.NOLO));
         Assert.DoesNotContain(headList, x => x.type == ControllerBase.Type.MOUSE);
+    }
+}
+
+[Collection("UI")]
+public class ControllerCombosTests
+{
+    [Fact]
+    public void ComboSelectsTheSavedControllerAndGivesItBackForSaving()
+    {
+        var form = new MainForm();
+        var bf = BindingFlags.NonPublic | BindingFlags.Instance;
+        var combo = (System.Windows.Forms.ComboBox)typeof(MainForm).GetField("leftHandCombo", bf).GetValue(form);
+        var saved = ControllerBase.Descriptor.fromSerial("x|NOLO_LEFT|NOLO|LEFT_HAND");
+        typeof(MainForm).GetMethod("BindControllerCombo", bf).Invoke(form, new object[] { combo, ControllerBase.Side.LEFT_HAND, saved });
+
+        Assert.Equal(combo.Items.Count - 1, combo.SelectedIndex);
+        var value = Assert.IsType<ControllerBase.Descriptor>(combo.SelectedValue);
+        Assert.Equal("x|NOLO_LEFT|NOLO|LEFT_HAND".Replace("x|", value.name + "|"), ControllerBase.Descriptor.toSerial(value));
+        // A saved controller that is no longer offered leaves nothing selected.
+        typeof(MainForm).GetMethod("BindControllerCombo", bf).Invoke(form, new object[] { combo, ControllerBase.Side.LEFT_HAND, ControllerBase.Descriptor.fromSerial("pad|One|GAMEPAD|LEFT_HAND") });
+        Assert.Equal(-1, combo.SelectedIndex);
+        form.Dispose();
     }
 }

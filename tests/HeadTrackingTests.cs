@@ -253,6 +253,7 @@ public class HeadTrackingTests
         Call(form, "OnSideActionClick", null, EventArgs.Empty);
         Assert.True((bool)Field(form, "isRunning"));
         Assert.True(TrackerNative.IsOpen);
+        Assert.False(((ComboBox)Field(form, "vrModeCombo")).Enabled);
         SendStill(form, 2000 + 11000);
         for (int i = 0; i < 20 && (bool)Field(form, "awaitingTracking"); i++)
         {
@@ -286,6 +287,7 @@ public class HeadTrackingTests
         Stop(form);
         Assert.False((bool)Field(form, "isRunning"));
         Assert.False(TrackerNative.IsOpen);
+        Assert.True(((ComboBox)Field(form, "vrModeCombo")).Enabled);
         Assert.Equal("Not connected", ((Label)Field(form, "headerLabel")).Text);
     }
 
@@ -312,13 +314,13 @@ public class HeadTrackingTests
     [Fact]
     public void FreePieOutputWritesPoseToSlotFile()
     {
-        string file = Path.Combine(Environment.GetEnvironmentVariable("TMPDIR") is string d && d.Length > 0 ? d : "/tmp", "freepie_io_6dof.txt");
+        string file = Path.Combine(Path.GetTempPath(), "freepie_io_6dof.txt");
         MainForm form = StartSession();
         ((CheckBox)Field(form, "delayCheck")).Checked = true;
-        ((ComboBox)Field(form, "delayCombo")).SelectedIndex = 2;
+        ((ComboBox)Field(form, "delayCombo")).SelectedIndex = 3;
         SendStill(form, 250, Turn);
         Vector32 orientation = (Vector32)Field(form, "orientation");
-        string[] slot = File.ReadAllLines(file)[2].Split(' ');
+        string[] slot = File.ReadAllLines(file)[3].Split(' ');
         Assert.Equal(orientation.X, float.Parse(slot[0], System.Globalization.CultureInfo.InvariantCulture), 3);
         Assert.Equal(orientation.Y, float.Parse(slot[1], System.Globalization.CultureInfo.InvariantCulture), 3);
         Stop(form);

@@ -126,6 +126,13 @@ public class WebcamTests : IDisposable
         UseCamera(image);
         using (MainForm form = new MainForm())
         {
+            form.Show();
+            // The webcam tab is shown in VR mode; the test puts it up directly.
+            TabControl tabs = Field<TabControl>(form, "mainTabControl");
+            TabPage webcamTab = Field<TabPage>(form, "trackingTabPage");
+            if (!tabs.TabPages.Contains(webcamTab))
+                tabs.TabPages.Add(webcamTab);
+            tabs.SelectedTab = webcamTab;
             ComboBox cameras = Field<ComboBox>(form, "cameraCombo");
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cameras, new object[] { EventArgs.Empty });
             cameras.SelectedIndex = 0;

@@ -938,5 +938,17 @@ namespace BelnoTro.Properties {
                 this["lastCheck"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1/version")]
+        public string updateUrl {
+            get {
+                return ((string)(this["updateUrl"]));
+            }
+            set {
+                this["updateUrl"] = value;
+            }
+        }
     }
 }
