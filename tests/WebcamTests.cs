@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -107,14 +108,51 @@ public class WebcamTests : IDisposable
         }
     }
 
+    [Fact]
+    public void CameraSettingsTextKeepsOnlyKnownNumericProperties()
+    {
+        string image = Path.Combine(this.dir, "blob.png");
+        using (Mat frame = Frame(320, 240, 20))
+            frame.SaveImage(image);
+        ColorBlobTracker tracker = new ColorBlobTracker();
+        tracker.Start(UseCamera(image), "Exposure=-5,Bogus=3,Gain:x\nBrightness: 40", false, 20, 0, false, 0f);
+        try
+        {
+            WaitFor(() => Field<string>(tracker, "calibrationTable") == null);
+            Dictionary<Emgu.CV.CvEnum.CapProp, double> props = Field<Dictionary<Emgu.CV.CvEnum.CapProp, double>>(tracker, "loadedProps");
+            Assert.Equal(2, props.Count);
+            Assert.Equal(-5, props[Emgu.CV.CvEnum.CapProp.Exposure]);
+            Assert.Equal(40, props[Emgu.CV.CvEnum.CapProp.Brightness]);
+        }
+        finally
+        {
+            tracker.Stop();
+        }
+    }
+
     private static object Call(MainForm form, string name, params object[] args)
     {
         return typeof(MainForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
     }
 
+    private static void Click(Control control)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+    }
+
     private static T Field<T>(object owner, string name)
     {
         return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+    }
+
+    [Fact]
+    public void CameraSettingsButtonOpensCaptureWindow()
+    {
+        using (MainForm form = new MainForm())
+        {
+            Click(Field<Button>(form, "cameraSettingsButton"));
+            Assert.NotEqual(IntPtr.Zero, Field<IntPtr>(form, "captureWindow"));
+        }
     }
 
     [Fact]
@@ -134,7 +172,7 @@ public class WebcamTests : IDisposable
                 tabs.TabPages.Add(webcamTab);
             tabs.SelectedTab = webcamTab;
             ComboBox cameras = Field<ComboBox>(form, "cameraCombo");
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cameras, new object[] { EventArgs.Empty });
+            Click(cameras);
             cameras.SelectedIndex = 0;
             Call(form, "OnToggleTrackingClick", null, EventArgs.Empty);
             ColorBlobTracker tracker = Field<ColorBlobTracker>(form, "positionTracker");
