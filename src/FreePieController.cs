@@ -61,7 +61,6 @@ internal sealed class FreePieController : ControllerBase {
 
     public override void Initialize(string arg) {
         address = (ADDRESS)Enum.Parse(typeof(ADDRESS), arg, true);
-        state.IsActive = true;
     }
 
     public override void Disconnect() {
@@ -76,14 +75,15 @@ internal sealed class FreePieController : ControllerBase {
                 case ADDRESS.FP_RIGHT: slot = 2; break;
                 case ADDRESS.FP_HEAD_FP_BRIDGE_POS: slot = 3; break;
             }
-            state.IsTracked = freepie_io_6dof_read(slot, 1, data) == 0;
-            if (state.IsTracked) {
-                state.Yaw = data[0].yaw;
-                state.Pitch = data[0].pitch;
-                state.Roll = data[0].roll;
-                state.X = data[0].x;
-                state.Y = data[0].y;
-                state.Z = data[0].z;
+            // Euler angles go in X/Y/Z and the position in the Velocity fields, as TrackerManager
+            // reads a ControllerState whose IsActive (quaternion) flag is off.
+            if (freepie_io_6dof_read(slot, 1, data) == 0) {
+                state.X = data[0].yaw;
+                state.Y = data[0].pitch;
+                state.Z = data[0].roll;
+                state.VelocityX = data[0].x;
+                state.VelocityY = data[0].y;
+                state.VelocityZ = data[0].z;
             }
         }
         return state;

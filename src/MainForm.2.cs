@@ -671,9 +671,7 @@ public sealed partial class MainForm : Form
             }
             count++;
         }
-        // The selection is cleared and then set by index. name and address are fields, which data
-        // binding does not see, so setting SelectedValue by address only cleared it on Windows (and
-        // throws NullReferenceException in Mono's ComboBox); an unmatched address leaves none selected.
+        // The selection is cleared and then set by index; an unmatched address leaves none selected.
         combo.SelectedIndex = -1;
         if (combo.Items.Count > count) combo.SelectedIndex = count;
     }

@@ -13,10 +13,6 @@ public sealed partial class MainForm : Form
     {
         this.InitializeComponent();
         MainForm.instance = this;
-        // Warns one minute before the trial session timer (749999 + 750002 ms) ends.
-        this.idleTimer = new System.Timers.Timer(1440000.0);
-        this.idleTimer.AutoReset = false;
-        this.idleTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnIdleTimerElapsed);
     }
 
     private void OnFormLoad(object sender, EventArgs e)
@@ -39,7 +35,6 @@ public sealed partial class MainForm : Form
             this.ApplyLicenseState(LicenseService.Activate(BelnoTro.Properties.Settings.Default.license, false, SystemHelper.GetMachineId(1), new LicenseService.LicenseCallback(this.OnLicenseResult)));
         }
 
-        this.steamVrButton.Text = string.IsNullOrEmpty(BelnoTro.Properties.Settings.Default.steamVRFolder) ? "Set SteamVR driver" : "Remove SteamVR driver";
         if (this.checkUpdatesCheck.Checked)
         {
             this.CheckForUpdates(false);

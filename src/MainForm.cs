@@ -58,6 +58,16 @@ public sealed partial class MainForm : Form
             this.sessionTimer.Interval = 749999.0;
             // AutoReset is false, so the timer fires once per session and does not repeat.
             this.sessionTimer.AutoReset = false;
+            // Warns one minute before the session timer (749999 + 750002 ms) ends; made anew
+            // with it each session, like the session timer.
+            if (this.idleTimer != null)
+            {
+                this.idleTimer.Dispose();
+            }
+
+            this.idleTimer = new System.Timers.Timer(1440000.0);
+            this.idleTimer.AutoReset = false;
+            this.idleTimer.Elapsed += new ElapsedEventHandler(this.OnIdleTimerElapsed);
             // The deadline is in milliseconds: Ticks / 10000 converts 100 ns ticks to ms. Now +
             // 1499999 + 15000 ms is about 25 minutes 15 seconds, which is later than the timer's
             // first 749999 ms interval.

@@ -10,14 +10,12 @@ public static class LicenseService
     public sealed class LicenseResult
     {
         public bool IsValid;
-        public string Message;
     }
 
     public static bool Activate(string key, bool flag, string machineId, LicenseCallback callback)
     {
         LicenseResult result = new LicenseResult();
         result.IsValid = false;
-        result.Message = "License is not valid";
         if (callback != null)
         {
             // The real client answers from its own thread.

@@ -1,15 +1,12 @@
 // Stand-in for the headset's native control library (open/configure/close the headset, cinema
 // settings, licence check), which can't be had here. No headset is present: Open and Close
-// succeed and remember the mode; CheckLicense always refuses with an error text.
+// succeed and remember the mode; Configure and SetCinemaSettings have no headset to set;
+// CheckLicense always refuses with an error text.
 internal static class TrackerNative
 {
     internal static bool IsOpen;
     internal static bool VrMode;
     internal static int LedsOn;
-    internal static float Smoothing;
-    internal static byte LedLevel;
-    internal static float CinemaSize;
-    internal static byte CinemaBrightness;
 
     internal static bool Open(bool vrMode, int ledsOn, ref string err)
     {
@@ -22,8 +19,6 @@ internal static class TrackerNative
 
     internal static void Configure(float smoothing, byte ledLevel)
     {
-        Smoothing = smoothing;
-        LedLevel = ledLevel;
     }
 
     internal static bool Close(ref string err)
@@ -41,7 +36,5 @@ internal static class TrackerNative
 
     internal static void SetCinemaSettings(float size, byte brightness)
     {
-        CinemaSize = size;
-        CinemaBrightness = brightness;
     }
 }

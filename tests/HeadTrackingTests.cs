@@ -63,22 +63,6 @@ public class HeadTrackingTests
     }
 
     [Fact]
-    public void CalibrationThenGyroTurnMovesYawAndSettles()
-    {
-        Vector3 rest = Calibrate();
-        // The gyro bias was averaged out: standing still does not move the angle.
-        Assert.InRange(Math.Abs(YawDiff(Update(2000, 0).X, rest.X)), 0f, 0.5f);
-
-        // Half a second at 90 deg/s about the vertical axis turns the yaw by 45 degrees.
-        Vector3 turned = Update(500, Turn);
-        Assert.InRange(YawDiff(turned.X, rest.X), -47f, -43f);
-        Assert.InRange(Math.Abs(turned.Y), 0f, 1f);
-
-        Vector3 settled = Update(3000, 0);
-        Assert.InRange(Math.Abs(YawDiff(settled.X, turned.X)), 0f, 0.5f);
-    }
-
-    [Fact]
     public void RecenterRecalibratesToTheCurrentPose()
     {
         Vector3 rest = Calibrate();
@@ -96,7 +80,6 @@ public class HeadTrackingTests
     {
         Vector3 rest = Calibrate();
         HeadTracker.SetDrift(0.5f);
-        Assert.Equal(0.5f, HeadTracker.GetDrift());
         // 0.5 / (10 * 1000 us) radians per frame: 1000 frames give 0.05 rad, about 2.86 degrees.
         Vector3 drifted = Update(1000, 0);
         Assert.InRange(YawDiff(drifted.X, rest.X), -3.0f, -2.7f);

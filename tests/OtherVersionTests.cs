@@ -26,33 +26,6 @@ public class OtherVersionTests
         return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
 
-    private static ControllerTracker.ControllerPose[] WaitForBatch(ControllerTracker tracker, Func<ControllerTracker.ControllerPose[], bool> ready)
-    {
-        ControllerTracker.ControllerPose[] got = null;
-        ManualResetEvent seen = new ManualResetEvent(false);
-        tracker.SetHandler(t => { if (ready(t)) { got = t; seen.Set(); } });
-        tracker.Start();
-        Assert.True(seen.WaitOne(5000));
-        return got;
-    }
-
-    [Fact]
-    public void ControllerTrackerHandsTheFreePieSlotsToTheHandlerAndStopEndsItsThread()
-    {
-        WriteSlots(new[] { 10f, 20f, 30f, 1f, 2f, 3f }, new[] { 0f, 0f, 0f, 4f, 5f, 6f }, new[] { 0f, 0f, 0f, 7f, 8f, 9f }, new[] { 0f, 0.5f, 0f, 0f, 5f, 0f });
-        ControllerTracker tracker = new ControllerTracker();
-        tracker.SetPollRate(1);
-        ControllerTracker.ControllerPose[] t = WaitForBatch(tracker, p => p.Length == 4 && p[0].Yaw == 10f);
-        Thread thread = Field<Thread>(tracker, "thread");
-        tracker.Stop();
-
-        Assert.False(thread.IsAlive);
-        Assert.Equal(new[] { 10f, 20f, 30f, 1f, 2f, 3f }, new[] { t[0].Yaw, t[0].Pitch, t[0].Roll, t[0].X, t[0].Y, t[0].Z });
-        Assert.Equal(new[] { 7f, 8f, 9f }, new[] { t[2].X, t[2].Y, t[2].Z });
-        Assert.Equal(5f, t[3].Y);
-        Assert.Equal(0.5f, t[3].Pitch);
-    }
-
     [Fact]
     public unsafe void StartRunsTheFreePieTrackerAndTheAutoStartDialog()
     {
@@ -87,12 +60,13 @@ public class OtherVersionTests
                 view.Read(0, out s);
             }
             ControllerTracker tracker = Field<ControllerTracker>(form, "controllerTracker");
+            Thread thread = Field<Thread>(tracker, "thread");
             typeof(MainForm).GetMethod("OnSideActionClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             form.Close();
             form.Dispose();
 
-            Assert.NotNull(tracker);
             Assert.Null(Field<ControllerTracker>(form, "controllerTracker"));
+            Assert.False(thread.IsAlive);
             // Position: X and Z negated, all scaled by DeadZone (0.1); the headset has no rotation
             // slot in the default bindings, so it keeps the default pose's.
             Assert.Equal(new[] { -0.1, 0.2, -0.3, 0 }, new[] { s.hmdPose.X, s.hmdPose.Y, s.hmdPose.Z, s.hmdPose.Yaw }.Select(v => Math.Round(v, 5)));

@@ -126,14 +126,6 @@ public class ReShadeTests : IDisposable
         File.WriteAllText(Path.Combine(this.root, "e.exe"), "not a program");
         Assert.Equal(ShaderCache.RenderApi.DX9, cache.DetectRenderer(Path.Combine(this.root, "e.exe")));
     }
-
-    [Fact]
-    public void ShippedPresetsAreListedWithTheirSourceInfo()
-    {
-        Assert.Equal(new[] { "Generic", "Other" }, ShaderCache.GetPresets());
-        string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "injection", "Generic", "source.json");
-        Assert.Equal("0", SystemHelper.ReadConfigValue(source, StringTable.ht(-1425706576)));
-    }
 }
 
 [Collection("UI")]

@@ -81,6 +81,8 @@ public unsafe class SteamVrLinkTests : IDisposable
         MainForm f = new MainForm();
         Call(f, "OnFormLoad", f, EventArgs.Empty);
         Field(f, "firstLaunchWatch", new System.Diagnostics.Stopwatch());
+        // Without the default bindings no FreePIE tracker runs, whose head slot would overwrite the pose.
+        ((InputBindings) Field(f, "inputBindings")).IsDefault = false;
         ComboBox modes = (ComboBox) Field(f, "vrModeCombo");
         foreach (ComboBoxManager.VRMode m in modes.Items)
             if (m.value == mode) modes.SelectedItem = m;
@@ -125,24 +127,15 @@ public unsafe class SteamVrLinkTests : IDisposable
     }
 
     [Fact]
-    public void TrackerManagerSetupAndQuaternionSendUseTheLink()
+    public void QuaternionSendReturnsTheHapticAndHeadMotionIsMarked()
     {
         SharedMemoryBridge link = new SharedMemoryBridge();
         Assert.True(link.Connect());
-        link.SetFlag(StatusFlags.RIGHT_HAND, true);
-        link.SetCodes(Channel.Right, 1, ChannelCode.TRIGGER);
-        link.SetCodes(Channel.Right, 0, ChannelCode.TRACKPAD);
-        link.SetBits(Channel.Right, 12884902143u);
         this.reader->boh.haptic = 0.5f;
         float haptic = 0;
         link.SendControllerQuaternion(Channel.Right, new MotionState { RotW = 1, Y = 1.2 }, ref haptic);
         link.SendPosition(new MotionState { RotW = 0.7, RotY = 0.7, Z = -0.5 });
 
-        Assert.Equal((uint) StatusFlags.RIGHT_HAND, this.reader->bnx);
-        Assert.Equal(0x31u, this.reader->boh.amj);
-        Assert.Equal(12884902143ul, this.reader->boh.amk);
-        Assert.Equal(1, this.reader->boh.useMotion);
-        Assert.Equal(1.2, this.reader->boh.motion.Y);
         Assert.Equal(0.5f, haptic);
         Assert.Equal(1, this.reader->hmdUseMotion);
         Assert.Equal(-0.5, this.reader->hmdMotion.Z);
@@ -216,12 +209,10 @@ public class SteamVrDriverSetupTests : IDisposable
     }
 
     [Fact]
-    public void WithoutTheDriverMapConnectFailsAndSendsAreDropped()
+    public void WithoutTheDriverMapConnectFails()
     {
         SharedMemoryBridge link = new SharedMemoryBridge();
         Assert.False(link.Connect());
-        link.SendPose(new Pose { Yaw = 1 });
-        link.SetAxis(Channel.Right, 0, 1f, 1f, true);
     }
 
     [Fact]

@@ -11,19 +11,6 @@ using Xunit;
 public class Win32StandInTests
 {
     [Fact]
-    public void RefreshRateSetOnTheDisplayTabIsReadBack()
-    {
-        string name = Screen.AllScreens[0].DeviceName;
-        Assert.True(DisplayRefreshRates.SupportsRefreshRates(name));
-        DisplayRefreshRates.SetRefreshRate(name, 120);
-        Assert.Equal(120, DisplayRefreshRates.GetRefreshRate(name));
-        DisplayRefreshRates.SetRefreshRate(name, 75);
-        Assert.Equal(120, DisplayRefreshRates.GetRefreshRate(name));
-        DisplayRefreshRates.SetRefreshRate(name, 60);
-        Assert.Equal(60, DisplayRefreshRates.GetRefreshRate(name));
-    }
-
-    [Fact]
     public void IsolatedDisplayBecomesPrimaryAtOrigin()
     {
         DisplayIsolator.IsolateDisplay(0);

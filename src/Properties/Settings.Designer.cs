@@ -521,7 +521,7 @@ namespace BelnoTro.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("16")]
+        [global::System.Configuration.DefaultSettingValueAttribute("20")]
         public int cinemaSize {
             get {
                 return ((int)(this["cinemaSize"]));
@@ -545,7 +545,7 @@ namespace BelnoTro.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("4")]
+        [global::System.Configuration.DefaultSettingValueAttribute("20")]
         public int virtualArmLength {
             get {
                 return ((int)(this["virtualArmLength"]));

@@ -16,7 +16,6 @@ namespace DirectShowLib
     public class DsDevice
     {
         public string Name { get; private set; }
-        public string DevicePath { get; private set; }
 
         public static DsDevice[] GetDevicesOfCat(Guid filterCategory)
         {
@@ -25,9 +24,9 @@ namespace DirectShowLib
             string file = Environment.GetEnvironmentVariable("BELNOTRO_CAMERA_FILE");
             var devices = Directory.Exists("/dev") ? Directory.GetFiles("/dev", "video*") : new string[0];
             var list = devices.Select(p => p.Substring("/dev/video".Length)).Where(n => n.Length > 0 && n.All(char.IsDigit))
-                .Select(int.Parse).OrderBy(n => n).Select(n => new DsDevice { Name = DeviceName(n), DevicePath = "/dev/video" + n }).ToList();
+                .Select(int.Parse).OrderBy(n => n).Select(n => new DsDevice { Name = DeviceName(n) }).ToList();
             if (!string.IsNullOrEmpty(file))
-                list.Insert(0, new DsDevice { Name = Path.GetFileName(file), DevicePath = file });
+                list.Insert(0, new DsDevice { Name = Path.GetFileName(file) });
             return list.ToArray();
         }
 

@@ -163,11 +163,6 @@ int ChangeDisplaySettingsEx(const char *name, DEVMODEA *dm, void *hwnd, uint32_t
     return 0; /* DISP_CHANGE_SUCCESSFUL */
 }
 
-int ChangeDisplaySettings(DEVMODEA *dm, uint32_t flags)
-{
-    return ChangeDisplaySettingsEx(NULL, dm, NULL, flags, NULL);
-}
-
 /* With no device name: the displays (adapters). With one: its single monitor. */
 int EnumDisplayDevices(const char *device, uint32_t index, DISPLAY_DEVICEA *dd, uint32_t flags)
 {
