@@ -6,9 +6,6 @@ using BelnoTro.ui;
 
 public sealed partial class MainForm : Form
 {
-    // Where RunUpdateCheck reads the latest version; the user setting points it at the update server.
-    internal static string updateUrl = global::BelnoTro.Properties.Settings.Default.updateUrl;
-
     public MainForm()
     {
         this.InitializeComponent();
@@ -81,7 +78,7 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            string latest = SystemHelper.DownloadString(MainForm.updateUrl);
+            string latest = SystemHelper.DownloadString(global::BelnoTro.Properties.Settings.Default.updateUrl);
             if (SystemHelper.IsVersionNewer(latest, Application.ProductVersion))
             {
                 MainForm.ShowMessage(StringLookup.Lookup("A new version is available: ", true) + latest.Trim(), false);

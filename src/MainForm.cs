@@ -147,9 +147,9 @@ public sealed partial class MainForm : Form
             }
         }
 
-        // Controller emulation runs only with the default bindings. The tracker object is reused
-        // across sessions but gets a new handler each time.
-        if (this.inputBindings != null && this.inputBindings.IsDefault)
+        // Controller emulation runs only with the FreePIE input box ticked and the default
+        // bindings. The tracker object is reused across sessions but gets a new handler each time.
+        if (this.freepieCheck.Checked && this.inputBindings != null && this.inputBindings.IsDefault)
         {
             if (this.controllerTracker == null)
             {
@@ -334,12 +334,14 @@ public sealed partial class MainForm : Form
     }
 
     /// <summary>
-    /// AutoStartForm's callback, on its checker thread: "program;args" is split and started.
+    /// AutoStartForm's callback, on its checker thread: a program path, or Steam's command line,
+    /// whose arguments follow ".exe".
     /// </summary>
     private void StartAutoStartProgram(string programPath)
     {
-        string[] p = SystemHelper.SplitKeyValue(programPath);
-        SystemHelper.RunProcess(p[0], p[1], null, true);
+        int end = programPath.IndexOf(".exe ", StringComparison.OrdinalIgnoreCase);
+        string arguments = end < 0 ? null : programPath.Substring(end + 5).Trim();
+        SystemHelper.RunProcess(end < 0 ? programPath : programPath.Substring(0, end + 4), arguments, null, true);
     }
 
     private bool StartPsvrTracking()

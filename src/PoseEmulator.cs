@@ -5,7 +5,8 @@ using System.Runtime.InteropServices;
 /// Turns head yaw and pitch (degrees) into mouse movement through user32. Mode 0 (mouse) moves
 /// the cursor by the change of angle since the last update; mode 1 (joystick) moves it on every
 /// update by the angle away from the centre taken on the first update, like a stick held over.
-/// yawScale multiplies the speed. Fractions of a pixel are carried to the next update.
+/// yawScale multiplies the speed. Fractions of a pixel are carried to the next update. Nothing
+/// moves until SetMode has chosen a mode.
 /// </summary>
 internal sealed class PoseEmulator
 {
@@ -17,7 +18,7 @@ internal sealed class PoseEmulator
     private const float JoystickPixelsPerDegree = 0.5f;
 
     private bool running;
-    private int mode;
+    private int mode = -1;
     private bool hasCentre;
     private float centreYaw, centrePitch;
     private float lastYaw, lastPitch;
@@ -42,7 +43,7 @@ internal sealed class PoseEmulator
 
     public void Update(float yaw, float pitch, int yawScale)
     {
-        if (!running)
+        if (!running || mode < 0)
             return;
 
         if (!hasCentre)

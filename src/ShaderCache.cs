@@ -145,8 +145,8 @@ public class ShaderCache
 
     /// <summary>
     /// Writes the config into the game folder with every replacement applied to each line, copies
-    /// the preset folder's files (all but source.json) there, and with hook also the ReShade binary
-    /// under the API's DLL name. With keepPresets a preset file already in the game folder stays.
+    /// the preset folder's files (all but source.json) there, and the ReShade binary under the
+    /// API's DLL name. With keepPresets a preset file already in the game folder stays.
     /// </summary>
     public void Initialize(RenderApi api, string gameDir, List<string> iniLines, bool keepPresets, Dictionary<string, string> replacements, string presetFolder, bool hook)
     {
@@ -185,12 +185,9 @@ public class ShaderCache
             }
         }
 
-        if (hook)
-        {
-            string binary = Path.Combine(gameDir, GetBinaryName(api));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reshade", "ReShade.dll"), binary, true);
-            this.writtenFiles.Add(binary);
-        }
+        string binary = Path.Combine(gameDir, GetBinaryName(api));
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reshade", "ReShade.dll"), binary, true);
+        this.writtenFiles.Add(binary);
     }
 
     /// <summary>

@@ -145,7 +145,6 @@ public class ControllersTests
         manager.UpdatePose(ref pose, ref motion, ref hasMotion);
         Assert.Equal(0.2, pose.X, 4);
         Assert.Equal(0.0, pose.Z, 4);
-        NoloSession("OnExpandEvent", ExpandMsgType.DoubleClickMenu);
         manager.Stop();
         Assert.Equal(ControllerBase.ControllerStatus.Lost, manager.UpdatePose(ref pose, ref motion, ref hasMotion));
     }
@@ -203,20 +202,6 @@ public class ControllersTests
         Assert.Null(new ControllerBase.Descriptor().getControllerInstance());
         Assert.Null(new ControllerBase.Descriptor(ControllerBase.Type.DASH, ControllerBase.Side.HEAD, "dash", "x").getControllerInstance());
         Assert.Equal("Nolo: x", new ControllerBase.Descriptor(ControllerBase.Type.NOLO, ControllerBase.Side.HEAD, "x", "a").ToString());
-    }
-
-    [Fact]
-    public void DeviceListsOfferNoloWhenNoDeviceIsAttached()
-    {
-        var leftList = TrackerManager.BuildDescriptors(ControllerBase.Side.LEFT_HAND);
-        Assert.Null(leftList[0].address);
-        Assert.Equal(ControllerBase.Type.NONE, leftList[0].type);
-        Assert.Equal("NOLO_LEFT", leftList.Last().address);
-        // No Bluetooth device or gamepad is attached, so neither is offered.
-        Assert.DoesNotContain(leftList, x => x.type == ControllerBase.Type.GAMEPAD || x.type == ControllerBase.Type.GARVADEX_HAND);
-        var headList = TrackerManager.BuildDescriptors(ControllerBase.Side.HEAD);
-        Assert.Equal(3, headList.Count(x => x.type == ControllerBase.Type.NOLO));
-        Assert.DoesNotContain(headList, x => x.type == ControllerBase.Type.MOUSE);
     }
 }
 

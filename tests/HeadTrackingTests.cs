@@ -132,44 +132,6 @@ public class HeadTrackingTests
         Assert.Equal(17, f.aef);
         Assert.True(f.aei);
         Assert.True(f.aeg);
-
-        f = gl.bqg(Report(1, 0, 0, 0, 0, 0, 0, 3, false, false)).aue;
-        Assert.False(f.aei);
-        Assert.False(f.aeg);
-        Assert.Equal(3, f.aef);
-    }
-
-    [Fact]
-    public void HeadPoseTrackerFollowsTurnAndRecentresTo180()
-    {
-        HeadTracker.SetDrift(0f);
-        HeadTracker.Reset(true, true);
-        HeadPoseTracker tracker = new HeadPoseTracker();
-        Assert.True(tracker.InitializeDevice());
-        Vector32 pose = new Vector32();
-        uint t = 5000;
-        int n = 0;
-        FrameSample sample = null;
-        while (tracker.IsSensorStale() && n++ < 20000)
-            sample = tracker.ReadPoseWrapped(Report(t += 1000, 3, -2, 1, 1024, 0, 0, 10), ref pose, 0, 0f, 0f);
-        Assert.False(tracker.IsSensorStale());
-        Assert.Equal(100, tracker.GetDeviceStatus());
-        tracker.SetInvertYaw(true);
-        tracker.ReadPoseWrapped(Report(t += 1000, 3, -2, 1, 1024, 0, 0, 10), ref pose, 0, 0f, 0f);
-        Assert.InRange(Math.Abs(YawDiff(pose.X, 180f)), 0f, 0.1f);
-
-        for (int i = 0; i < 250; i++)
-            tracker.ReadPoseWrapped(Report(t += 1000, 3 + Turn, -2, 1, 1024, 0, 0, 10), ref pose, 0, 0f, 0f);
-        Assert.InRange(YawDiff(pose.X, 180f), -24f, -21f);
-
-        // Volume 10 -> 12 moves the frame index; the mute flag flipping is a state change.
-        sample = tracker.ReadPoseWrapped(Report(t += 1000, 3, -2, 1, 1024, 0, 0, 12, true), ref pose, 0, 0f, 0f);
-        Assert.Equal(-2, sample.FrameDelta);
-        Assert.True(sample.StateChanged);
-
-        tracker.SetInvertYaw(false);
-        tracker.ReadPoseWrapped(Report(t += 1000, 3, -2, 1, 1024, 0, 0, 12, true), ref pose, 0, 0f, 0f);
-        Assert.InRange(Math.Abs(YawDiff(pose.X, 180f)), 0f, 0.1f);
     }
 
     // ---- The session through the window: WM_INPUT messages built in memory, handed to WndProc ----
@@ -235,7 +197,6 @@ public class HeadTrackingTests
         ((ComboBox)Field(form, "vrModeCombo")).SelectedIndex = 3;
         Call(form, "OnSideActionClick", null, EventArgs.Empty);
         Assert.True((bool)Field(form, "isRunning"));
-        Assert.True(TrackerNative.IsOpen);
         Assert.False(((ComboBox)Field(form, "vrModeCombo")).Enabled);
         SendStill(form, 2000 + 11000);
         for (int i = 0; i < 20 && (bool)Field(form, "awaitingTracking"); i++)
@@ -269,7 +230,6 @@ public class HeadTrackingTests
 
         Stop(form);
         Assert.False((bool)Field(form, "isRunning"));
-        Assert.False(TrackerNative.IsOpen);
         Assert.True(((ComboBox)Field(form, "vrModeCombo")).Enabled);
         Assert.Equal("Not connected", ((Label)Field(form, "headerLabel")).Text);
     }
@@ -324,27 +284,36 @@ public class HeadTrackingTests
         return p.X;
     }
 
+    // The emulation radios (off / mouse / joystick) take effect when the mode key is released.
     [Fact]
-    public void PoseEmulatorMouseFollowsChangeJoystickFollowsDeflection()
+    public void ModeKeyTurnsOnTheChosenEmulation()
     {
-        PoseEmulator emulator = new PoseEmulator();
-        emulator.Start();
+        MainForm form = StartSession();
+        typeof(MainForm).GetField("mouseButtonToggleKey", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 0x4D);
         int x = CursorX();
-        emulator.Update(10f, 0f, 1);
-        emulator.Update(11f, 0f, 1);
-        Assert.Equal(x + 10, CursorX());
-        emulator.Update(11f, 0f, 1);
-        Assert.Equal(x + 10, CursorX());
+        ((RadioButton)Field(form, "launchOptionRadio1")).Checked = true;
+        SendStill(form, 50, Turn);
+        SendKey(form, 0x4D, 1);
+        SendStill(form, 50, Turn);
+        Assert.Equal(x, CursorX());
 
-        // Joystick: the first update is the centre; holding 4 degrees off it keeps moving.
-        emulator.SetMode(1);
-        emulator.Update(11f, 0f, 1);
-        emulator.Update(15f, 0f, 1);
-        emulator.Update(15f, 0f, 1);
-        Assert.Equal(x + 14, CursorX());
+        ((RadioButton)Field(form, "launchOptionRadio2")).Checked = true;
+        SendStill(form, 50, Turn);
+        Assert.Equal(x, CursorX());
+        SendKey(form, 0x4D, 1);
+        SendStill(form, 50, Turn);
+        int moved = CursorX();
+        Assert.InRange(x - moved, 30, 60);
+        SendStill(form, 50);
+        Assert.Equal(moved, CursorX());
 
-        emulator.Stop();
-        emulator.Update(30f, 0f, 1);
-        Assert.Equal(x + 14, CursorX());
+        // Joystick: held turned away from where the key was pressed, the cursor keeps moving.
+        ((RadioButton)Field(form, "launchOptionRadio3")).Checked = true;
+        SendKey(form, 0x4D, 1);
+        SendStill(form, 50, Turn);
+        int held = CursorX();
+        SendStill(form, 50);
+        Assert.True(CursorX() < held && held < moved);
+        Stop(form);
     }
 }

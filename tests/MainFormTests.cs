@@ -38,7 +38,6 @@ public class MainFormTests
     // A form as the program starts it, with the update check off and nothing reaching the network.
     private static MainForm LoadedForm(bool keepControllers = false)
     {
-        MainForm.updateUrl = "http://127.0.0.1:9/";
         Settings.Default.checkUpdate = false;
         if (!keepControllers) Settings.Default.btControllerHead = Settings.Default.btControllerLeft = Settings.Default.btControllerRight = null;
         var f = new MainForm();
@@ -112,12 +111,8 @@ public class MainFormTests
     public void ActivationIsRefusedAndKeyStaysEditable()
     {
         var f = LoadedForm();
-        LicenseService.LicenseResult answer = null;
-        var done = new ManualResetEvent(false);
-        LicenseService.Activate("ANY-KEY", true, "machine", r => { answer = r; done.Set(); });
-        Assert.True(done.WaitOne(5000));
         Ctl<TextBox>(f, "licenseKeyTextBox").Text = "ANY-KEY";
-        f.OnLicenseResult(answer);
+        Call(f, "OnLicenseActivateClick", null, EventArgs.Empty);
         Application.DoEvents();
         Assert.False((bool) Get(f, "isLicensed"));
         Assert.True(Ctl<TextBox>(f, "licenseKeyTextBox").Enabled);
@@ -187,7 +182,7 @@ public class MainFormTests
         var listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         listener.Start();
-        string served = "99.0";
+        string served = "1.0.1";
         var server = new Thread(() =>
         {
             for (int i = 0; i < 2; i++)
@@ -201,12 +196,12 @@ public class MainFormTests
         server.Start();
         try
         {
-            MainForm.updateUrl = "http://127.0.0.1:" + port + "/";
+            Settings.Default["updateUrl"] = "http://127.0.0.1:" + port + "/";
             status.Text = "";
             Call(f, "RunUpdateCheck");
-            Assert.Contains("99.0", status.Text);
+            Assert.Contains("1.0.1", status.Text);
 
-            served = Application.ProductVersion;
+            served = "1.0.0";
             status.Text = "";
             Call(f, "RunUpdateCheck");
             Assert.Equal("", status.Text);
@@ -215,7 +210,7 @@ public class MainFormTests
         {
             server.Join(5000);
             listener.Stop();
-            MainForm.updateUrl = "http://127.0.0.1:9/";
+            Settings.Default["updateUrl"] = "http://127.0.0.1/version";
             f.Dispose();
         }
     }

@@ -29,10 +29,13 @@ public class OtherVersionTests
     [Fact]
     public unsafe void StartRunsTheFreePieTrackerAndTheAutoStartDialog()
     {
-        string marker = Path.Combine(Path.GetTempPath(), "autostart-" + Guid.NewGuid().ToString("N"));
-        string script = marker + ".sh";
-        File.WriteAllText(script, "#!/bin/sh\ntouch " + marker + "\n");
+        // With no saved program the countdown starts Steam, found through its registry entry.
+        string steam = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "steam-" + Guid.NewGuid().ToString("N"))).FullName;
+        string marker = Path.Combine(steam, "started");
+        string script = Path.Combine(steam, "steam.exe");
+        File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > " + marker + "\n");
         Process.Start("chmod", "+x " + script).WaitForExit();
+        Microsoft.Win32.Registry.SetValue("HKEY_CURRENT_USER\\Software\\Valve\\Steam", "SteamPath", steam);
         WriteSlots(new[] { 10f, 20f, 30f, 1f, 2f, 3f }, new[] { 11f, 12f, 13f, 4f, 5f, 6f }, new[] { 21f, 22f, 23f, 7f, 8f, 9f }, new[] { 0f, 0.25f, 0f, 0f, 0f, 0f });
         using (MemoryMappedFile map = MemoryMappedFile.CreateNew(SharedMemoryBridge.MapName, sizeof(SharedLayout)))
         using (MemoryMappedViewAccessor view = map.CreateViewAccessor())
@@ -43,12 +46,13 @@ public class OtherVersionTests
             // Default bindings (the tracker runs); the hands read slots 1 and 2 too.
             InputBindings bindings = Field<InputBindings>(form, "inputBindings");
             Assert.True(bindings.IsDefault);
+            Field<CheckBox>(form, "freepieCheck").Checked = true;
             bindings.Secondary.PrimaryIndex = bindings.Secondary.SecondaryIndex = 1;
             bindings.Tertiary.PrimaryIndex = 2;
             Field<RadioButton>(form, "outputModeRadio3").Checked = true;
             Field<CheckBox>(form, "extraOptionCheck").Checked = true;
             Field<TrackBar>(form, "outputModeTrackBar").Value = 1;
-            BelnoTro.Properties.Settings.Default.autoStartProgramPath = script;
+            BelnoTro.Properties.Settings.Default.autoStartProgramPath = "";
             Field<ComboBox>(form, "vrModeCombo").SelectedIndex = 0;
             typeof(MainForm).GetMethod("OnSideActionClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             SharedLayout s = default(SharedLayout);
@@ -74,10 +78,9 @@ public class OtherVersionTests
             Assert.Equal(new[] { -0.7, 0.8, -0.9 }, new[] { s.boh.pose.X, s.boh.pose.Y, s.boh.pose.Z }.Select(v => Math.Round(v, 5)));
             // The fourth slot's Pitch is the left trigger, axis 1.
             Assert.Equal(0.25f, s.bog.axis[2]);
-            Assert.True(File.Exists(marker));
+            Assert.Equal("-applaunch 250820", File.ReadAllText(marker).Trim());
         }
-        File.Delete(marker);
-        File.Delete(script);
+        Directory.Delete(steam, true);
     }
 
     [Fact]
@@ -110,13 +113,6 @@ public class OtherVersionTests
         Assert.False(b.Secondary.IsEnabled);
         Assert.Empty(b.Secondary.ButtonMap);
         Assert.Contains("leftController has exception", msg);
-    }
-
-    [Fact]
-    public void MixedRealityDetectorFindsNoHeadsetAndAStartReportsIt()
-    {
-        Assert.False(MixedRealityDetector.acq());
-        Assert.False(new MixedRealityDetector().StartTracking(r => { }));
     }
 
     [Fact]

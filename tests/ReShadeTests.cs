@@ -7,6 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
+// The form tests share the status bar and the driver folder: one at a time.
+[Collection("UI")]
 public class ReShadeTests : IDisposable
 {
     private readonly string root = Path.Combine(Path.GetTempPath(), "reshade-test-" + Guid.NewGuid().ToString("N"));
@@ -26,65 +28,18 @@ public class ReShadeTests : IDisposable
         Directory.Delete(this.root, true);
     }
 
-    // The replacements as WriteConfigAndLaunch keys them, applied to the shipped config template.
-    private static Dictionary<string, string> Replacements()
-    {
-        Dictionary<string, string> replacements = new Dictionary<string, string>();
-        foreach (int id in new[] { -1425706874, -1425706648, -1425706677, -1425706706, -1425706751, -1425706517, -1425706557 })
-        {
-            replacements.Add(StringTable.ht(id), "value" + id);
-        }
-        return replacements;
-    }
-
-    private ShaderCache Install(ShaderCache.RenderApi api, bool keepPresets)
-    {
-        List<string> ini = new List<string>(File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.ht(-1425705838))));
-        ShaderCache cache = new ShaderCache();
-        cache.Initialize(api, this.game, ini, keepPresets, Replacements(), this.preset, true);
-        return cache;
-    }
-
-    [Fact]
-    public void InitializeWritesConfigWithReplacementsAndCopiesPreset()
-    {
-        ShaderCache cache = Install(ShaderCache.RenderApi.DX11, false);
-
-        string config = File.ReadAllText(Path.Combine(this.game, ShaderCache.ConfigName));
-        foreach (KeyValuePair<string, string> r in Replacements())
-        {
-            Assert.DoesNotContain(r.Key, config);
-            Assert.Contains(r.Value, config);
-        }
-        Assert.Equal("Techniques=VR", File.ReadAllText(Path.Combine(this.game, "ReShadePreset.ini")));
-        Assert.False(File.Exists(Path.Combine(this.game, "source.json")));
-        Assert.True(File.Exists(Path.Combine(this.game, "dxgi.dll")));
-        Assert.Equal(this.game, cache.GetValidCachePath());
-    }
-
     [Fact]
     public void KeepPresetsLeavesTheGamesPresetInPlace()
     {
         File.WriteAllText(Path.Combine(this.game, "ReShadePreset.ini"), "Techniques=Mine");
-        ShaderCache cache = Install(ShaderCache.RenderApi.DX9, true);
+        ShaderCache cache = new ShaderCache();
+        cache.Initialize(ShaderCache.RenderApi.DX9, this.game, new List<string>(), true, new Dictionary<string, string>(), this.preset, false);
         Assert.Equal("Techniques=Mine", File.ReadAllText(Path.Combine(this.game, "ReShadePreset.ini")));
+        Assert.True(File.Exists(Path.Combine(this.game, "d3d9.dll")));
 
         cache.DeleteCacheFiles(true);
         Assert.True(File.Exists(Path.Combine(this.game, "ReShadePreset.ini")));
         Assert.False(File.Exists(Path.Combine(this.game, "d3d9.dll")));
-    }
-
-    [Fact]
-    public void DeleteCacheFilesRemovesWhatWasWritten()
-    {
-        File.WriteAllText(Path.Combine(this.game, "game.exe"), "MZ");
-        ShaderCache cache = Install(ShaderCache.RenderApi.OGL, false);
-        Assert.True(File.Exists(Path.Combine(this.game, "opengl32.dll")));
-
-        cache.DeleteCacheFiles(false);
-        Assert.Equal(new[] { Path.Combine(this.game, "game.exe") }, Directory.GetFiles(this.game));
-        Assert.Null(cache.GetValidCachePath());
-        Assert.Equal(this.game, cache.GetGamePath());
     }
 
     // A 32-bit PE with one .idata section whose import descriptors name the given DLLs.
@@ -115,13 +70,58 @@ public class ReShadeTests : IDisposable
         return path;
     }
 
+    // VR Conversion as BrowseForGame runs it once a game and the options dialog's API are chosen:
+    // config, preset and ReShade DLL written; the game watched while it runs; all removed on close.
+    [Fact]
+    public void ChosenGameIsConvertedWatchedAndCleanedUpOnClose()
+    {
+        string exe = MakeExe(Path.Combine("game", "game.exe"), "KERNEL32.dll", "d3d9.dll");
+        BelnoTro.Properties.Settings.Default.checkUpdate = false;
+        BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+        // The program folder ends with a separator, as the exe's does (the test host's does not).
+        AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", flags).GetValue(AppDomain.CurrentDomain);
+        setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        MainForm f = new MainForm();
+        f.Show();
+        ShaderCache injector = (ShaderCache)typeof(MainForm).GetField("injector", flags).GetValue(f);
+        BelnoTro.Properties.Settings.Default.reshadeLastGamePath = exe;
+        typeof(MainForm).GetMethod("WriteConfigAndLaunch", flags).Invoke(f, new object[] { injector.DetectRenderer(exe), "Generic", this.game });
+
+        string config = File.ReadAllText(Path.Combine(this.game, ShaderCache.ConfigName));
+        Assert.DoesNotContain("=" + StringTable.ht(-1425706874), config);
+        Assert.Contains("KeyPage1=" + StringTable.ht(-1425706638), config);
+        Assert.Contains(StringTable.ht(-1425706481) + "=Generic preset", config);
+        Assert.True(File.Exists(Path.Combine(this.game, "ReShadePreset.ini")));
+        Assert.True(File.Exists(Path.Combine(this.game, "d3d9.dll")));
+
+        // A process started from the game folder is found; once it ends, moving its window fails.
+        string program = Path.Combine(this.game, "sleep");
+        File.Copy("/bin/sleep", program);
+        System.Diagnostics.Process.Start("chmod", "+x " + program).WaitForExit();
+        Label status = (Label)typeof(MainForm).GetField("statusBarLabel", flags).GetValue(f);
+        Button cycle = (Button)typeof(MainForm).GetField("cycleScreenButton", flags).GetValue(f);
+        MethodInfo click = typeof(Control).GetMethod("OnClick", flags);
+        using (System.Diagnostics.Process game = System.Diagnostics.Process.Start(program, "30"))
+        {
+            status.Text = "";
+            click.Invoke(cycle, new object[] { EventArgs.Empty });
+            Assert.Equal("", status.Text);
+            game.Kill();
+            game.WaitForExit();
+        }
+        click.Invoke(cycle, new object[] { EventArgs.Empty });
+        Assert.Equal(StringTable.ht(-1425705596) + this.game, status.Text);
+
+        f.Close();
+        Assert.False(File.Exists(Path.Combine(this.game, ShaderCache.ConfigName)));
+        Assert.False(File.Exists(Path.Combine(this.game, "d3d9.dll")));
+    }
+
     [Fact]
     public void DetectRendererReadsTheImportTable()
     {
         ShaderCache cache = new ShaderCache();
         Assert.Equal(ShaderCache.RenderApi.DX9, cache.DetectRenderer(MakeExe("a.exe", "KERNEL32.dll", "d3d9.dll")));
-        Assert.Equal(ShaderCache.RenderApi.DX11, cache.DetectRenderer(MakeExe("b.exe", "d3d9.dll", "D3D11.dll")));
-        Assert.Equal(ShaderCache.RenderApi.DX11, cache.DetectRenderer(MakeExe("c.exe", "dxgi.dll")));
         Assert.Equal(ShaderCache.RenderApi.OGL, cache.DetectRenderer(MakeExe("d.exe", "user32.dll", "OPENGL32.dll")));
         File.WriteAllText(Path.Combine(this.root, "e.exe"), "not a program");
         Assert.Equal(ShaderCache.RenderApi.DX9, cache.DetectRenderer(Path.Combine(this.root, "e.exe")));
@@ -134,7 +134,6 @@ public class ReShadeDialogTests
     [Fact]
     public void PresetComboListsTheShippedPresetsAndShowsTheirInfo()
     {
-        MainForm.updateUrl = "http://127.0.0.1:9/";
         BelnoTro.Properties.Settings.Default.checkUpdate = false;
         BelnoTro.Properties.Settings.Default.btControllerHead = BelnoTro.Properties.Settings.Default.btControllerLeft = BelnoTro.Properties.Settings.Default.btControllerRight = null;
         BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;

@@ -76,13 +76,12 @@ public unsafe class SteamVrLinkTests : IDisposable
     // A session as Start runs it, in the given mode, with no trial restart block.
     private static MainForm StartSession(ComboBoxManager.VRMode.VrModeType mode)
     {
-        MainForm.updateUrl = "http://127.0.0.1:9/";
         BelnoTro.Properties.Settings.Default.checkUpdate = false;
         MainForm f = new MainForm();
         Call(f, "OnFormLoad", f, EventArgs.Empty);
         Field(f, "firstLaunchWatch", new System.Diagnostics.Stopwatch());
-        // Without the default bindings no FreePIE tracker runs, whose head slot would overwrite the pose.
-        ((InputBindings) Field(f, "inputBindings")).IsDefault = false;
+        // With the FreePIE input box unticked no FreePIE tracker overwrites the pose.
+        ((CheckBox) Field(f, "freepieCheck")).Checked = false;
         ComboBox modes = (ComboBox) Field(f, "vrModeCombo");
         foreach (ComboBoxManager.VRMode m in modes.Items)
             if (m.value == mode) modes.SelectedItem = m;
@@ -192,20 +191,32 @@ public class SteamVrDriverSetupTests : IDisposable
         Directory.Delete(this.steamVr, true);
     }
 
+    private static void Click(MainForm f, string button)
+    {
+        object control = typeof(MainForm).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+    }
+
+    private static string Status(MainForm f)
+    {
+        return ((Label) typeof(MainForm).GetField("statusBarLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text;
+    }
+
     [Fact]
     public void InstallCopiesThePlaceholderDriverAndRemoveDeletesIt()
     {
         BelnoTro.Properties.Settings.Default.steamVRFolder = this.steamVr;
-        string msg = string.Empty;
         string manifest = Path.Combine(this.steamVr, "drivers", AppPaths.DriverName, "driver.vrdrivermanifest");
+        using (MainForm f = new MainForm())
+        {
+            Click(f, "steamVrBrowseButton");
+            Assert.True(File.Exists(manifest));
+            Assert.Equal(this.steamVr, BelnoTro.Properties.Settings.Default.steamVRFolder);
 
-        Assert.True(AppPaths.SetupDriver(ref msg, false, false));
-        Assert.True(File.Exists(manifest));
-        Assert.Equal(this.steamVr, BelnoTro.Properties.Settings.Default.steamVRFolder);
-
-        Assert.True(AppPaths.SetupDriver(ref msg, true, false));
-        Assert.False(Directory.Exists(Path.GetDirectoryName(manifest)));
-        Assert.Equal(string.Empty, BelnoTro.Properties.Settings.Default.steamVRFolder);
+            Click(f, "browseFolderButton");
+            Assert.False(Directory.Exists(Path.GetDirectoryName(manifest)));
+            Assert.Equal(string.Empty, BelnoTro.Properties.Settings.Default.steamVRFolder);
+        }
     }
 
     [Fact]
@@ -220,9 +231,11 @@ public class SteamVrDriverSetupTests : IDisposable
     {
         string missing = Path.Combine(this.steamVr, "absent");
         BelnoTro.Properties.Settings.Default.steamVRFolder = missing;
-        string msg = string.Empty;
-        Assert.False(AppPaths.SetupDriver(ref msg, false, false));
-        Assert.Contains(missing, msg);
+        using (MainForm f = new MainForm())
+        {
+            Click(f, "steamVrBrowseButton");
+            Assert.Contains(missing, Status(f));
+        }
         Assert.False(Directory.Exists(missing));
     }
 }

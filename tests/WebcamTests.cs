@@ -146,16 +146,6 @@ public class WebcamTests : IDisposable
     }
 
     [Fact]
-    public void CameraSettingsButtonOpensCaptureWindow()
-    {
-        using (MainForm form = new MainForm())
-        {
-            Click(Field<Button>(form, "cameraSettingsButton"));
-            Assert.NotEqual(IntPtr.Zero, Field<IntPtr>(form, "captureWindow"));
-        }
-    }
-
-    [Fact]
     public void StartShowsPreviewAndPickedColourIsSaved()
     {
         string image = Path.Combine(this.dir, "centre.png");

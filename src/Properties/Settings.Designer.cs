@@ -939,15 +939,12 @@ namespace BelnoTro.Properties {
             }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1/version")]
         public string updateUrl {
             get {
                 return ((string)(this["updateUrl"]));
-            }
-            set {
-                this["updateUrl"] = value;
             }
         }
     }
