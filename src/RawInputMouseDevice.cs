@@ -250,6 +250,10 @@ internal sealed class RawInputMouseDevice : ControllerBase {
 
         root = root.OpenSubKey(keyPath);
         String location = (String)root.GetValue("LocationInformation");
+        root.Close();
+        if (location == null) {
+            return "HID(UNKNOWN)" + (++RawInputMouseDevice.unknownCounter);
+        }
 
         // Only the text after the last ';' is kept; without a ';' the whole value is returned.
         String[] str = location.Split(';');

@@ -380,13 +380,16 @@ public sealed class TrackerManager
     {
         ControllerState val = null;
         ControllerState val2 = null;
-        if (leftController != null)
+        // Each field is read once, because Stop may clear it on another thread meanwhile.
+        ControllerBase left = leftController;
+        ControllerBase right = rightController;
+        if (left != null)
         {
-            val = leftController.GetState();
+            val = left.GetState();
         }
-        if (rightController != null)
+        if (right != null)
         {
-            val2 = rightController.GetState();
+            val2 = right.GetState();
         }
         // The Next fallback is checked before the plain copy below, so a linked second state wins
         // over duplicating the same one.

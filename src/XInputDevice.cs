@@ -56,9 +56,9 @@ internal sealed class XInputDevice : ControllerBase
         var input = _inputController.GetState().Gamepad;
         output.Axis = (input.LeftTrigger / 255.0f);
 
-        // Equality checks match only when that button is pressed alone; holding the stick button
+        // Each button is tested on its own flag, so held buttons combine; holding the stick button
         // switches it from setting X/Y to setting trigger and grip.
-        if (input.Buttons != SharpDX.XInput.GamepadButtonFlags.LeftThumb)
+        if (!input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.LeftThumb))
         {
             // Full stick deflection of 32767 gives about 89.997 degrees.
             output.X = (input.LeftThumbX / (32768.0f)) * 90;
@@ -70,16 +70,15 @@ internal sealed class XInputDevice : ControllerBase
             output.Grip = input.LeftThumbY / (32768.0f);
         }
 
-        // Button bits are 1, 2, 4 and 8, plus 32 while the trigger is above zero; each combines
-        // only for single-button presses.
-        output.Buttons = (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.Back) ? 1 : 0);
-        output.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.X) ? 2 : 0);
-        output.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.LeftShoulder) ? 4 : 0);
-        output.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.LeftThumb) ? 8 : 0);
+        // Button bits are 1, 2, 4 and 8, plus 32 while the trigger is above zero.
+        output.Buttons = (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.Back) ? 1 : 0);
+        output.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.X) ? 2 : 0);
+        output.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.LeftShoulder) ? 4 : 0);
+        output.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.LeftThumb) ? 8 : 0);
         if (output.Axis > 0) output.Buttons += (byte)32;
 
         output.Next.Axis = (input.RightTrigger / 255.0f);
-        if (input.Buttons != SharpDX.XInput.GamepadButtonFlags.RightThumb)
+        if (!input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.RightThumb))
         {
             output.Next.X = (input.RightThumbX / (32768.0f)) * 90;
             output.Next.Y = (input.RightThumbY / (32768.0f)) * 90;
@@ -89,19 +88,19 @@ internal sealed class XInputDevice : ControllerBase
             output.Next.Trigger = input.RightThumbX / (32768.0f);
             output.Next.Grip = input.RightThumbY / (32768.0f);
         }
-        output.Next.Buttons = (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.Start) ? 1 : 0);
-        output.Next.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.B) ? 2 : 0);
-        output.Next.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.RightShoulder) ? 4 : 0);
-        output.Next.Buttons += (byte)((input.Buttons == SharpDX.XInput.GamepadButtonFlags.RightThumb) ? 8 : 0);
+        output.Next.Buttons = (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.Start) ? 1 : 0);
+        output.Next.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.B) ? 2 : 0);
+        output.Next.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.RightShoulder) ? 4 : 0);
+        output.Next.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.RightThumb) ? 8 : 0);
         if (output.Next.Axis > 0) output.Next.Buttons += (byte)32;
 
         // Each D-pad poll nudges velocity by 0.02. X is limited to -0.6..0.6, and Z to -0.6..0, so
         // moving backward only brings it back toward zero.
-        output.VelocityX= Math.Max(-0.6f, output.VelocityX + ((input.Buttons == SharpDX.XInput.GamepadButtonFlags.DPadLeft) ? -0.02f : 0));
-        output.VelocityX = Math.Min(0.6f, output.VelocityX + ((input.Buttons == SharpDX.XInput.GamepadButtonFlags.DPadRight) ? 0.02f : 0));
+        output.VelocityX= Math.Max(-0.6f, output.VelocityX + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadLeft) ? -0.02f : 0));
+        output.VelocityX = Math.Min(0.6f, output.VelocityX + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadRight) ? 0.02f : 0));
 
-        output.VelocityZ = Math.Max(-0.6f, output.VelocityZ + ((input.Buttons == SharpDX.XInput.GamepadButtonFlags.DPadUp) ? -0.02f : 0));
-        output.VelocityZ = Math.Min(0.0f, output.VelocityZ + ((input.Buttons == SharpDX.XInput.GamepadButtonFlags.DPadDown) ? 0.02f : 0));
+        output.VelocityZ = Math.Max(-0.6f, output.VelocityZ + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadUp) ? -0.02f : 0));
+        output.VelocityZ = Math.Min(0.0f, output.VelocityZ + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadDown) ? 0.02f : 0));
         
         // Both controllers share one velocity so they move together.
         output.Next.VelocityX = output.VelocityX;
