@@ -39,6 +39,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
             // Discovery blocks until the inquiry finishes, so call this off the UI thread. Any
             // failure is logged and an empty list is returned rather than thrown.
             var discoveredDevices = bluetoothClient.DiscoverDevices(30, true, true, false);
+            bluetoothClient.Dispose();
 
             for (int i = 0; i < discoveredDevices.Length; i++)
             {
@@ -63,6 +64,8 @@ internal abstract class BluetoothPeripheral : ControllerBase
     {
         // Kept so ReceiveLoop can reconnect to the same host after the stream closes.
         mstrParseAddress = hostName;
+        // Set here, before the thread starts, so a Disconnect2 after this call is not undone.
+        mbConnectedWait = true;
         // Connecting and reading both block, so they run on a new thread. A reconnect from
         // ReceiveLoop starts another such thread, and the old one then exits.
         new System.Threading.Thread(delegate ()
@@ -78,14 +81,14 @@ internal abstract class BluetoothPeripheral : ControllerBase
     private void ConnectMe(string hostName)
     {
         // Wait until we connect, try forever
-        mbConnectedWait = true;
         // Only Disconnect2 or a read failure clears the flag, so an unreachable host is retried
         // indefinitely.
         while (mbConnectedWait)
         {
             try
             {
-                // Bluetooth connection
+                // Bluetooth connection; the client of a failed attempt is released first
+                moHoverMouse?.Dispose();
                 moHoverMouse = new InTheHand.Net.Sockets.BluetoothClient();
                 moHoverMouse.Connect(InTheHand.Net.BluetoothAddress.Parse(hostName), new Guid(this.GetGUID()));
 
@@ -140,13 +143,19 @@ internal abstract class BluetoothPeripheral : ControllerBase
                 }
 
                 // Read may return fewer bytes than asked for, so keep reading until the 67-byte
-                // packet is complete or the connection is stopped.
+                // packet is complete, the connection is stopped or the stream closes.
                 while (readLength < updBuffer.Length && mbConnectedWait == true)
                 {
-                    readLength += moHoverMouse.GetStream().Read(updBuffer, readLength, (updBuffer.Length - readLength));
+                    int count = moHoverMouse.GetStream().Read(updBuffer, readLength, (updBuffer.Length - readLength));
+                    if (count == 0)
+                    {
+                        break; // closed stream: the next read above sees zero and reconnects
+                    }
+                    readLength += count;
                 }
 
-                // A packet left partial because the loop was stopped is discarded.
+                // A packet left partial because the loop was stopped or the stream closed is
+                // discarded.
                 if (readLength == updBuffer.Length)
                 {
                     OnDataReceived(updBuffer);
