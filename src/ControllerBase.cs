@@ -9,10 +9,16 @@ public abstract partial class ControllerBase
 
 	public abstract void Initialize(string address);
 
+	/// <summary>
+	/// Starts the device (despite the name): connects it, opens its session or accepts its input.
+	/// </summary>
 	public abstract void Disconnect();
 
 	public abstract ControllerState GetState();
 
+	/// <summary>
+	/// Stops the device (despite the name) and releases what Disconnect started.
+	/// </summary>
 	public abstract void Update();
 
 	public abstract ControllerStatus GetStatus();
@@ -119,7 +125,7 @@ public abstract partial class ControllerBase
 
 		/// <summary>
 		/// Neither object is locked here, and IsActive and Scale are not copied. A missing source
-		/// Next leaves any target Next untouched, and an existing target Next is reused rather than
+		/// Next clears the target's Next, and an existing target Next is reused rather than
 		/// replaced.
 		/// </summary>
 		public ControllerState CopyTo(ControllerState target)
@@ -148,6 +154,10 @@ public abstract partial class ControllerBase
 				}
 
 				this.Next.CopyTo(target.Next);
+			}
+			else
+			{
+				target.Next = null;
 			}
 
 			return target;
@@ -238,7 +248,7 @@ public abstract partial class ControllerBase
 			descriptor = new Descriptor();
 			descriptor.name = array[0];
 			// Split always yields at least two parts once a '|' is present, so this index is safe.
-			// Exactly three parts make array[3] throw, and unknown enum names make Enum.Parse
+			// Exactly three parts leave the side NONE, and unknown enum names make Enum.Parse
 			// throw.
 			descriptor.address = array[1];
 			if (array.Length < 3)
@@ -247,7 +257,10 @@ public abstract partial class ControllerBase
 			}
 
 			descriptor.type = (Type) Enum.Parse(typeof(ControllerBase.Type), array[2]);
-			descriptor.side = (Side) Enum.Parse(typeof(ControllerBase.Side), array[3]);
+			if (array.Length > 3)
+			{
+				descriptor.side = (Side) Enum.Parse(typeof(ControllerBase.Side), array[3]);
+			}
 			return descriptor;
 		}
 

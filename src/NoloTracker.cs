@@ -101,21 +101,23 @@ internal sealed class NoloTracker : ControllerBase {
 
         /// <summary>
         /// On a system-button double click the origin becomes current head position minus the
-        /// packet's initial head position. This runs on the native callback without taking syncRoot, so it can read
-        /// headData while OnData is replacing it.
+        /// packet's initial head position. This runs on the native callback and takes syncRoot, so
+        /// it reads one packet's headData and ComputePose sees the whole new origin.
         /// </summary>
         private void OnExpandEvent(ExpandMsgType action) {
 
             if (action == ExpandMsgType.DoubleClickSystem) {
-                Vector3 offset = default(Vector3);
-                offset.x = headData.HMDPosition.x - headData.HMDInitPosition.x;
-                offset.y = headData.HMDPosition.y - headData.HMDInitPosition.y;
-                offset.z = headData.HMDPosition.z - headData.HMDInitPosition.z;
+                lock (syncRoot) {
+                    Vector3 offset = default(Vector3);
+                    offset.x = headData.HMDPosition.x - headData.HMDInitPosition.x;
+                    offset.y = headData.HMDPosition.y - headData.HMDInitPosition.y;
+                    offset.z = headData.HMDPosition.z - headData.HMDInitPosition.z;
 
-                this.origin = offset;
+                    this.origin = offset;
 
-                Console.WriteLine("Orig X: " + headData.HMDInitPosition.x + ", Y: " + headData.HMDInitPosition.y + ", Z: " + headData.HMDInitPosition.z);
-                Console.WriteLine("Cur  X: " + origin.x + ", Y: " + origin.y + ", Z: " + origin.z);
+                    Console.WriteLine("Orig X: " + headData.HMDInitPosition.x + ", Y: " + headData.HMDInitPosition.y + ", Z: " + headData.HMDInitPosition.z);
+                    Console.WriteLine("Cur  X: " + origin.x + ", Y: " + origin.y + ", Z: " + origin.z);
+                }
             }
         }
 

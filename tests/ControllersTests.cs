@@ -196,7 +196,7 @@ public class ControllersTests
         var two = ControllerBase.Descriptor.fromSerial("name|addr");
         Assert.Equal("addr", two.address);
         Assert.Equal(ControllerBase.Type.NONE, two.type);
-        Assert.Throws<IndexOutOfRangeException>(() => ControllerBase.Descriptor.fromSerial("a|b|NOLO"));
+        Assert.Equal(ControllerBase.Side.NONE, ControllerBase.Descriptor.fromSerial("a|b|NOLO").side);
         Assert.Throws<ArgumentException>(() => ControllerBase.Descriptor.fromSerial("a|b|NOPE|HEAD"));
 
         Assert.Null(new ControllerBase.Descriptor().getControllerInstance());
