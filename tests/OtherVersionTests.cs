@@ -129,6 +129,7 @@ public class OtherVersionTests
             BitConverter.GetBytes((short)(j / 8 * 100)).CopyTo(packet, 41 + 128 + j * 2);    // axis 2
         }
         BitConverter.GetBytes(9820u).CopyTo(packet, 233 + 32 + 4 * 4 + 4);                  // accel axis 1, sample 1
+        BitConverter.GetBytes(-500).CopyTo(packet, 233 + 32 + 4);                            // accel axis 0, sample 1
         Type type = typeof(MixedRealityDetector);
         Type packetType = type.GetNestedType("hololens_sensors_packet", BindingFlags.NonPublic);
         object decoded = Activator.CreateInstance(packetType);
@@ -148,7 +149,7 @@ public class OtherVersionTests
         object[] accel = { decoded.GetType().GetField("accel").GetValue(decoded), 1, null };
         type.GetMethod("vec3f_from_hololens_accel", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, accel);
         v = (System.Numerics.Vector3)accel[2];
-        Assert.Equal(new[] { -9.82, 0.0, 0.0 }, new[] { Math.Round(v.X, 5), Math.Round(v.Y, 5), Math.Round(v.Z, 5) });
+        Assert.Equal(new[] { -9.82, 0.5, 0.0 }, new[] { Math.Round(v.X, 5), Math.Round(v.Y, 5), Math.Round(v.Z, 5) });
     }
 
 }

@@ -11,10 +11,10 @@ using System.Numerics;
     public sealed class MixedRealityDetector
     {
         /// <summary>
-        /// Matched as a substring of the HID path, so only a device whose path contains this whole
-        /// string is found.
+        /// Matched as a substring of the HID path: vendor, product, interface and collection, but
+        /// not the instance segment that differs by machine and USB port.
         /// </summary>
-        private const String WMR_HID = "hid#vid_045e&pid_0659&mi_02&col01#8&152c0101&0&0000";
+        private const String WMR_HID = "hid#vid_045e&pid_0659&mi_02&col01#";
         /// <summary>
         /// 497 bytes is the decoded layout: 1 id, 4×2 temperature, 4×8 gyro stamps, 3×32×2 gyro,
         /// 4×8 accel stamps, 3×4×4 accel, and 4×8 video stamps.
@@ -341,7 +341,7 @@ using System.Numerics;
             {
                 for (int j = 0; j < 4; j++)
                 {
-                    result.accel[i, j] = (uint)BitConverter.ToUInt32(buff, idx);
+                    result.accel[i, j] = BitConverter.ToInt32(buff, idx);
                     idx += sizeof(UInt32);
                 }
 
@@ -382,10 +382,10 @@ using System.Numerics;
 
 
         /// <summary>
-        /// The accel values are read as unsigned, so a negative reading becomes a large positive
-        /// value. The axes are swapped like the gyro's, and the sign is inverted.
+        /// The accel values are signed. The axes are swapped like the gyro's, and the sign is
+        /// inverted.
         /// </summary>
-        private static void vec3f_from_hololens_accel(uint[,] smp, int i, out Vector3 result)
+        private static void vec3f_from_hololens_accel(int[,] smp, int i, out Vector3 result)
         {
             result.X = ((float)smp[1, i] * 0.001f) * -1.0f;
             result.Y = ((float)smp[0, i] * 0.001f) * -1.0f;
@@ -413,7 +413,7 @@ using System.Numerics;
             public short[,] gyro = new short[3, 32];
             public ulong[] accel_timestamp = new ulong[4];
 
-            public uint[,] accel = new uint[3, 4];
+            public int[,] accel = new int[3, 4];
             public ulong[] video_timestamp = new ulong[4];
             
 
