@@ -5,7 +5,7 @@ using System;
         public static string UUID = "0e0a30d7-3b7b-417b-83ea-d2cd2b04ccf5";
 
         /// <summary>
-        /// OnDataReceived writes btData without taking the lock that GetState holds, so a copy can mix
+        /// OnDataReceived writes btData under the lock that GetState holds, so a copy never mixes
         /// values from two packets.
         /// </summary>
         private ControllerState btData = new ControllerState();
@@ -54,50 +54,53 @@ using System;
         // runs in separate thread
         public override void OnDataReceived(byte[] buffer)
         {
-            btData.Id = buffer[0];
-            btData.Next.Id = btData.Id;
-            btData.X = BitConverter.ToSingle(buffer, 1);
-            btData.Next.X = btData.X;
-            btData.Y = BitConverter.ToSingle(buffer, 5);
-            btData.Next.Y = btData.Y;
-            btData.Z = BitConverter.ToSingle(buffer, 9);
-            btData.Next.Z = btData.Z;
+            lock (btData)
+            {
+                btData.Id = buffer[0];
+                btData.Next.Id = btData.Id;
+                btData.X = BitConverter.ToSingle(buffer, 1);
+                btData.Next.X = btData.X;
+                btData.Y = BitConverter.ToSingle(buffer, 5);
+                btData.Next.Y = btData.Y;
+                btData.Z = BitConverter.ToSingle(buffer, 9);
+                btData.Next.Z = btData.Z;
 
-            btData.Pitch = BitConverter.ToSingle(buffer, 13);
-            btData.Next.Pitch = btData.Pitch;
-            btData.Roll = BitConverter.ToSingle(buffer, 17);
-            btData.Next.Roll = btData.Roll;
-            btData.Yaw = BitConverter.ToSingle(buffer, 21);
-            btData.Next.Yaw = btData.Yaw;
-            btData.Scale = BitConverter.ToSingle(buffer, 25);
-            btData.Next.Scale = btData.Scale;
+                btData.Pitch = BitConverter.ToSingle(buffer, 13);
+                btData.Next.Pitch = btData.Pitch;
+                btData.Roll = BitConverter.ToSingle(buffer, 17);
+                btData.Next.Roll = btData.Roll;
+                btData.Yaw = BitConverter.ToSingle(buffer, 21);
+                btData.Next.Yaw = btData.Yaw;
+                btData.Scale = BitConverter.ToSingle(buffer, 25);
+                btData.Next.Scale = btData.Scale;
             
-            btData.VelocityX = BitConverter.ToSingle(buffer, 29);
-            btData.Next.VelocityX = btData.VelocityX;
-            btData.VelocityY = BitConverter.ToSingle(buffer, 33);
-            btData.Next.VelocityY = btData.VelocityY;
+                btData.VelocityX = BitConverter.ToSingle(buffer, 29);
+                btData.Next.VelocityX = btData.VelocityX;
+                btData.VelocityY = BitConverter.ToSingle(buffer, 33);
+                btData.Next.VelocityY = btData.VelocityY;
 
 
-            // Z arrives as an unsigned 16-bit value in units of 1/100000, so it is always zero or
-            // negative. For example, 50000 becomes -0.5.
-            btData.VelocityZ = -BitConverter.ToUInt16(buffer, 37) / 100000.0f;
-            btData.Next.VelocityZ = -BitConverter.ToUInt16(buffer, 39) / 100000.0f;
+                // Z arrives as an unsigned 16-bit value in units of 1/100000, so it is always zero or
+                // negative. For example, 50000 becomes -0.5.
+                btData.VelocityZ = -BitConverter.ToUInt16(buffer, 37) / 100000.0f;
+                btData.Next.VelocityZ = -BitConverter.ToUInt16(buffer, 39) / 100000.0f;
 
 
-            btData.Trigger = BitConverter.ToSingle(buffer, 41);
-            btData.Grip = BitConverter.ToSingle(buffer, 45);
+                btData.Trigger = BitConverter.ToSingle(buffer, 41);
+                btData.Grip = BitConverter.ToSingle(buffer, 45);
 
-            btData.Axis = BitConverter.ToSingle(buffer, 49);
+                btData.Axis = BitConverter.ToSingle(buffer, 49);
 
-            btData.Buttons = buffer[53];
+                btData.Buttons = buffer[53];
 
-            // second controller
-            btData.Next.Trigger = BitConverter.ToSingle(buffer, 54);
-            btData.Next.Grip = BitConverter.ToSingle(buffer, 58);
+                // second controller
+                btData.Next.Trigger = BitConverter.ToSingle(buffer, 54);
+                btData.Next.Grip = BitConverter.ToSingle(buffer, 58);
 
-            btData.Next.Axis = BitConverter.ToSingle(buffer, 62);
+                btData.Next.Axis = BitConverter.ToSingle(buffer, 62);
 
-            btData.Next.Buttons = buffer[66];
+                btData.Next.Buttons = buffer[66];
+            }
         }
 
         public override ControllerState GetState()
