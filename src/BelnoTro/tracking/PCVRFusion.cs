@@ -126,9 +126,8 @@ namespace BelnoTro.tracking
                 // mean of the rotated accel samples
                 Vector3 grav_dir = getMean(accel_fq);
 
-                // Only a mean longer than GRAVITY by more than the tolerance fails this test; a
-                // shorter mean always passes.
-                if(grav_dir.Length() - GRAVITY < gravity_tolerance)
+                // The mean's length must be within the tolerance of GRAVITY, above or below.
+                if(Math.Abs(grav_dir.Length() - GRAVITY) < gravity_tolerance)
                 {
 
                     // rotation axis between gravity and global up
