@@ -113,10 +113,12 @@ namespace BelnoTro.tracking
         public ControllerAccess.Outputs applyHeadTracking(ref PhoneVR_host.TSixDof_Euler htEuler, ref PhoneVR_host.TSixDof_Quaternion htQuat, ref bool useQuaternion)
         {
             ControllerAccess.Outputs ret = ControllerAccess.Outputs.NONE;
-            if (headController != null)
+            // Read once, like applyControllers, so a concurrent stop() cannot null it mid-call.
+            ControllerAccess head = headController;
+            if (head != null)
             {
-                ControllerAccess.ControllerData data = headController.getData();
-                ret = headController.getOutputs();
+                ControllerAccess.ControllerData data = head.getData();
+                ret = head.getOutputs();
                 if (ret == ControllerAccess.Outputs.ROTATION || ret == ControllerAccess.Outputs.ROT_POS)
                 {
                     // useQuaternion is only ever set to true here, never reset; with Euler data
@@ -191,8 +193,8 @@ namespace BelnoTro.tracking
                 phoneVR.SetControllerAxisType(PhoneVR_host.EPVR_ControllerRole.eController_Right, 1, PhoneVR_host.EPVR_AxisType.eControllerAxis_Trigger);
                 phoneVR.SetControllerAxisType(PhoneVR_host.EPVR_ControllerRole.eController_Right, 0, PhoneVR_host.EPVR_AxisType.eControllerAxis_Trackpad);
                 // Supported-button mask, kept the same for both hands. It must cover the button
-                // ids sent in applyController.
-                phoneVR.SetControllerSupportedButton(PhoneVR_host.EPVR_ControllerRole.eController_Right, 12884902143ul);
+                // ids sent in applyController: bits 0-2, 15 and 16, and 32-33 for axes 0 and 1.
+                phoneVR.SetControllerSupportedButton(PhoneVR_host.EPVR_ControllerRole.eController_Right, 12885000199ul);
                 ret = true;
             }
             if (leftController != null)
@@ -200,7 +202,7 @@ namespace BelnoTro.tracking
                 phoneVR.EnableDevice(PhoneVR_host.EPVR_Device.eDevice_CTRL_L, true);
                 phoneVR.SetControllerAxisType(PhoneVR_host.EPVR_ControllerRole.eController_Left, 1, PhoneVR_host.EPVR_AxisType.eControllerAxis_Trigger);
                 phoneVR.SetControllerAxisType(PhoneVR_host.EPVR_ControllerRole.eController_Left, 0, PhoneVR_host.EPVR_AxisType.eControllerAxis_Trackpad);
-                phoneVR.SetControllerSupportedButton(PhoneVR_host.EPVR_ControllerRole.eController_Left, 12884902143ul);
+                phoneVR.SetControllerSupportedButton(PhoneVR_host.EPVR_ControllerRole.eController_Left, 12885000199ul);
                 ret = true;
             }
             return ret;
@@ -301,8 +303,7 @@ namespace BelnoTro.tracking
         }
 
         /// <summary>
-        /// Sets active after starting the thread. If the thread checks active first, its loop ends
-        /// at once, so the first start can push nothing.
+        /// Sets active before starting the thread, so its loop never sees it still false.
         /// </summary>
         public void start(bool threaded = true)
         {
@@ -312,9 +313,9 @@ namespace BelnoTro.tracking
                 leftController.start();
             if (rightController != null)
                 rightController.start();
+            active = true;
             if (threaded)
                 new Thread(process).Start();
-            active = true;
         }
 
         /// <summary>
@@ -353,10 +354,12 @@ namespace BelnoTro.tracking
         {
             ControllerAccess.ControllerData left = null;
             ControllerAccess.ControllerData right = null;
-            if (leftController != null)
-                left = leftController.getData();
-            if (rightController != null)
-                right = rightController.getData();
+            // Read once, so a stop() on another thread cannot null them between check and call.
+            ControllerAccess leftAccess = leftController, rightAccess = rightController;
+            if (leftAccess != null)
+                left = leftAccess.getData();
+            if (rightAccess != null)
+                right = rightAccess.getData();
             // A device that reports both hands fills the empty side. If that fails, one controller
             // is used for both.
             if (left == null && right != null && right.optionalSecond != null)
