@@ -44,8 +44,8 @@ namespace BelnoTro.tracking
 
             /// <summary>
             /// Parses "name|address|type|side" as written by toSerial. Returns null for null input
-            /// or input without a '|'. With exactly two fields, type and side stay NONE; a bad enum
-            /// name makes Enum.Parse throw.
+            /// or input without a '|'. With two fields, type and side stay NONE, and with three,
+            /// side does; a bad enum name makes Enum.Parse throw.
             /// </summary>
             public static Descriptor fromSerial(String str)
             {
@@ -62,8 +62,8 @@ namespace BelnoTro.tracking
                 if (si.Length < 3)
                     return ret;
                 ret.type = (Type)Enum.Parse(typeof(Type), si[2]);
-                // Runs only when there are at least three fields, but still reads a fourth, so
-                // three fields throw IndexOutOfRange.
+                if (si.Length < 4)
+                    return ret;
                 ret.side = (Side)Enum.Parse(typeof(Side), si[3]);
                 return ret;
             }
@@ -204,19 +204,20 @@ namespace BelnoTro.tracking
             }
 
             /// <summary>
-            /// Copies into dest and returns it. useQuaternions and rw are not copied, so dest keeps
-            /// its own values for those. If this has no second hand, dest.optionalSecond is left as
-            /// it was.
+            /// Copies into dest and returns it. If this has no second hand, dest.optionalSecond is
+            /// left as it was.
             /// </summary>
             public ControllerData copy(ControllerData dest)
             {
                 dest.version = version;
+                dest.useQuaternions = useQuaternions;
                 dest.yaw = yaw;
                 dest.pitch = pitch;
                 dest.roll = roll;
                 dest.rx = rx;
                 dest.ry = ry;
                 dest.rz = rz;
+                dest.rw = rw;
                 dest.px = px;
                 dest.py = py;
                 dest.pz = pz;
