@@ -66,9 +66,9 @@ namespace BelnoTro.tracking
             controllerData.trigger = (float)x.LeftTrigger / 255.0f;
 
 
-            // The equality test is true only when this thumb button is the only button held. While
-            // it is held, the stick drives touch instead of orientation.
-            if (x.Buttons != GamepadButtonFlags.LeftThumb) {
+            // While this thumb button is held, with or without others, the stick drives touch
+            // instead of orientation.
+            if (!x.Buttons.HasFlag(GamepadButtonFlags.LeftThumb)) {
                 // Full stick travel maps to about ±90 degrees.
                 controllerData.yaw = (float)x.LeftThumbX / 32768.0f * 90;
                 controllerData.pitch = (float)x.LeftThumbY / 32768.0f * 90;
@@ -79,12 +79,11 @@ namespace BelnoTro.tracking
                 controllerData.touchY = (float)x.LeftThumbY / 32768.0f;
             }
 
-            // Every equality test matches only when that button is the single one pressed, so
-            // pressing two buttons clears both bits.
-            controllerData.buttonsMask = (byte)(((x.Buttons == GamepadButtonFlags.Back) ? 1 : 0)/* << 0 */
-                    | ((x.Buttons == GamepadButtonFlags.X) ? 2 : 0)/* << 1 */
-                    | ((x.Buttons == GamepadButtonFlags.LeftShoulder) ? 4 : 0)/* << 2 */
-                    | ((x.Buttons == GamepadButtonFlags.LeftThumb) ? 8 : 0)/* << 3 */ );
+            // Each bit follows its own button, so buttons held together all set their bits.
+            controllerData.buttonsMask = (byte)((x.Buttons.HasFlag(GamepadButtonFlags.Back) ? 1 : 0)/* << 0 */
+                    | (x.Buttons.HasFlag(GamepadButtonFlags.X) ? 2 : 0)/* << 1 */
+                    | (x.Buttons.HasFlag(GamepadButtonFlags.LeftShoulder) ? 4 : 0)/* << 2 */
+                    | (x.Buttons.HasFlag(GamepadButtonFlags.LeftThumb) ? 8 : 0)/* << 3 */ );
 
             // Bit 5 is set whenever the trigger is pressed at all.
             if (controllerData.trigger > 0.0f)
@@ -92,7 +91,7 @@ namespace BelnoTro.tracking
 
             controllerData.optionalSecond.trigger = (float)x.RightTrigger / 255.0f;
 
-            if (x.Buttons != GamepadButtonFlags.RightThumb)
+            if (!x.Buttons.HasFlag(GamepadButtonFlags.RightThumb))
             {
                 controllerData.optionalSecond.yaw = (float)x.RightThumbX / 32768.0f * 90;
                 controllerData.optionalSecond.pitch = (float)x.RightThumbY / 32768.0f * 90;
@@ -103,10 +102,10 @@ namespace BelnoTro.tracking
                 controllerData.optionalSecond.touchY = (float)x.RightThumbY / 32768.0f;
             }
 
-            controllerData.optionalSecond.buttonsMask = (byte)(((x.Buttons == GamepadButtonFlags.Start) ? 1 : 0)/* << 0 */
-                        | ((x.Buttons == GamepadButtonFlags.B) ? 2 : 0)/* << 1 */
-                        | ((x.Buttons == GamepadButtonFlags.RightShoulder) ? 4 : 0)/* << 2 */
-                        | ((x.Buttons == GamepadButtonFlags.RightThumb) ? 8 : 0)/* << 3 */ );
+            controllerData.optionalSecond.buttonsMask = (byte)((x.Buttons.HasFlag(GamepadButtonFlags.Start) ? 1 : 0)/* << 0 */
+                        | (x.Buttons.HasFlag(GamepadButtonFlags.B) ? 2 : 0)/* << 1 */
+                        | (x.Buttons.HasFlag(GamepadButtonFlags.RightShoulder) ? 4 : 0)/* << 2 */
+                        | (x.Buttons.HasFlag(GamepadButtonFlags.RightThumb) ? 8 : 0)/* << 3 */ );
             if (controllerData.optionalSecond.trigger > 0.0f)
                 controllerData.optionalSecond.buttonsMask += 1 << 5;
 
@@ -114,10 +113,10 @@ namespace BelnoTro.tracking
 
             // Each poll moves at most 0.02 per step, kept within ±0.6 on x and -0.6..0 on z. Both
             // controllers share this position.
-            controllerData.px = Math.Max(-DPAD_MOVE_RANGE, controllerData.px + ((x.Buttons == GamepadButtonFlags.DPadLeft) ? -DPAD_MOVE_SPEED : 0));
-            controllerData.px = Math.Min(DPAD_MOVE_RANGE, controllerData.px + ((x.Buttons == GamepadButtonFlags.DPadRight) ? DPAD_MOVE_SPEED : 0));
-            controllerData.pz = Math.Max(-DPAD_MOVE_RANGE, controllerData.pz + ((x.Buttons == GamepadButtonFlags.DPadUp) ? -DPAD_MOVE_SPEED : 0));
-            controllerData.pz = Math.Min(0, controllerData.pz + ((x.Buttons == GamepadButtonFlags.DPadDown) ? DPAD_MOVE_SPEED : 0));
+            controllerData.px = Math.Max(-DPAD_MOVE_RANGE, controllerData.px + (x.Buttons.HasFlag(GamepadButtonFlags.DPadLeft) ? -DPAD_MOVE_SPEED : 0));
+            controllerData.px = Math.Min(DPAD_MOVE_RANGE, controllerData.px + (x.Buttons.HasFlag(GamepadButtonFlags.DPadRight) ? DPAD_MOVE_SPEED : 0));
+            controllerData.pz = Math.Max(-DPAD_MOVE_RANGE, controllerData.pz + (x.Buttons.HasFlag(GamepadButtonFlags.DPadUp) ? -DPAD_MOVE_SPEED : 0));
+            controllerData.pz = Math.Min(0, controllerData.pz + (x.Buttons.HasFlag(GamepadButtonFlags.DPadDown) ? DPAD_MOVE_SPEED : 0));
             controllerData.optionalSecond.px = controllerData.px;
             controllerData.optionalSecond.pz = controllerData.pz;
 
@@ -130,6 +129,7 @@ namespace BelnoTro.tracking
 
         public override void stop()
         {
+            directInput.Dispose();
         }
     }
 }
