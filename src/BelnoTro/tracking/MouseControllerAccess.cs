@@ -93,45 +93,55 @@ namespace BelnoTro.tracking
             if (GetRawInputDeviceList(IntPtr.Zero, ref deviceCount, (uint)dwSize) == 0)
             {
                 IntPtr pRawInputDeviceList = Marshal.AllocHGlobal((int)(dwSize * deviceCount));
-                GetRawInputDeviceList(pRawInputDeviceList, ref deviceCount, (uint)dwSize);
-
-                for (int i = 0; i < deviceCount; i++)
+                try
                 {
-                    uint pcbSize = 0;
-                    // Entry i starts i * dwSize bytes into the buffer.
-                    RAWINPUTDEVICELIST rid = (RAWINPUTDEVICELIST)Marshal.PtrToStructure(
-                             new IntPtr((pRawInputDeviceList.ToInt32() + (dwSize * i))), typeof(RAWINPUTDEVICELIST));
+                    GetRawInputDeviceList(pRawInputDeviceList, ref deviceCount, (uint)dwSize);
 
-                    // The call with a null buffer only reports the size the name needs. Devices
-                    // reporting zero are skipped.
-                    GetRawInputDeviceInfo(rid.hDevice, RIDI_DEVICENAME, IntPtr.Zero, ref pcbSize);
-
-                    if (pcbSize > 0)
+                    for (int i = 0; i < deviceCount; i++)
                     {
-                        IntPtr pData = Marshal.AllocHGlobal((int)pcbSize);
-                        GetRawInputDeviceInfo(rid.hDevice, RIDI_DEVICENAME, pData, ref pcbSize);
-                        string deviceName = Marshal.PtrToStringAnsi(pData);
+                        uint pcbSize = 0;
+                        // Entry i starts i * dwSize bytes into the buffer.
+                        RAWINPUTDEVICELIST rid = (RAWINPUTDEVICELIST)Marshal.PtrToStructure(
+                                 new IntPtr((pRawInputDeviceList.ToInt64() + (dwSize * i))), typeof(RAWINPUTDEVICELIST));
 
-                        //Drop the "root" keyboard and mouse 
-                        if (!deviceName.ToUpper().Contains("ROOT"))
+                        // The call with a null buffer only reports the size the name needs. Devices
+                        // reporting zero are skipped.
+                        GetRawInputDeviceInfo(rid.hDevice, RIDI_DEVICENAME, IntPtr.Zero, ref pcbSize);
+
+                        if (pcbSize > 0)
                         {
-                            //keep only mouse devices
-                            if (rid.dwType == RIM_TYPEMOUSE)
+                            IntPtr pData = Marshal.AllocHGlobal((int)pcbSize);
+                            try
                             {
-                                ControllerAccess.Descriptor device = new ControllerAccess.Descriptor();
-                                // The handle is appended so two identical mice still get different
-                                // names.
-                                device.name = ReadReg(Marshal.PtrToStringAnsi(pData)) + rid.hDevice;
-                                device.address = "" + rid.hDevice;
-                                descriptors.Add(device);
+                                GetRawInputDeviceInfo(rid.hDevice, RIDI_DEVICENAME, pData, ref pcbSize);
+                                string deviceName = Marshal.PtrToStringAnsi(pData);
+
+                                //Drop the "root" keyboard and mouse 
+                                if (!deviceName.ToUpper().Contains("ROOT"))
+                                {
+                                    //keep only mouse devices
+                                    if (rid.dwType == RIM_TYPEMOUSE)
+                                    {
+                                        ControllerAccess.Descriptor device = new ControllerAccess.Descriptor();
+                                        // The handle is appended so two identical mice still get different
+                                        // names.
+                                        device.name = ReadReg(Marshal.PtrToStringAnsi(pData)) + rid.hDevice;
+                                        device.address = "" + rid.hDevice;
+                                        descriptors.Add(device);
+                                    }
+                                }
+                            }
+                            finally
+                            {
+                                Marshal.FreeHGlobal(pData);
                             }
                         }
-
-                        Marshal.FreeHGlobal(pData);
                     }
                 }
-
-                Marshal.FreeHGlobal(pRawInputDeviceList);
+                finally
+                {
+                    Marshal.FreeHGlobal(pRawInputDeviceList);
+                }
             }
 
             return descriptors;
@@ -143,7 +153,8 @@ namespace BelnoTro.tracking
         /// "##?#USB#VID_046D&amp;PID_C52B&amp;MI_01&amp;COL02#6&amp;36c518b0&amp;0&amp;0001#{...}"
         /// loses its first four characters, splits on '#', and gives the key
         /// USB\VID_046D&amp;PID_C52B&amp;MI_01&amp;COL02\6&amp;36c518b0&amp;0&amp;0001. Names of
-        /// four characters or fewer, or with fewer than three segments, get "Dev#n".
+        /// four characters or fewer, with fewer than three segments, or without that key or its
+        /// DeviceDesc value, get "Dev#n".
         /// </summary>
         private static string ReadReg(string item)
         {
@@ -169,7 +180,11 @@ namespace BelnoTro.tracking
             string findme_03 = "System\\CurrentControlSet\\Enum\\" + id_01 + "\\" + id_02 + "\\" + id_03;
             // The key is opened read-only.
             rk = rk.OpenSubKey(findme_03, false);
-            string deviceDesc = (string)rk.GetValue("DeviceDesc");
+            string deviceDesc = rk == null ? null : (string)rk.GetValue("DeviceDesc");
+            if (rk != null)
+                rk.Close();
+            if (deviceDesc == null)
+                return "Dev#" + (++unknownDeviceCount);
             // Only the text after the last ';' is returned. A value without ';' comes back whole.
             string[] split3 = deviceDesc.Split(';');
             return split3[split3.Length - 1];
@@ -189,11 +204,11 @@ namespace BelnoTro.tracking
                 return;
             }
 
-            // Yaw and pitch accumulate and are capped at 90: yaw 88 plus 20 counts gives min(90,
-            // 94) = 90. Raw Y grows downward, so it is subtracted to make moving up raise the
-            // pitch.
-            this.controllerData.yaw = Math.Min(90.0f, this.controllerData.yaw + rawMouse.lLastX * MOUSE_SENSITIVITY);
-            this.controllerData.pitch = Math.Min(90.0f, this.controllerData.pitch - rawMouse.lLastY * MOUSE_SENSITIVITY);
+            // Yaw and pitch accumulate and are kept within -90..90: yaw 88 plus 20 counts gives
+            // min(90, 94) = 90. Raw Y grows downward, so it is subtracted to make moving up raise
+            // the pitch.
+            this.controllerData.yaw = Math.Max(-90.0f, Math.Min(90.0f, this.controllerData.yaw + rawMouse.lLastX * MOUSE_SENSITIVITY));
+            this.controllerData.pitch = Math.Max(-90.0f, Math.Min(90.0f, this.controllerData.pitch - rawMouse.lLastY * MOUSE_SENSITIVITY));
             // Mask bits: X1 0x1, middle 0x2, right 0x4, wheel touch 0x8, X2 0x10, left/trigger
             // 0x20. The bits are distinct, so adding them works like OR.
             this.controllerData.buttonsMask = (byte)(((rawMouse.buttonsStr.usButtonFlags & RI_MOUSE_BUTTON_4_DOWN) != 0) ? 0x1 : 0x0);
