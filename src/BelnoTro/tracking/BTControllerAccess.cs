@@ -29,12 +29,14 @@ namespace BelnoTro.tracking
             List<Descriptor> list = new List<Descriptor>();
             try
             {
-                BluetoothClient bluetoothClient = new BluetoothClient();
-                // Arguments are up to 30 devices, authenticated, remembered, not unknown, so only
-                // paired devices are listed.
-                BluetoothDeviceInfo[] devices = bluetoothClient.DiscoverDevices(30, true, true, false);
-                foreach (BluetoothDeviceInfo device in devices)
-                    list.Add(new Descriptor(device.DeviceName, device.DeviceAddress.ToString()));
+                using (BluetoothClient bluetoothClient = new BluetoothClient())
+                {
+                    // Arguments are up to 30 devices, authenticated, remembered, not unknown, so only
+                    // paired devices are listed.
+                    BluetoothDeviceInfo[] devices = bluetoothClient.DiscoverDevices(30, true, true, false);
+                    foreach (BluetoothDeviceInfo device in devices)
+                        list.Add(new Descriptor(device.DeviceName, device.DeviceAddress.ToString()));
+                }
             }
             catch (Exception e)
             {
@@ -45,10 +47,12 @@ namespace BelnoTro.tracking
 
         /// <summary>
         /// Connect and read run on a new thread so the caller is not blocked while retrying.
+        /// active is set here, not on that thread, so it never undoes a later disconnect().
         /// </summary>
         public void startConnect(String address)
         {
             this.address = address;
+            active = true;
             new System.Threading.Thread(() =>
             {
                 connect(address);
@@ -62,7 +66,6 @@ namespace BelnoTro.tracking
         /// </summary>
         private void connect(String address)
         {
-            active = true;
             while (active)
             {
                 try
@@ -78,6 +81,8 @@ namespace BelnoTro.tracking
                 catch (Exception e)
                 {
                     GarvadexUtils.log("Failed to connect bluetooth " + e);
+                    if (client != null)
+                        client.Dispose();
                     System.Threading.Thread.Sleep(1750); // if it fails, let it rest for a little while
                 }
                 System.Threading.Thread.Sleep(250);
@@ -101,16 +106,26 @@ namespace BelnoTro.tracking
                         client.Close();
                         client.Dispose();
                         // Reconnects on a fresh thread, and the break ends this one, so only one
-                        // reader is running at a time.
-                        if (active)
-                            startConnect(address);
+                        // reader is running at a time. The lock keeps a disconnect() from falling
+                        // between the check and startConnect setting active again.
+                        lock (this)
+                        {
+                            if (active)
+                                startConnect(address);
+                        }
                         break;
                     }
                     else while (read < buffer.Length && active)
                     {
-                        read += client.GetStream().Read(buffer, read, buffer.Length - read);
+                        int more = client.GetStream().Read(buffer, read, buffer.Length - read);
+                        // Zero bytes mid-frame is a close too; the next read above then
+                        // reconnects.
+                        if (more == 0)
+                            break;
+                        read += more;
                     }
-                    // A partial frame, left when active goes false, is dropped instead of decoded.
+                    // A partial frame, left when active goes false or the link closes, is dropped
+                    // instead of decoded.
                     if (read == buffer.Length)
                         readData(buffer);
                 } catch (Exception e)
@@ -119,6 +134,7 @@ namespace BelnoTro.tracking
                     // Any stream error ends the loop for good with no reconnect, unlike a clean
                     // zero-byte close.
                     active = false;
+                    client.Dispose();
                 }
             }
         }
@@ -134,7 +150,10 @@ namespace BelnoTro.tracking
         /// </summary>
         internal void disconnect()
         {
-            active = false;
+            lock (this)
+            {
+                active = false;
+            }
             try
             {
                 if (client != null)
