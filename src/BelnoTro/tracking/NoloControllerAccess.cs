@@ -137,12 +137,15 @@ namespace BelnoTro.tracking
             {
                 if (type == EControlerButtonType.eSystemBtn)
                 {
-                    this.controllerOffsets = new NVector3
+                    lock (lockObject)
                     {
-                        x = hmd.HMDPosition.x - hmd.HMDInitPostion.x,
-                        y = hmd.HMDPosition.y - hmd.HMDInitPostion.y,
-                        z = hmd.HMDPosition.z - hmd.HMDInitPostion.z,
-                    };
+                        this.controllerOffsets = new NVector3
+                        {
+                            x = hmd.HMDPosition.x - hmd.HMDInitPostion.x,
+                            y = hmd.HMDPosition.y - hmd.HMDInitPostion.y,
+                            z = hmd.HMDPosition.z - hmd.HMDInitPostion.z,
+                        };
+                    }
 
                     Console.WriteLine("init hmd position: " + hmd.HMDInitPostion.x + "," + hmd.HMDInitPostion.y + "," + hmd.HMDInitPostion.z);
                     Console.WriteLine("adjust controller offsets to current hmd position: " + controllerOffsets.x + "," + controllerOffsets.y + "," + controllerOffsets.z);
