@@ -264,10 +264,10 @@ internal sealed class RawInputMouseDevice : ControllerBase {
 
         if (this.active && this.address == "" + device) {
 
-            // Each count of movement adds 0.3 degrees, e.g. 10 counts gives 3.0; only the upper
-            // bound of 90 is applied, there is no lower clamp.
-            this.state.X = Math.Min(90.0f, this.state.X + (mouse.lLastX * 0.3f));
-            this.state.Y = Math.Min(90.0f, this.state.Y - (mouse.lLastY * 0.3f));
+            // Each count of movement adds 0.3 degrees, e.g. 10 counts gives 3.0; the result is
+            // kept within -90..90.
+            this.state.X = Math.Max(-90.0f, Math.Min(90.0f, this.state.X + (mouse.lLastX * 0.3f)));
+            this.state.Y = Math.Max(-90.0f, Math.Min(90.0f, this.state.Y - (mouse.lLastY * 0.3f)));
 
             // Buttons is rebuilt from this packet's transition flags, so it reflects presses in
             // this event rather than a held state.

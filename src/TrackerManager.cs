@@ -206,7 +206,7 @@ public sealed class TrackerManager
             device.SetFlag(StatusFlags.RIGHT_HAND, true);
             device.SetCodes(Channel.Right, 1, ChannelCode.TRIGGER);
             device.SetCodes(Channel.Right, 0, ChannelCode.TRACKPAD);
-            device.SetBits(Channel.Right, 12884902143u);
+            device.SetBits(Channel.Right, 12885000447u);
             flag = true;
         }
         if (leftController != null)
@@ -214,7 +214,7 @@ public sealed class TrackerManager
             device.SetFlag(StatusFlags.LEFT_HAND, true);
             device.SetCodes(Channel.Left, 1, ChannelCode.TRIGGER);
             device.SetCodes(Channel.Left, 0, ChannelCode.TRACKPAD);
-            device.SetBits(Channel.Left, 12884902143u);
+            device.SetBits(Channel.Left, 12885000447u);
             flag = true;
         }
         return flag;

@@ -62,6 +62,13 @@ public class ControllersTests
             // The left channel is enabled with trackpad on axis 0 and trigger on axis 1.
             Assert.Equal((uint)StatusFlags.LEFT_HAND, bridge.SharedState->bnx);
             Assert.Equal(0x31u, l.amj);
+            // The supported-button mask covers the ids 15 and 16 that buttons 3 and 4 are sent as.
+            Assert.Equal(3UL << 15, l.amk & (3UL << 15));
+            // A long move left stops at -90 degrees, as a long move right stops at 90.
+            mouse.lLastX = -1000;
+            manager.ForwardRawMouse(new IntPtr(77), mouse, false);
+            manager.UpdateTrackers();
+            Assert.Equal(-90.0, bridge.SharedState->bog.pose.Yaw, 4);
 
             manager.Stop();
             Assert.False(manager.HasMouseTracker());

@@ -193,8 +193,8 @@ namespace BelnoTro.tracking
                 phoneVR.SetControllerAxisType(PhoneVR_host.EPVR_ControllerRole.eController_Right, 1, PhoneVR_host.EPVR_AxisType.eControllerAxis_Trigger);
                 phoneVR.SetControllerAxisType(PhoneVR_host.EPVR_ControllerRole.eController_Right, 0, PhoneVR_host.EPVR_AxisType.eControllerAxis_Trackpad);
                 // Supported-button mask, kept the same for both hands. It must cover the button
-                // ids sent in applyController: bits 0-2, 15 and 16, and 32-33 for axes 0 and 1.
-                phoneVR.SetControllerSupportedButton(PhoneVR_host.EPVR_ControllerRole.eController_Right, 12885000199ul);
+                // ids sent in applyController: bits 0-7, 15 and 16, and 32-33 for axes 0 and 1.
+                phoneVR.SetControllerSupportedButton(PhoneVR_host.EPVR_ControllerRole.eController_Right, 12885000447ul);
                 ret = true;
             }
             if (leftController != null)
@@ -202,7 +202,7 @@ namespace BelnoTro.tracking
                 phoneVR.EnableDevice(PhoneVR_host.EPVR_Device.eDevice_CTRL_L, true);
                 phoneVR.SetControllerAxisType(PhoneVR_host.EPVR_ControllerRole.eController_Left, 1, PhoneVR_host.EPVR_AxisType.eControllerAxis_Trigger);
                 phoneVR.SetControllerAxisType(PhoneVR_host.EPVR_ControllerRole.eController_Left, 0, PhoneVR_host.EPVR_AxisType.eControllerAxis_Trackpad);
-                phoneVR.SetControllerSupportedButton(PhoneVR_host.EPVR_ControllerRole.eController_Left, 12885000199ul);
+                phoneVR.SetControllerSupportedButton(PhoneVR_host.EPVR_ControllerRole.eController_Left, 12885000447ul);
                 ret = true;
             }
             return ret;
