@@ -74,7 +74,10 @@ public sealed partial class DisplayManager
         [FieldOffset(64)] public short YResolution;
         [FieldOffset(66)] public short TTOption;
         [FieldOffset(68)] public short Collate;
-        [FieldOffset(72)] [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string FormName;
+        /// <summary>
+        /// Bytes, not a string: a reference field cannot sit at an offset that is not pointer-aligned.
+        /// </summary>
+        [FieldOffset(70)] public unsafe fixed byte FormName[32];
         [FieldOffset(102)] public Int16 LogPixels;
         [FieldOffset(104)] public Int32 BitsPerPel;
         [FieldOffset(108)] public Int32 PelsWidth;
@@ -170,21 +173,24 @@ public sealed partial class DisplayManager
     }
 
     /// <summary>
-    /// The screenName argument is not used; d.DeviceName stays empty, so the calls target whatever
-    /// the API picks for an empty name.
+    /// Forces 90 Hz on the named display (its caller warns before the change) and describes the
+    /// outcome: the result code, the current frequency before and the requested one.
     /// </summary>
     public static string DescribeDisplay(string screenName)
     {
         DisplayDevice d = new DisplayDevice();
         DeviceMode devScr = new DeviceMode();
         d.Size = Marshal.SizeOf(d);
-        EnumDisplaySettings(d.DeviceName, 0, ref devScr);
+        d.DeviceName = screenName;
+        devScr.Size = (short)Marshal.SizeOf(devScr);
+        // Mode -1 is the current mode, so only the frequency changes.
+        EnumDisplaySettings(d.DeviceName, -1, ref devScr);
         int oldFrequency = devScr.DisplayFrequency;
         // Requests 90 Hz and persists it to the registry; the returned string holds the result
         // code, the old frequency and the requested one.
         devScr.DisplayFrequency = 90;
         ChangeResult t = ChangeDisplaySettingsEx(d.DeviceName, ref devScr, IntPtr.Zero, DisplayChangeFlags.UpdateRegistry, IntPtr.Zero);
-        return String.Concat(t, "  Width ", oldFrequency, " Height ", devScr.DisplayFrequency);
+        return String.Concat(t, "  from ", oldFrequency, " Hz to ", devScr.DisplayFrequency, " Hz");
 
     }
 

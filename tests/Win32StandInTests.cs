@@ -29,4 +29,13 @@ public class Win32StandInTests
             Assert.Equal(90, DisplayRefreshRates.GetRefreshRate(Screen.AllScreens[0].DeviceName));
         }
     }
+
+    [Fact]
+    public void DescribeDisplayForcesNinetyHertzOnTheNamedDisplayFromItsCurrentRate()
+    {
+        string name = Screen.AllScreens[0].DeviceName;
+        DisplayRefreshRates.SetRefreshRate(name, 120);
+        Assert.Equal("Successful  from 120 Hz to 90 Hz", DisplayManager.DescribeDisplay(name));
+        Assert.Equal(90, DisplayRefreshRates.GetRefreshRate(name));
+    }
 }
