@@ -168,10 +168,10 @@ public sealed class SystemHelper
                     try
                     {
                         process.Start();
-                        // Waits at most 6 seconds, then reads whatever output is left. ReadToEnd
-                        // still blocks until the process closes its output.
-                        process.WaitForExit(6000);
+                        // Reads until the process closes its output, so a full pipe cannot stall
+                        // it, then waits at most 6 seconds for it to exit.
                         output = process.StandardOutput.ReadToEnd();
+                        process.WaitForExit(6000);
                     }
                     catch (Exception e)
                     {
@@ -190,13 +190,13 @@ public sealed class SystemHelper
                     thread.Start();
                     // Runs on its own thread so the caller can give up after a bounded wait and
                     // kill the process.
-                    async void StartReading()
+                    void StartReading()
                     {
                         try
                         {
                             process.Start();
+                            output = process.StandardOutput.ReadToEnd();
                             process.WaitForExit(6000);
-                            output = await process.StandardOutput.ReadToEndAsync();
                         }
                         catch (Exception e)
                         {
@@ -482,16 +482,15 @@ public sealed class SystemHelper
             var ver2Numeric = Regex.Replace(ver2, "[^0-9\\.]", string.Empty);
             var parts2 = ver2Numeric.Split('.');
 
-            // If ver1 has more parts than ver2, indexing parts2 throws and the catch runs. For
-            // example, "1.2.3" against "1.2" returns false.
+            // A part that ver2 lacks counts as zero: "1.2.3" against "1.2" returns true.
             for (i = 0; i < parts1.Length; i++)
             {
                 // Prefixing "0" makes an empty part count as zero: "1..2" compares as 1.0.2.
-                if (float.Parse("0" + parts1[i].Trim()) > float.Parse("0" + parts2[i].Trim()))
+                if (float.Parse("0" + parts1[i].Trim()) > float.Parse("0" + (i < parts2.Length ? parts2[i].Trim() : "")))
                 {
                     return true;
                 }
-                else if (float.Parse("0" + parts1[i].Trim()) < float.Parse("0" + parts2[i].Trim()))
+                else if (float.Parse("0" + parts1[i].Trim()) < float.Parse("0" + (i < parts2.Length ? parts2[i].Trim() : "")))
                 {
                     return false;
                 }
@@ -824,8 +823,8 @@ public sealed class SystemHelper
     }
 
     /// <summary>
-    /// Runs only if curDisplay has exactly one '='. The first entry starting with the key is
-    /// replaced at the same index. With no match the list is left unchanged.
+    /// Runs only if curDisplay has exactly one '='. The first entry starting with the key and '='
+    /// is replaced at the same index. With no match the list is left unchanged.
     /// </summary>
     public static void ReplaceListEntry(List<string> desiredModes, string curDisplay)
     {
@@ -843,7 +842,7 @@ public sealed class SystemHelper
             foreach (string text in desiredModes)
             {
                 num++;
-                bool flag2 = text.StartsWith(key);
+                bool flag2 = text.StartsWith(key + "=");
                 if (flag2)
                 {
                     desiredModes.Remove(text);
@@ -877,7 +876,7 @@ public sealed class SystemHelper
     {
         // roll (x-axis rotation)
         double sinr_cosp = 2.0 * (q.W * q.X + q.Y * q.Z);
-        double cosr_cosp = 1.0 - 2.0 * (q.X * q.Z + q.Y * q.Y);
+        double cosr_cosp = 1.0 - 2.0 * (q.X * q.X + q.Y * q.Y);
         double angleX = Math.Atan2(sinr_cosp, cosr_cosp);
 
 
@@ -922,7 +921,7 @@ public sealed class SystemHelper
                 res.Y = 2f * (float)Math.Atan2(q.X, q.W);
                 res.X = (float)(Math.PI / 2d);
                 res.Z = 0f;
-                return res;
+                return new Vector3(-res.Y, res.Z, res.X);
             }
             if (test < -0.4999f * unit)
             {
@@ -930,14 +929,14 @@ public sealed class SystemHelper
                 res.Y = -2f * (float)Math.Atan2(q.X, q.W);
                 res.X = (float)(-Math.PI / 2d);
                 res.Z = 0f;
-                return res;
+                return new Vector3(-res.Y, res.Z, res.X);
             }
             res.Y = (float)Math.Atan2(2 * q.Y * q.W - 2 * q.X * q.Z, sqx - sqy - sqz + sqw);
             res.X = (float)Math.Asin(2d * test / unit);
             res.Z = (float)Math.Atan2(2 * q.X * q.W - 2 * q.Y * q.Z, -sqx + sqy - sqz + sqw);
 
 
-            // The general case is reordered and its sign flipped on the way out.
+            // As at the poles, the angles are reordered and the heading's sign flipped on the way out.
             return new Vector3(-res.Y, res.Z, res.X);
         }
     }

@@ -3,13 +3,15 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Linq;
+using System.Numerics;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 // FreePIE input poses (ControllerTracker, StartCapture's handler), SystemHelper.ParseProfiles,
-// MixedRealityDetector and AutoStartForm.
+// MixedRealityDetector and its Euler angles, AutoStartForm and the program run it starts.
 [Collection("UI")]
 public class OtherVersionTests
 {
@@ -84,6 +86,15 @@ public class OtherVersionTests
     }
 
     [Fact]
+    public void RunProcessReturnsTheOutputOnceTheProgramHasClosedIt()
+    {
+        // The helper started in the background keeps the output open for a second after the exit.
+        StringBuilder output = new StringBuilder();
+        Assert.Equal(0, SystemHelper.RunProcess("/bin/sh", "-c \"echo hi; sleep 1 &\"", output, true));
+        Assert.Equal("hi", output.ToString().Trim());
+    }
+
+    [Fact]
     public void ParseProfilesReadsIndicesEnabledScaleAndButtons()
     {
         string msg = "";
@@ -149,6 +160,20 @@ public class OtherVersionTests
         type.GetMethod("vec3f_from_hololens_accel", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, accel);
         v = (System.Numerics.Vector3)accel[2];
         Assert.Equal(new[] { -9.82, 0.0, 0.0 }, new[] { Math.Round(v.X, 5), Math.Round(v.Y, 5), Math.Round(v.Z, 5) });
+    }
+
+    [Fact]
+    public void EulerAnglesFollowTheStandardFormulaAndKeepTheirSlotsAtThePole()
+    {
+        // Roll 30 degrees about X, then yaw 40 about Z: (pitch, roll, yaw).
+        Quaternion q = Quaternion.CreateFromAxisAngle(Vector3.UnitZ, 40 * (float)Math.PI / 180) * Quaternion.CreateFromAxisAngle(Vector3.UnitX, 30 * (float)Math.PI / 180);
+        Vector3 v = SystemHelper.QuaternionToEulerAngles(q) * (float)(180 / Math.PI);
+        Assert.Equal(new[] { 0.0, 30.0, 40.0 }, new[] { Math.Round(v.X, 3), Math.Round(v.Y, 3), Math.Round(v.Z, 3) });
+        // A quarter turn about Z reaches the pole; it lands in the same slot as a turn just short of it.
+        v = SystemHelper.QuaternionToEulerSafe(Quaternion.CreateFromAxisAngle(Vector3.UnitZ, (float)Math.PI / 2));
+        Vector3 near = SystemHelper.QuaternionToEulerSafe(Quaternion.CreateFromAxisAngle(Vector3.UnitZ, 1.5f));
+        Assert.Equal(new[] { 0.0, 0.0, 1.5708 }, new[] { Math.Round(v.X, 4), Math.Round(v.Y, 4), Math.Round(v.Z, 4) });
+        Assert.Equal(new[] { 0.0, 0.0, 1.5 }, new[] { Math.Round(near.X, 4), Math.Round(near.Y, 4), Math.Round(near.Z, 4) });
     }
 
 }
