@@ -116,13 +116,13 @@ namespace BelnoTro.utils
                     p.StartInfo.RedirectStandardOutput = true;
                     p.StartInfo.CreateNoWindow = true;
 
-                    async void execute()
+                    void execute()
                     {
                         try
                         {
                             p.Start();
+                            output = p.StandardOutput.ReadToEnd();
                             p.WaitForExit(6000);
-                            output = await p.StandardOutput.ReadToEndAsync();
                         }
                         catch (Exception exc)
                         {
@@ -139,8 +139,8 @@ namespace BelnoTro.utils
                         try
                         {
                             p.Start();
-                            p.WaitForExit(6000);
                             output = p.StandardOutput.ReadToEnd();
+                            p.WaitForExit(6000);
                         }
                         catch (Exception exc)
                         {
@@ -195,9 +195,9 @@ namespace BelnoTro.utils
         {
             string[] result = new string[2];
 
-            if(path.Contains("-"))
+            if(path.Contains(" -"))
             {
-                int pathEnd = path.IndexOf("-");
+                int pathEnd = path.IndexOf(" -");
 
                 String pathBeg = path.Substring(0, pathEnd);
                 String pathParam = path.Substring(pathEnd, path.Length - pathEnd);
@@ -411,8 +411,8 @@ namespace BelnoTro.utils
 
                 for (int i = 0; i < fv.Length; i++)
                 {
-                    float f = float.Parse("0." + fv[i].Trim());
-                    float l = float.Parse("0." + lv[i].Trim());
+                    float f = float.Parse("0" + fv[i].Trim());
+                    float l = float.Parse("0" + (i < lv.Length ? lv[i].Trim() : ""));
                     if (f > l)
                     {
                         return true;
@@ -645,7 +645,7 @@ namespace BelnoTro.utils
                 int i = 0;
                 foreach (string prop in list)
                 {
-                    if (prop.StartsWith(key))
+                    if (prop.StartsWith(key + "="))
                     {
                         list.Remove(prop);
                         list.Insert(i, newProp);
@@ -683,7 +683,7 @@ namespace BelnoTro.utils
         {
             // roll (x-axis rotation)
             var x = 2d * (q.W * q.X + q.Y * q.Z);
-            var x2 = 1d - 2d * (q.X * q.Z + q.Y * q.Y);
+            var x2 = 1d - 2d * (q.X * q.X + q.Y * q.Y);
             var xr = (float)Math.Atan2(x, x2);
 
             // pitch (y-axis rotation)
@@ -714,14 +714,14 @@ namespace BelnoTro.utils
                 v.Y = 2f * (float)Math.Atan2(q.X, q.W);
                 v.X = (float)Math.PI / 2;
                 v.Z = 0;
-                return v;
+                return new Vector3(-v.Y, v.Z, v.X);
             }
             if (test < -0.4999f * unit)
             { // singularity at south pole
                 v.Y = -2f * (float)Math.Atan2(q.X, q.W);
                 v.X = -(float)Math.PI / 2;
                 v.Z = 0;
-                return v;
+                return new Vector3(-v.Y, v.Z, v.X);
             }
             v.Y = (float)Math.Atan2(2f * q.Y * q.W - 2f * q.X * q.Z, sqx - sqy - sqz + sqw);
             v.X = (float)Math.Asin(2d * test / unit);
