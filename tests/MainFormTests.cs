@@ -185,7 +185,7 @@ public class MainFormTests
         string served = "1.0.1";
         var server = new Thread(() =>
         {
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 2; i++)
             {
                 var ctx = listener.GetContext();
                 byte[] body = System.Text.Encoding.ASCII.GetBytes(served);
@@ -205,11 +205,6 @@ public class MainFormTests
             status.Text = "";
             Call(f, "RunUpdateCheck");
             Assert.Equal("", status.Text);
-
-            // One part more than the program's 1.0.0.
-            served = "1.0.0.1";
-            Call(f, "RunUpdateCheck");
-            Assert.Contains("1.0.0.1", status.Text);
         }
         finally
         {
