@@ -196,8 +196,9 @@ public sealed class ColorBlobTracker
 
     internal void SetSamplePoint(float x, float y)
     {
-        trackedW = x;
+        // y is set first: the loop starts on a new x and must not pair it with an old y.
         trackedH = y;
+        trackedW = x;
     }
 
     internal void SetSmoothingFactor(float val)
@@ -274,11 +275,11 @@ public sealed class ColorBlobTracker
             {
 
                 // Settings passed through SetPendingSettings are applied on this thread, so the
-                // capture object is only touched here; clearing the table makes them apply once.
+                // capture object is only touched here; taking the table and clearing it in one step
+                // makes them apply once without losing a table set meanwhile.
                 if (!string.IsNullOrWhiteSpace(calibrationTable))
                 {
-                    ConfigureCaptureProperities(loadedProps, calibrationTable, cap);
-                    calibrationTable = null;
+                    ConfigureCaptureProperities(loadedProps, Interlocked.Exchange(ref calibrationTable, null), cap);
                 }
 
                 Point currentLoc = Point.Empty;
@@ -286,6 +287,12 @@ public sealed class ColorBlobTracker
                 float currentRadius = (float)0;
 
                 Mat raw = cap.QueryFrame();
+                // No frame means the camera is gone or the grab failed: the loop ends and reports it.
+                if (raw == null)
+                {
+                    Active = false;
+                    break;
+                }
                 cameraTimer.Restart();
 
                 CvInvoke.CvtColor(raw, hsv, ColorConversion.Bgr2Hsv, 0);
@@ -307,9 +314,10 @@ public sealed class ColorBlobTracker
                         SetL(Math.Min(c1[0],c2[0]), Math.Min(c1[1], c2[1]), Math.Min(c1[2], c2[2]));
                         SetH(Math.Max(c1[0], c2[0]), Math.Max(c1[1], c2[1]), Math.Max(c1[2], c2[2]));
 
-                        trackingColorRange.Clear();
-                        trackingColorRange.Add(new byte[3] { Math.Min(c1[0], c2[0]), Math.Min(c1[1], c2[1]), Math.Min(c1[2], c2[2]) });
-                        trackingColorRange.Add(new byte[3] { Math.Max(c1[0], c2[0]), Math.Max(c1[1], c2[1]), Math.Max(c1[2], c2[2]) });
+                        // A new list is swapped in, so the UI thread never sees one being refilled.
+                        trackingColorRange = new List<byte[]> {
+                            new byte[3] { Math.Min(c1[0], c2[0]), Math.Min(c1[1], c2[1]), Math.Min(c1[2], c2[2]) },
+                            new byte[3] { Math.Max(c1[0], c2[0]), Math.Max(c1[1], c2[1]), Math.Max(c1[2], c2[2]) } };
                         trackingColorPoints.Clear();
                     }
                     // -1 marks "no pending sample"; resetting it makes each SetSamplePoint call
@@ -436,7 +444,8 @@ public sealed class ColorBlobTracker
                 trackingValues[0] = ((float)currentLoc.X / (float)hsv.Width - 0.5f) * 2;
                 trackingValues[1] = -((float)currentLoc.Y / (float)hsv.Height - 0.5f) * 2;
 
-                if (sizeMethod > 0)
+                // Until the smallest and largest radius differ there is no range to scale by.
+                if (sizeMethod > 0 && trackedRotatation[1] > trackedRotatation[0])
                     trackingValues[2] = 1 - ((currentRadius) / (trackedRotatation[1] - trackedRotatation[0]));
                 else
                     trackingValues[2] = 0;
@@ -483,12 +492,12 @@ public sealed class ColorBlobTracker
         // Reapplies the values that were last loaded before the capture is released; this step is
         // skipped if the loop throws.
         ResetCaptureProperities(loadedProps, cap);
-        element.Dispose();
-        cap.Dispose();
-        blobDetector.Dispose();
         }
         finally
         {
+            element.Dispose();
+            cap.Dispose();
+            blobDetector.Dispose();
             hsv.Dispose();
         }
 

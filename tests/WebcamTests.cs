@@ -109,6 +109,39 @@ public class WebcamTests : IDisposable
     }
 
     [Fact]
+    public void DepthFromASteadyBlobIsZeroNotInfinite()
+    {
+        string image = Path.Combine(this.dir, "blob.png");
+        using (Mat frame = Frame(480, 360, 30))
+            frame.SaveImage(image);
+        ColorBlobTracker tracker = new ColorBlobTracker();
+        tracker.AddSampleColors(55, 200, 200, 65, 255, 255);
+        tracker.Start(UseCamera(image), string.Empty, false, 20, 1, false, 0f);
+        try
+        {
+            WaitFor(() => At(tracker, 0.5, -0.5));
+            Assert.Equal(0, tracker.GetOutput()[2]);
+        }
+        finally
+        {
+            tracker.Stop();
+        }
+    }
+
+    [Fact]
+    public void LostCameraEndsTracking()
+    {
+        string image = Path.Combine(this.dir, "gone.png");
+        using (Mat frame = Frame(320, 240, 20))
+            frame.SaveImage(image);
+        string camera = UseCamera(image);
+        File.Delete(image);
+        ColorBlobTracker tracker = new ColorBlobTracker();
+        tracker.Start(camera, string.Empty, false, 20, 0, false, 0f);
+        WaitFor(() => !tracker.IsActive());
+    }
+
+    [Fact]
     public void CameraSettingsTextKeepsOnlyKnownNumericProperties()
     {
         string image = Path.Combine(this.dir, "blob.png");
