@@ -60,10 +60,12 @@ public static class HeadTracker {
             right_filter = new QuaternionFilter(Quaternion.Identity);
         } else {
             // A headset reset waits through a longer warm-up and then reruns the full 6000-tick
-            // calibration. The filters and bias sums are left as they are.
+            // calibration from cleared bias sums. The filters are left as they are.
             CalMagCounter = 10000;
             globalEnabledSet = 6000;
             calibrated = false;
+            rotofs1 = Vector3.Zero;
+            rotofs2 = Vector3.Zero;
         }
         timer_base = 0;
         timer_right = 0;
@@ -213,9 +215,10 @@ public static class HeadTracker {
 
         // Drift our view (healing the pitch)
         if (breakStrength != 0.0f) {
-            // The pitch offset accumulates every frame and is never decayed, except by SetDrift or
-            // Reset.
-            predictedPitchOffset += breakStrength / (float) (10ul * (packet.absoluteTime - timer_base));
+            // The pitch offset accumulates every frame that advances the clock and is never
+            // decayed, except by SetDrift or Reset.
+            if (packet.absoluteTime != timer_base)
+                predictedPitchOffset += breakStrength / (float) (10ul * (packet.absoluteTime - timer_base));
             packet.rotationEuler.X -= predictedPitchOffset;
         }
 
@@ -378,7 +381,8 @@ public static class HeadTracker {
 
         // Drift our view (healing the pitch)
         if (breakStrength != 0.0f) {
-            predictedPitchOffset += breakStrength / (float) (10ul * (leftTime - timer_base));
+            if (leftTime != timer_base)
+                predictedPitchOffset += breakStrength / (float) (10ul * (leftTime - timer_base));
             result.X -= predictedPitchOffset;
         }
 

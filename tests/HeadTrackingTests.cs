@@ -88,6 +88,23 @@ public class HeadTrackingTests
     }
 
     [Fact]
+    public void RepeatedTimestampWithDriftKeepsPoseFinite()
+    {
+        Calibrate();
+        HeadTracker.SetDrift(0.5f);
+        tick -= 1000;
+        Vector3 repeated = Update(1, 0);
+        // A new strength restarts the offset, so ProcessFrame's own step is seen.
+        HeadTracker.SetDrift(0.5f);
+        tick -= 1000;
+        TrackingFrame f = Frame(0);
+        HeadTracker.ProcessFrame(ref f, 0, 0f, 0f, 0f, 0f);
+        HeadTracker.SetDrift(0f);
+        Assert.False(float.IsInfinity(repeated.X) || float.IsNaN(repeated.X));
+        Assert.False(float.IsInfinity(f.rotationEuler.X) || float.IsNaN(f.rotationEuler.X));
+    }
+
+    [Fact]
     public void FrameAfterLongGapRepeatsLastPose()
     {
         Calibrate();
