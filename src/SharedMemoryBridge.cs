@@ -422,10 +422,15 @@ public partial class SharedMemoryBridge
     // Call an exported function of a native library and return its result
     public uint QueryNativeValue(string lowerString)
     {
-        // The return values are used without checking, so a missing library or export leads to a
-        // call through a null pointer.
+        // A missing library or export frees what was loaded and throws instead of calling through a
+        // null pointer.
         IntPtr hmod = LoadLibrary(lowerString);
         IntPtr addr = GetProcAddress(hmod, StringTable.ht(-1425710443));
+        if (addr == IntPtr.Zero)
+        {
+            FreeLibrary(hmod);
+            throw new EntryPointNotFoundException(lowerString);
+        }
         NativeUIntCall delg = (NativeUIntCall)System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(addr, typeof(NativeUIntCall));
         uint hResult = delg();
         FreeLibrary(hmod);
@@ -482,22 +487,23 @@ public partial class SharedMemoryBridge
             hResult ^= k;
             nBytes -= 4;
         }
-        // remaining bytes
+        // remaining bytes, which follow the last block
+        int tail = inputString.Length - nBytes;
         switch (nBytes)
         {
             case 3:
-                hResult ^= ((uint)data[2]) << 16;
-                // Byte 1 is not mixed into this case, unlike in the standard tail.
-                hResult ^= data[0];
+                hResult ^= ((uint)data[tail + 2]) << 16;
+                hResult ^= ((uint)data[tail + 1]) << 8;
+                hResult ^= data[tail];
                 hResult *= m1;
                 break;
             case 2:
-                hResult ^= ((uint)data[1]) << 8;
-                hResult ^= data[0];
+                hResult ^= ((uint)data[tail + 1]) << 8;
+                hResult ^= data[tail];
                 hResult *= m1;
                 break;
             case 1:
-                hResult ^= data[0];
+                hResult ^= data[tail];
                 hResult *= m1;
                 break;
         }

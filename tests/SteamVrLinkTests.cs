@@ -142,6 +142,21 @@ public unsafe class SteamVrLinkTests : IDisposable
     }
 
     [Fact]
+    public void NameHashIsMurmurHash2WithSeed313()
+    {
+        SharedMemoryBridge link = new SharedMemoryBridge();
+        Assert.True(link.Connect());
+        // MurmurHash2 of the upper-cased name's bytes: a one-byte and a three-byte tail.
+        link.SetNameHash("abcde");
+        Assert.Equal(0xbf134e9cu, this.reader->bny);
+        link.SetNameHash("ABCDEFG");
+        Assert.Equal(0x234431a8u, this.reader->bny);
+        link.SetNameHash("ABCDEXG");
+        Assert.Equal(0x055341e1u, this.reader->bny);
+        link.Disconnect();
+    }
+
+    [Fact]
     public void DisconnectStopsFurtherWrites()
     {
         SharedMemoryBridge link = new SharedMemoryBridge();
