@@ -48,13 +48,19 @@ internal sealed class OrientationTracker
         Quaternion deltaQ;
 
         // Note the names are crossed here: gravs collects gyr and gyro collects the rotated
-        // gravity. The lists grow by one entry on every call and are never cleared.
+        // gravity. The lists keep the last 50 calls, the stretch the rest check below waits for.
         Vector3 resultingGrav = quatRotate(q, gravSensor);
         n += 1;
         sumTime += dt;
         gravs.Add(gyr);
         gyro.Add(resultingGrav);
         sensors.Add(gravPoint);
+        if (gyro.Count > 50)
+        {
+            gravs.RemoveAt(0);
+            gyro.RemoveAt(0);
+            sensors.RemoveAt(0);
+        }
 
         len = gravPoint.Length();
         // Very small rates are skipped so that normalizing does not divide by a near-zero length.
@@ -76,8 +82,8 @@ internal sealed class OrientationTracker
         {
             // sensor is at rest
             Vector3 ag = average(gyro);
-            // This has no Math.Abs, so any average that is shorter than 9.82 + 0.4 passes.
-            if ((ag.Length() - 9.82f) < 0.4f)
+            // The average must lie within 0.4 of 9.82.
+            if (Math.Abs(ag.Length() - 9.82f) < 0.4f)
             {
                 // reasonably believable reading
                 // cross with North pole, to find the direction we should be heading in

@@ -115,6 +115,22 @@ public class OtherVersionTests
         Assert.Contains("leftController has exception", msg);
     }
 
+    // A turn while the head also accelerates sideways, then a still head: the heading correction
+    // averages only the still samples, whose gravity is straight up, so the pose stays put.
+    [Fact]
+    public void RestCorrectionIgnoresEarlierMovingSamples()
+    {
+        OrientationTracker fusion = new OrientationTracker();
+        System.Numerics.Vector3 none = System.Numerics.Vector3.Zero;
+        System.Numerics.Vector3 turned = none;
+        for (int i = 0; i < 100; i++)
+            turned = fusion.Update(0.01f, new System.Numerics.Vector3(0, 0.2f, 0), new System.Numerics.Vector3(3, 9.82f, 0), ref none);
+        System.Numerics.Vector3 still = turned;
+        for (int i = 0; i < 60; i++)
+            still = fusion.Update(0.01f, none, new System.Numerics.Vector3(0, 9.82f, 0), ref none);
+        Assert.True(System.Numerics.Vector3.Distance(turned, still) < 0.01f, turned + " " + still);
+    }
+
     [Fact]
     public void MixedRealityDetectorTurnsAPacketIntoGyroAndAccelSamples()
     {
