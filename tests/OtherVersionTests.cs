@@ -84,6 +84,24 @@ public class OtherVersionTests
     }
 
     [Fact]
+    public void AutoStartWithNoDelayThatFinishesBeforeShowStillShowsAndCloses()
+    {
+        // No wait and one display (the Xvfb screen): the checker is done before the caller shows it.
+        string started = null;
+        BelnoTro.ui.AutoStartForm dialog = new BelnoTro.ui.AutoStartForm(path => started = path, "/bin/true", 0);
+        Field<Thread>(dialog, "displaysChecker").Join(5000);
+        dialog.Show();
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!dialog.IsDisposed && watch.ElapsedMilliseconds < 5000)
+        {
+            Application.DoEvents();
+        }
+
+        Assert.Equal("/bin/true", started);
+        Assert.True(dialog.IsDisposed);
+    }
+
+    [Fact]
     public void ParseProfilesReadsIndicesEnabledScaleAndButtons()
     {
         string msg = "";

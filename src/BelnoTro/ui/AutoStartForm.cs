@@ -60,7 +60,9 @@ namespace BelnoTro.ui
             }
 
             // The wait runs off the UI thread so the dialog stays responsive. It must only touch
-            // controls through UiThread.Invoke.
+            // controls through InvokeIfActive. The handle is made first, so that even a worker that
+            // finishes before the caller shows the form marshals its Close instead of disposing it.
+            CreateHandle();
             displaysChecker = new System.Threading.Thread(singleDisplayDetected);
             displaysChecker.Start();
         }
@@ -101,7 +103,7 @@ namespace BelnoTro.ui
                 // shown.
                 if (delayedLoopCount > 0)
                 {
-                    UiThread.Invoke(this, () =>
+                    InvokeIfActive(() =>
                     {
                         this.Text = "Waiting " + delayedLoopCount + " seconds";
                     });
@@ -109,7 +111,7 @@ namespace BelnoTro.ui
                 Thread.Sleep(INITIAL_DELAY);
             }
 
-            UiThread.Invoke(this, () =>
+            InvokeIfActive(() =>
             {
                 this.Text = "Waiting for single display connected";
             });
@@ -127,7 +129,7 @@ namespace BelnoTro.ui
                 notifyReady(programPath);
             }
 
-            UiThread.Invoke(this, () =>
+            InvokeIfActive(() =>
             {
                 Close();
             });
@@ -135,8 +137,23 @@ namespace BelnoTro.ui
 
         private void AutoStartForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Read by the checker thread as its stop signal.
-            active = false;
+            // Read by the checker thread as its stop signal, under the lock that InvokeIfActive
+            // holds, so no call is marshalled to the form once it is closing.
+            lock (this)
+            {
+                active = false;
+            }
+        }
+
+        private void InvokeIfActive(Action code)
+        {
+            lock (this)
+            {
+                if (active)
+                {
+                    UiThread.Invoke(this, code);
+                }
+            }
         }
         private void defaultDelayedProgramStartButton_Click(object sender, EventArgs e)
         {
