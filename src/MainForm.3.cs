@@ -44,7 +44,11 @@ public sealed partial class MainForm : Form
                 this.presetLabel.Text,
                 this.injector.DetectRenderer(game.FullName));
 
-            detectGameRenderEngineDialog.SetIcon(Icon.ExtractAssociatedIcon(openFileDialog1.FileName));
+            using (Icon gameIcon = Icon.ExtractAssociatedIcon(openFileDialog1.FileName))
+            {
+                detectGameRenderEngineDialog.SetIcon(gameIcon);
+            }
+            openFileDialog1.Dispose();
             DialogResult diagResult = detectGameRenderEngineDialog.ShowDialog();
             // OK, Yes and No carry on. Any other result, such as Cancel or closing the dialog,
             // leaves without writing anything. The same result also picks the render API further
@@ -60,6 +64,7 @@ public sealed partial class MainForm : Form
 
                     if (diagResult != DialogResult.No)
                     {
+                        detectGameRenderEngineDialog.Dispose();
                         return;
                     }
 
@@ -72,9 +77,10 @@ public sealed partial class MainForm : Form
             {
                 this.presetCombo.SelectedIndex = detectGameRenderEngineDialog.GetSelectedEngineShaderModel();
             }
-            string shaderModel = this.presetCombo.SelectedItem.ToString();
-            // A negative index empties the preset name. Then no game config is stored, and the
-            // preset folder and source.json paths lead to the bare "injection" folder.
+            detectGameRenderEngineDialog.Dispose();
+            string shaderModel = this.presetCombo.SelectedItem?.ToString();
+            // A negative index empties the preset name. Then no game config is stored, no
+            // source.json is read, and the preset folder path leads to the bare "injection" folder.
             if (this.presetCombo.SelectedIndex < 0)
             {
                 ShowMessage("Game not found directly in injection- system", false);
@@ -132,7 +138,7 @@ public sealed partial class MainForm : Form
 
     private void RefreshGameInfo(FileInfo mGame)
     {
-        string shaderModel = this.presetCombo.SelectedItem.ToString();
+        string shaderModel = this.presetCombo.SelectedItem?.ToString();
         string reShadeSourceFolder = null;
         // Presets whose name starts with "Other" have no info looked up.
         if (shaderModel != null && !shaderModel.StartsWith("Other"))
@@ -150,14 +156,17 @@ public sealed partial class MainForm : Form
         }
         if (mGame != null && mGame.Exists)
         {
-            this.gameIconLabel.Image = Icon.ExtractAssociatedIcon(mGame.FullName).ToBitmap();
+            using (Icon gameIcon = Icon.ExtractAssociatedIcon(mGame.FullName))
+            {
+                this.gameIconLabel.Image = gameIcon.ToBitmap();
+            }
 
             // With no preset info, the name is taken from the path. For Steam installs it is the
-            // part after "steamapps\common".
+            // game's folder, the one right below "steamapps\common".
             if (string.IsNullOrWhiteSpace(gameInfoParsed))
             {
                 string unparsedInfo = mGame.FullName;
-                string trim = "steamapps\\common";
+                string trim = "steamapps\\common\\";
                 int trimlength = trim.Length;
                 if (mGame.DirectoryName.Contains(trim))
                 {
@@ -167,7 +176,7 @@ public sealed partial class MainForm : Form
                     if (posBackslash > 0)
                     {
                         unparsedInfo = path.Substring((pos + trimlength),
-                            path.Length + trimlength - posBackslash);
+                            posBackslash - (pos + trimlength));
                     }
                     else
                     {
@@ -292,7 +301,8 @@ public sealed partial class MainForm : Form
         // Ticking the log box forces -1. The profile value from source.json is then never read,
         // and with effects off the second header set is chosen.
         int profileIndex = this.logCheckBox.Checked ? -1 : 0;
-        string presetProfile = SystemHelper.ReadConfigValue(
+        // Without a preset there is no source.json to read.
+        string presetProfile = string.IsNullOrWhiteSpace(pEngineshadeInfo) ? null : SystemHelper.ReadConfigValue(
             Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "injection\\" + pEngineshadeInfo + "\\source.json"),
             StringTable.ht(-1425706576));
         if (profileIndex >= 0 && !string.IsNullOrWhiteSpace(presetProfile))

@@ -117,6 +117,55 @@ public class ReShadeTests : IDisposable
         Assert.False(File.Exists(Path.Combine(this.game, "d3d9.dll")));
     }
 
+    // BrowseForGame with no presets installed: the options dialog chooses none, so the game is
+    // converted without one and named by its path.
+    [Fact]
+    public void GameBrowsedWithNoPresetsInstalledIsConvertedWithoutOne()
+    {
+        string exe = MakeExe(Path.Combine("game", "game.exe"), "d3d9.dll");
+        BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+        string shipped = AppDomain.CurrentDomain.BaseDirectory;
+        // A program folder like the shipped one but without the "injection" presets folder.
+        string program = Directory.CreateDirectory(Path.Combine(this.root, "program", "reshade")).Parent.FullName + Path.DirectorySeparatorChar;
+        File.Copy(Path.Combine(shipped, "reshade", "ReShade.dll"), Path.Combine(program, "reshade", "ReShade.dll"));
+        File.Copy(Path.Combine(shipped, StringTable.ht(-1425705838)), program + StringTable.ht(-1425705838));
+        AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", flags).GetValue(AppDomain.CurrentDomain);
+        setup.ApplicationBase = program;
+        BelnoTro.Properties.Settings.Default.checkUpdate = false;
+        // Answers the dialogs as the user does: the game in Mono's file dialog, then DirectX 9.
+        System.Windows.Forms.Timer user = new System.Windows.Forms.Timer();
+        user.Tick += (sender, e) =>
+        {
+            Form open = Application.OpenForms[Application.OpenForms.Count - 1];
+            FieldInfo owner = open.GetType().GetField("owner", flags);
+            if (open is GameOptionsDialog)
+            {
+                open.DialogResult = DialogResult.OK;
+            }
+            else if (owner != null && owner.GetValue(open) is OpenFileDialog files)
+            {
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(files)).Text = exe;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(files)).PerformClick();
+            }
+        };
+        try
+        {
+            using (MainForm f = new MainForm())
+            {
+                typeof(MainForm).GetMethod("OnFormLoad", flags).Invoke(f, new object[] { f, EventArgs.Empty });
+                user.Start();
+                typeof(MainForm).GetMethod("BrowseForGame", flags).Invoke(f, new object[] { null, EventArgs.Empty });
+                Assert.True(File.Exists(Path.Combine(this.game, "d3d9.dll")));
+                Assert.Equal(exe, ((Label)typeof(MainForm).GetField("gameNameLabel", flags).GetValue(f)).Text);
+            }
+        }
+        finally
+        {
+            user.Dispose();
+            setup.ApplicationBase = shipped;
+        }
+    }
+
     [Fact]
     public void DetectRendererReadsTheImportTable()
     {
