@@ -103,7 +103,7 @@ public sealed partial class MainForm : Form
         switch (this.currentHeadset)
         {
             case ComboBoxManager.HeadsetSelect.HeadsetType.PSVR:
-                flag = this.StartPsvrTracking();
+                flag = this.StartPsvrTracking(ref str);
                 break;
             case ComboBoxManager.HeadsetSelect.HeadsetType.WMR:
                 flag = this.StartWmrTracking();
@@ -344,12 +344,11 @@ public sealed partial class MainForm : Form
         SystemHelper.RunProcess(end < 0 ? programPath : programPath.Substring(0, end + 4), arguments, null, true);
     }
 
-    private bool StartPsvrTracking()
+    private bool StartPsvrTracking(ref string empty)
     {
         int num = this.GetLedsOn();
-        string empty = string.Empty;
         // The flag passed to Open is false for both cinematic modes. The error text from the
-        // native call lands in empty but is not shown here.
+        // native call lands in empty, which StartCapture shows on failure.
         bool flag = TrackerNative.Open(this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC && (this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC_TRACK),
             num, ref empty);
         if (flag)
@@ -508,7 +507,6 @@ public sealed partial class MainForm : Form
         this.launchOptionRadio2.Enabled = false;
         this.launchOptionRadio3.Enabled = false;
         this.openFolderButton.Enabled = false;
-        // advancedOptionCheck is disabled here, but UnlockControls does not enable it again.
         this.advancedOptionCheck.Enabled = false;
     }
 
@@ -548,6 +546,7 @@ public sealed partial class MainForm : Form
         this.launchOptionRadio2.Enabled = true;
         this.launchOptionRadio3.Enabled = true;
         this.openFolderButton.Enabled = true;
+        this.advancedOptionCheck.Enabled = true;
     }
 
     public void SetRunning(bool a)
@@ -1227,12 +1226,12 @@ public sealed partial class MainForm : Form
         if (string.IsNullOrEmpty(BelnoTro.Properties.Settings.Default.steamVRFolder))
         {
             this.BrowseSteamVrFolder(null, null);
-            this.steamVrButton.Text = "Set SteamVR driver";
+            this.steamVrButton.Text = "Remove SteamVR driver";
             return;
         }
 
         this.BrowseFolder(null, null);
-        this.steamVrButton.Text = "Remove SteamVR driver";
+        this.steamVrButton.Text = "Set SteamVR driver";
     }
 
     private void BrowseSteamVrFolder(object a, EventArgs h)
