@@ -454,6 +454,9 @@ public sealed partial class MainForm : Form
     [System.Runtime.InteropServices.DllImport("user32.dll")]
     private static extern int SendMessage(IntPtr hWnd, uint msg, int wParam, int lParam);
 
+    [System.Runtime.InteropServices.DllImport("user32.dll")]
+    private static extern bool DestroyWindow(IntPtr hWnd);
+
     private IntPtr CreateCaptureWindow(string name, int style, int x, int y, int width, int height, int parent, int id)
     {
         return capCreateCaptureWindowA(name, style, x, y, width, height, parent, id);

@@ -1296,6 +1296,8 @@ public sealed partial class MainForm
                 this.captureWindow = this.CreateCaptureWindow(StringTable.ht(-1425708028), 0, 0, 0, 0, 0, 0, 0);
                 this.SendCaptureMessage(this.captureWindow, 1034u, 0, 0);
                 this.SendCaptureMessage(this.captureWindow, 1066u, 0, 0);
+                this.SendCaptureMessage(this.captureWindow, 1035u, 0, 0);
+                DestroyWindow(this.captureWindow);
             }
             catch (System.Exception)
             {
@@ -2040,6 +2042,7 @@ public sealed partial class MainForm
                 BelnoTro.Properties.Settings.Default.autoStartProgramPath = dialog.FileName;
                 BelnoTro.Properties.Settings.Default.Save();
             }
+            dialog.Dispose();
         });
         // 
         // cinemaSizeLabel

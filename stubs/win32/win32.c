@@ -240,7 +240,8 @@ uint32_t MapVirtualKey(uint32_t code, uint32_t type)
     return 0;
 }
 
-/* No capture driver: the window handle is a token and every capture message answers FALSE. */
+/* No capture driver: the window handle is a token, every capture message answers FALSE and
+ * destroying the window (user32's DestroyWindow) succeeds. */
 void *capCreateCaptureWindowA(const char *name, uint32_t style, int x, int y, int width, int height,
                               void *parent, int id)
 {
@@ -250,6 +251,11 @@ void *capCreateCaptureWindowA(const char *name, uint32_t style, int x, int y, in
 intptr_t SendMessage(void *hwnd, uint32_t msg, uintptr_t wParam, intptr_t lParam)
 {
     return 0;
+}
+
+int DestroyWindow(void *hwnd)
+{
+    return hwnd != NULL;
 }
 
 /* ---- raw input ---- */
