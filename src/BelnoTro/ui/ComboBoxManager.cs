@@ -121,18 +121,20 @@ namespace BelnoTro.ui
 				List<HeadsetSelect> datasource = new List<HeadsetSelect>();
 
 				datasource.Add(new HeadsetSelect(HeadsetType.PSVR));
-				// The WMR entry is offered only when the detector reports a headset. Its
-				// SelectedValue is set before DataSource is assigned, so that selection does not
-				// come from this line.
+				// The WMR entry is offered only when the detector reports a headset, and is then
+				// selected by its value once the list is bound.
 				if (MixedRealityDetector.acq())
 				{
 					HeadsetSelect defaultSelect = new HeadsetSelect(HeadsetType.WMR);
 					datasource.Add(defaultSelect);
-					cc.SelectedValue = defaultSelect;
 				}
 				cc.DataSource = datasource;
 				cc.DisplayMember = "label";
 				cc.ValueMember = "value";
+				if (datasource.Count > 1)
+				{
+					cc.SelectedValue = HeadsetType.WMR;
+				}
 			}
 
 			public static void setSelection(ComboBox cc, string value)
