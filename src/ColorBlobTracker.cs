@@ -214,6 +214,7 @@ public sealed class ColorBlobTracker
             if (DeviceNames == null || DeviceNames.Length == 0)
             {
                 SystemHelper.WriteLog("Could not find any cameras", null);
+                Active = false;
                 return;
             }
 

@@ -249,8 +249,8 @@ internal sealed class RawInputMouseDevice : ControllerBase {
         String keyPath = String.Format("SYSTEM\\CurrentControlSet\\Enum\\{0}\\{1}\\{2}", enumerator, deviceId, instanceId);
 
         root = root.OpenSubKey(keyPath);
-        String location = (String)root.GetValue("LocationInformation");
-        root.Close();
+        String location = root == null ? null : (String)root.GetValue("LocationInformation");
+        if (root != null) root.Close();
         if (location == null) {
             return "HID(UNKNOWN)" + (++RawInputMouseDevice.unknownCounter);
         }

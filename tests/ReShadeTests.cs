@@ -132,6 +132,8 @@ public class ReShadeTests : IDisposable
         AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", flags).GetValue(AppDomain.CurrentDomain);
         setup.ApplicationBase = program;
         BelnoTro.Properties.Settings.Default.checkUpdate = false;
+        // Mono's file dialog opens in the folder it last used, and stops on one that is gone.
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetDirectoryName(exe) });
         // Answers the dialogs as the user does: the game in Mono's file dialog, then DirectX 9.
         System.Windows.Forms.Timer user = new System.Windows.Forms.Timer();
         user.Tick += (sender, e) =>
