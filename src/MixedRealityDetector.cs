@@ -82,7 +82,7 @@ using System.Numerics;
             return dev;
         }
 
-        public static bool acq()
+        public static bool isWMRConnected()
         {
             return searchDevices(WMR_HID) != null;
         }

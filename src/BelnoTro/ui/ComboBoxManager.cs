@@ -123,7 +123,7 @@ namespace BelnoTro.ui
 				datasource.Add(new HeadsetSelect(HeadsetType.PSVR));
 				// The WMR entry is offered only when the detector reports a headset, and is then
 				// selected by its value once the list is bound.
-				if (MixedRealityDetector.acq())
+				if (MixedRealityDetector.isWMRConnected())
 				{
 					HeadsetSelect defaultSelect = new HeadsetSelect(HeadsetType.WMR);
 					datasource.Add(defaultSelect);
