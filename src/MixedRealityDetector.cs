@@ -148,7 +148,7 @@ using System.Numerics;
                     // ignored.
                     device.Read(buffer, buffer.Length);
 
-                    if (buffer[0] == 1)
+                    if (buffer[0] == HOLOLENS_IRQ_SENSORS)
                     {
 
 
@@ -252,7 +252,7 @@ using System.Numerics;
                         for (int sample = 0; sample < 100000; sample++)
                         {
                                 device.Read(buffer, buffer.Length);
-                                if (buffer[0] == 1)
+                                if (buffer[0] == HOLOLENS_IRQ_SENSORS)
                                 {
                                     hololens_sensors_packet sensors_data = new hololens_sensors_packet();
                                     bool success = decodePacket(ref sensors_data, buffer);
@@ -310,7 +310,7 @@ using System.Numerics;
 
             for (int i = 0; i < 4; i++)
             {
-                result.temperature[i] = (UInt16)BitConverter.ToUInt16(buff, idx);
+                result.temperature[i] = BitConverter.ToUInt16(buff, idx);
                 idx += sizeof(UInt16);
             }
             for (int i = 0; i < 4; i++)
@@ -324,7 +324,7 @@ using System.Numerics;
             {
                 for (int j = 0; j < 32; j++)
                 {
-                    result.gyro[i, j] = (short)BitConverter.ToInt16(buff, idx);
+                    result.gyro[i, j] = BitConverter.ToInt16(buff, idx);
                     idx += sizeof(short);
                 }
 
