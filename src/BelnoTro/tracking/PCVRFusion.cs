@@ -248,9 +248,9 @@ namespace BelnoTro.tracking
         {
             Quaternion quat = new Quaternion();
             Vector3 axis = Vector3.Normalize(vec);
-            quat.X = (float)((float)axis.X * Math.Sin(angle / 2.0f));
-            quat.Y = (float)((float)axis.Y * Math.Sin(angle / 2.0f));
-            quat.Z = (float)((float)axis.Z * Math.Sin(angle / 2.0f));
+            quat.X = (float)(axis.X * Math.Sin(angle / 2.0f));
+            quat.Y = (float)(axis.Y * Math.Sin(angle / 2.0f));
+            quat.Z = (float)(axis.Z * Math.Sin(angle / 2.0f));
             quat.W = (float)Math.Cos(angle / 2.0f);
             return quat;
         }
