@@ -15,7 +15,7 @@ public sealed class FrameSample {
 /// </summary>
 public sealed class HeadPoseTracker {
 
-    ff lDataPacket = null;
+    SensorReport lDataPacket = null;
 
     private bool recenterPending = true;
     private bool recenterAllAxes;
@@ -51,17 +51,17 @@ public sealed class HeadPoseTracker {
     }
 
     internal FrameSample ReadPose(byte[] data, ref Vector32 result, int mode, float prediction, float threshold) {
-        lDataPacket = gl.bqg(data);
+        lDataPacket = SensorReportParser.Parse(data);
 
         // Recentre mode passed on is 0 for none, 1 for yaw only, 2 for all axes; the request is
         // consumed after this one frame. The yaw offset also includes sampleIndex.
-        HeadTracker.ProcessFrame(ref lDataPacket.aue, this.recenterPending ? (this.recenterAllAxes ? 2 : 1) : 0, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
+        HeadTracker.ProcessFrame(ref lDataPacket.frame, this.recenterPending ? (this.recenterAllAxes ? 2 : 1) : 0, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
         this.recenterPending = false;
 
         // Radians to degrees, e.g. pi/2 becomes 90.
-        angles.X = (float)(lDataPacket.aue.rotationEuler.X * 180.0f / Math.PI);
-        angles.Z = (float)(lDataPacket.aue.rotationEuler.Z * 180.0f / Math.PI);
-        angles.Y = (float)(lDataPacket.aue.rotationEuler.Y * 180.0f / Math.PI);
+        angles.X = (float)(lDataPacket.frame.rotationEuler.X * 180.0f / Math.PI);
+        angles.Z = (float)(lDataPacket.frame.rotationEuler.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lDataPacket.frame.rotationEuler.Y * 180.0f / Math.PI);
 
         if (!this.IsSensorStale()) {
 
@@ -88,29 +88,29 @@ public sealed class HeadPoseTracker {
 
         if (sample == null) {
             sample = new FrameSample();
-            sample.FrameIndex = lDataPacket.aue.aef;
-            sample.LastState = lDataPacket.aue.aei;
+            sample.FrameIndex = lDataPacket.frame.volume;
+            sample.LastState = lDataPacket.frame.muteHeld;
         }
         // FrameDelta is previous index minus new index, so it is negative when frames advance; on
         // the first sample it is zero.
-        sample.FrameDelta = sample.FrameIndex - lDataPacket.aue.aef;
-        sample.FrameIndex = lDataPacket.aue.aef;
+        sample.FrameDelta = sample.FrameIndex - lDataPacket.frame.volume;
+        sample.FrameIndex = lDataPacket.frame.volume;
         // StateChanged is true only on the frame where the state flag flips.
-        sample.StateChanged = sample.LastState ^ lDataPacket.aue.aei;
-        sample.LastState = lDataPacket.aue.aei;
-        sample.IsActive = lDataPacket.aue.aeg;
+        sample.StateChanged = sample.LastState ^ lDataPacket.frame.muteHeld;
+        sample.LastState = lDataPacket.frame.muteHeld;
+        sample.IsActive = lDataPacket.frame.worn;
 
         return sample;
     }
 
     internal FrameSample ReadPoseWrapped(byte[] data, ref Vector32 result, int mode, float prediction, float threshold) {
-        lDataPacket = gl.bqg(data);
+        lDataPacket = SensorReportParser.Parse(data);
 
-        HeadTracker.UpdateFrame(ref lDataPacket.aue, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
+        HeadTracker.UpdateFrame(ref lDataPacket.frame, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
 
-        angles.X = (float)(lDataPacket.aue.rotationEuler.X * 180.0f / Math.PI);
-        angles.Z = (float)(lDataPacket.aue.rotationEuler.Z * 180.0f / Math.PI);
-        angles.Y = (float)(lDataPacket.aue.rotationEuler.Y * 180.0f / Math.PI);
+        angles.X = (float)(lDataPacket.frame.rotationEuler.X * 180.0f / Math.PI);
+        angles.Z = (float)(lDataPacket.frame.rotationEuler.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lDataPacket.frame.rotationEuler.Y * 180.0f / Math.PI);
 
 
         // Apply Smoothing Filter
@@ -172,14 +172,14 @@ public sealed class HeadPoseTracker {
 
         if (sample == null) {
             sample = new FrameSample();
-            sample.FrameIndex = lDataPacket.aue.aef;
-            sample.LastState = lDataPacket.aue.aei;
+            sample.FrameIndex = lDataPacket.frame.volume;
+            sample.LastState = lDataPacket.frame.muteHeld;
         }
-        sample.FrameDelta = sample.FrameIndex - lDataPacket.aue.aef;
-        sample.FrameIndex = lDataPacket.aue.aef;
-        sample.StateChanged = sample.LastState ^ lDataPacket.aue.aei;
-        sample.LastState = lDataPacket.aue.aei;
-        sample.IsActive = lDataPacket.aue.aeg;
+        sample.FrameDelta = sample.FrameIndex - lDataPacket.frame.volume;
+        sample.FrameIndex = lDataPacket.frame.volume;
+        sample.StateChanged = sample.LastState ^ lDataPacket.frame.muteHeld;
+        sample.LastState = lDataPacket.frame.muteHeld;
+        sample.IsActive = lDataPacket.frame.worn;
 
         return sample;
     }

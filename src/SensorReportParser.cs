@@ -1,8 +1,8 @@
 /// <summary>
 /// A parsed headset sensor report.
 /// </summary>
-internal sealed class ff {
-    public TrackingFrame aue;
+internal sealed class SensorReport {
+    public TrackingFrame frame;
 }
 
 /// <summary>
@@ -12,28 +12,28 @@ internal sealed class ff {
 /// X/Y/Z as 16-bit values. The accelerometer holds 12 significant bits at the top of its field,
 /// so a shift by 4 gives 1024 counts per g; the gyro counts 16.4 per degree per second.
 /// </summary>
-internal static class gl {
-    public static ff bqg(byte[] report) {
-        ff result = new ff();
-        result.aue.aef = report[2];
-        result.aue.aei = (report[0] & 0x08) != 0;
-        result.aue.aeg = (report[8] & 0x01) != 0;
+internal static class SensorReportParser {
+    public static SensorReport Parse(byte[] report) {
+        SensorReport result = new SensorReport();
+        result.frame.volume = report[2];
+        result.frame.muteHeld = (report[0] & 0x08) != 0;
+        result.frame.worn = (report[8] & 0x01) != 0;
 
-        result.aue.absoluteTime = Tick(report, 16);
-        result.aue.leftGyroX = Int16(report, 20);
-        result.aue.leftGyroY = Int16(report, 22);
-        result.aue.leftGyroZ = Int16(report, 24);
-        result.aue.leftAccelX = (short)(Int16(report, 26) >> 4);
-        result.aue.leftAccelY = (short)(Int16(report, 28) >> 4);
-        result.aue.leftAccelZ = (short)(Int16(report, 30) >> 4);
+        result.frame.absoluteTime = Tick(report, 16);
+        result.frame.leftGyroX = Int16(report, 20);
+        result.frame.leftGyroY = Int16(report, 22);
+        result.frame.leftGyroZ = Int16(report, 24);
+        result.frame.leftAccelX = (short)(Int16(report, 26) >> 4);
+        result.frame.leftAccelY = (short)(Int16(report, 28) >> 4);
+        result.frame.leftAccelZ = (short)(Int16(report, 30) >> 4);
 
-        result.aue.absoluteTimeRight = Tick(report, 32);
-        result.aue.rightGyroX = Int16(report, 36);
-        result.aue.rightGyroY = Int16(report, 38);
-        result.aue.rightGyroZ = Int16(report, 40);
-        result.aue.rightAccelX = (short)(Int16(report, 42) >> 4);
-        result.aue.rightAccelY = (short)(Int16(report, 44) >> 4);
-        result.aue.rightAccelZ = (short)(Int16(report, 46) >> 4);
+        result.frame.absoluteTimeRight = Tick(report, 32);
+        result.frame.rightGyroX = Int16(report, 36);
+        result.frame.rightGyroY = Int16(report, 38);
+        result.frame.rightGyroZ = Int16(report, 40);
+        result.frame.rightAccelX = (short)(Int16(report, 42) >> 4);
+        result.frame.rightAccelY = (short)(Int16(report, 44) >> 4);
+        result.frame.rightAccelZ = (short)(Int16(report, 46) >> 4);
         return result;
     }
 

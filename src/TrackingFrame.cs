@@ -29,9 +29,9 @@ public struct TrackingFrame {
     public Vector3 rotationEuler;
 
     /// <summary>Headset volume (0..50).</summary>
-    public int aef;
+    public int volume;
     /// <summary>Mute button held.</summary>
-    public bool aei;
+    public bool muteHeld;
     /// <summary>Headset worn.</summary>
-    public bool aeg;
+    public bool worn;
 }

@@ -141,14 +141,14 @@ public class HeadTrackingTests
     public void ParserReadsReportFields()
     {
         byte[] r = Report(0x12345678, -300, 2, 1476, 1024, -16, 5, 17, true, true);
-        TrackingFrame f = gl.bqg(r).aue;
+        TrackingFrame f = SensorReportParser.Parse(r).frame;
         Assert.Equal(0x345678ul, f.absoluteTime);
         Assert.Equal(0x345678ul + 500, f.absoluteTimeRight);
         Assert.Equal(new short[] { -300, 2, 1476, 1024, -16, 5 }, new[] { f.leftGyroX, f.leftGyroY, f.leftGyroZ, f.leftAccelX, f.leftAccelY, f.leftAccelZ });
         Assert.Equal(new short[] { -300, 2, 1476, 1024, -16, 5 }, new[] { f.rightGyroX, f.rightGyroY, f.rightGyroZ, f.rightAccelX, f.rightAccelY, f.rightAccelZ });
-        Assert.Equal(17, f.aef);
-        Assert.True(f.aei);
-        Assert.True(f.aeg);
+        Assert.Equal(17, f.volume);
+        Assert.True(f.muteHeld);
+        Assert.True(f.worn);
     }
 
     // ---- The session through the window: WM_INPUT messages built in memory, handed to WndProc ----
