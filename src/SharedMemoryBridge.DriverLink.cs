@@ -24,7 +24,7 @@ public enum ChannelCode
 }
 
 /// <summary>
-/// Devices the driver should expose, as bits of SharedLayout.bnx.
+/// Devices the driver should expose, as bits of SharedLayout.deviceFlags.
 /// </summary>
 [Flags]
 public enum StatusFlags : uint
@@ -72,11 +72,11 @@ public struct MotionState
 /// </summary>
 public unsafe struct ChannelState
 {
-    public int ami;
-    public uint amj;
-    public ulong amk;
-    public ulong aml;
-    public ulong amm;
+    public int counter;
+    public uint axisTypes;
+    public ulong supportedButtons;
+    public ulong latchedButtons;
+    public ulong pressedButtons;
     public Pose pose;
     public MotionState motion;
     public int useMotion;
@@ -89,17 +89,17 @@ public unsafe struct ChannelState
 /// </summary>
 public struct SharedLayout
 {
-    public uint bnw;
-    public uint bnx;
-    public uint bny;
-    public float bnz;
-    public float boa;
-    public float bob;
-    public float boc;
-    public TrackingOffset bod;
-    public float boe;
-    public ChannelState bog;
-    public ChannelState boh;
+    public uint auxBits;
+    public uint deviceFlags;
+    public uint nameHash;
+    public float smoothing;
+    public float gain;
+    public float positionX;
+    public float positionY;
+    public TrackingOffset calibration;
+    public float trackingThreshold;
+    public ChannelState leftChannel;
+    public ChannelState rightChannel;
     public Pose hmdPose;
     public MotionState hmdMotion;
     public int hmdUseMotion;
@@ -191,7 +191,7 @@ public partial class SharedMemoryBridge
         lock (sync)
         {
             if (!sharedMemActive() || !schmem.CanRead) return;
-            ChannelState* block = channel == default(Channel) ? &SharedState->bog : &SharedState->boh;
+            ChannelState* block = channel == default(Channel) ? &SharedState->leftChannel : &SharedState->rightChannel;
             block->pose = pose;
             block->useMotion = 0;
             Flush(channel);
@@ -206,7 +206,7 @@ public partial class SharedMemoryBridge
         lock (sync)
         {
             if (!sharedMemActive() || !schmem.CanRead) return;
-            ChannelState* block = channel == default(Channel) ? &SharedState->bog : &SharedState->boh;
+            ChannelState* block = channel == default(Channel) ? &SharedState->leftChannel : &SharedState->rightChannel;
             block->motion = motion;
             block->useMotion = 1;
             haptic = block->haptic;
@@ -223,11 +223,11 @@ public partial class SharedMemoryBridge
         lock (sync)
         {
             if (!sharedMemActive() || !schmem.CanRead) return;
-            ChannelState* block = channel == default(Channel) ? &SharedState->bog : &SharedState->boh;
+            ChannelState* block = channel == default(Channel) ? &SharedState->leftChannel : &SharedState->rightChannel;
             if (pressed)
-                block->amm |= 1ul << index;
+                block->pressedButtons |= 1ul << index;
             else
-                block->amm &= ~(1ul << index);
+                block->pressedButtons &= ~(1ul << index);
             if (flush)
                 Flush(channel);
         }
@@ -238,7 +238,7 @@ public partial class SharedMemoryBridge
         lock (sync)
         {
             if (!sharedMemActive() || !schmem.CanRead) return;
-            ChannelState* block = channel == default(Channel) ? &SharedState->bog : &SharedState->boh;
+            ChannelState* block = channel == default(Channel) ? &SharedState->leftChannel : &SharedState->rightChannel;
             block->axis[index * 2] = x;
             block->axis[index * 2 + 1] = y;
             if (flush)
@@ -250,13 +250,13 @@ public partial class SharedMemoryBridge
     {
         if (channel == default(Channel))
         {
-            Interlocked.Increment(ref SharedState->bog.ami);
+            Interlocked.Increment(ref SharedState->leftChannel.counter);
             if (mailboxController_0 != null)
                 mailboxController_0.Set();
         }
         else
         {
-            Interlocked.Increment(ref SharedState->boh.ami);
+            Interlocked.Increment(ref SharedState->rightChannel.counter);
             if (mailboxController_1 != null)
                 mailboxController_1.Set();
         }

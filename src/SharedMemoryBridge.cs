@@ -236,8 +236,8 @@ public partial class SharedMemoryBridge
         if (!sharedMemActive() || !schmem.CanRead) return;
         try
         {
-            SharedState->bob = pos_x;
-            SharedState->boc = pos_y;
+            SharedState->positionX = pos_x;
+            SharedState->positionY = pos_y;
         }
         catch (Exception) { }
         Update();
@@ -252,8 +252,8 @@ public partial class SharedMemoryBridge
         if (!sharedMemActive() || !schmem.CanRead) return;
         try
         {
-            SharedState->bob += pos_x;
-            SharedState->boc += pos_y;
+            SharedState->positionX += pos_x;
+            SharedState->positionY += pos_y;
         }
         catch (Exception) { }
         Update();
@@ -267,8 +267,8 @@ public partial class SharedMemoryBridge
         if (!sharedMemActive() || !schmem.CanRead) return;
         try
         {
-            pos_x = SharedState->bob;
-            pos_y = SharedState->boc;
+            pos_x = SharedState->positionX;
+            pos_y = SharedState->positionY;
         }
         catch (Exception) { }
     }
@@ -313,22 +313,22 @@ public partial class SharedMemoryBridge
             if (channel == default(Channel))
             {
                 if (value)
-                    SharedState->bog.amm |= bit;
+                    SharedState->leftChannel.pressedButtons |= bit;
                 else
-                    SharedState->bog.amm &= ~bit;
+                    SharedState->leftChannel.pressedButtons &= ~bit;
                 // The counter is bumped after the mask changes so that a reader seeing a new count
                 // also sees the new bits; the event then wakes that channel's listener.
-                Interlocked.Increment(ref SharedState->bog.ami);
+                Interlocked.Increment(ref SharedState->leftChannel.counter);
                 if (mailboxController_0 != null)
                     mailboxController_0.Set();
             }
             else
             {
                 if (value)
-                    SharedState->boh.amm |= bit;
+                    SharedState->rightChannel.pressedButtons |= bit;
                 else
-                    SharedState->boh.amm &= ~bit;
-                Interlocked.Increment(ref SharedState->boh.ami);
+                    SharedState->rightChannel.pressedButtons &= ~bit;
+                Interlocked.Increment(ref SharedState->rightChannel.counter);
                 if (mailboxController_1 != null)
                     mailboxController_1.Set();
             }
@@ -347,15 +347,15 @@ public partial class SharedMemoryBridge
         {
             if (channel == default(Channel))
             {
-                SharedState->bog.amm = mask;
-                Interlocked.Increment(ref SharedState->bog.ami);
+                SharedState->leftChannel.pressedButtons = mask;
+                Interlocked.Increment(ref SharedState->leftChannel.counter);
                 if (mailboxController_0 != null)
                     mailboxController_0.Set();
             }
             else
             {
-                SharedState->boh.amm = mask;
-                Interlocked.Increment(ref SharedState->boh.ami);
+                SharedState->rightChannel.pressedButtons = mask;
+                Interlocked.Increment(ref SharedState->rightChannel.counter);
                 if (mailboxController_1 != null)
                     mailboxController_1.Set();
             }
@@ -364,7 +364,7 @@ public partial class SharedMemoryBridge
     }
 
     /// <summary>
-    /// The last parameter is never read. This method works like SetBit but on the latch mask aml.
+    /// The last parameter is never read. This method works like SetBit but on the latch mask, latchedButtons.
     /// </summary>
     public unsafe void SetLatchBit(Channel channel, int index, bool value, bool unused)
     {
@@ -375,20 +375,20 @@ public partial class SharedMemoryBridge
             if (channel == default(Channel))
             {
                 if (value)
-                    SharedState->bog.aml |= bit;
+                    SharedState->leftChannel.latchedButtons |= bit;
                 else
-                    SharedState->bog.aml &= ~bit;
-                Interlocked.Increment(ref SharedState->bog.ami);
+                    SharedState->leftChannel.latchedButtons &= ~bit;
+                Interlocked.Increment(ref SharedState->leftChannel.counter);
                 if (mailboxController_0 != null)
                     mailboxController_0.Set();
             }
             else
             {
                 if (value)
-                    SharedState->boh.aml |= bit;
+                    SharedState->rightChannel.latchedButtons |= bit;
                 else
-                    SharedState->boh.aml &= ~bit;
-                Interlocked.Increment(ref SharedState->boh.ami);
+                    SharedState->rightChannel.latchedButtons &= ~bit;
+                Interlocked.Increment(ref SharedState->rightChannel.counter);
                 if (mailboxController_1 != null)
                     mailboxController_1.Set();
             }
@@ -403,15 +403,15 @@ public partial class SharedMemoryBridge
         {
             if (channel == default(Channel))
             {
-                SharedState->bog.aml = mask;
-                Interlocked.Increment(ref SharedState->bog.ami);
+                SharedState->leftChannel.latchedButtons = mask;
+                Interlocked.Increment(ref SharedState->leftChannel.counter);
                 if (mailboxController_0 != null)
                     mailboxController_0.Set();
             }
             else
             {
-                SharedState->boh.aml = mask;
-                Interlocked.Increment(ref SharedState->boh.ami);
+                SharedState->rightChannel.latchedButtons = mask;
+                Interlocked.Increment(ref SharedState->rightChannel.counter);
                 if (mailboxController_1 != null)
                     mailboxController_1.Set();
             }
@@ -453,17 +453,17 @@ public partial class SharedMemoryBridge
             auxmodinfo |= 1;
         if (locked)
             auxmodinfo |= 2;
-        SharedState->bny = nameHash;
-        SharedState->bnw = auxmodinfo;
-        SharedState->bnx = Flags;
-        SharedState->bnz = smoothing;
-        SharedState->bod = calibration;
-        SharedState->boe = trackingThreshold;
-        SharedState->bog.amk = bitsChannel0;
-        SharedState->boh.amk = bitsChannel1;
-        SharedState->bog.amj = codesChannel0;
-        SharedState->boh.amj = codesChannel1;
-        SharedState->boa = gain;
+        SharedState->nameHash = nameHash;
+        SharedState->auxBits = auxmodinfo;
+        SharedState->deviceFlags = Flags;
+        SharedState->smoothing = smoothing;
+        SharedState->calibration = calibration;
+        SharedState->trackingThreshold = trackingThreshold;
+        SharedState->leftChannel.supportedButtons = bitsChannel0;
+        SharedState->rightChannel.supportedButtons = bitsChannel1;
+        SharedState->leftChannel.axisTypes = codesChannel0;
+        SharedState->rightChannel.axisTypes = codesChannel1;
+        SharedState->gain = gain;
     }
 
     // Calc hash function

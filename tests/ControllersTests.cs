@@ -46,8 +46,8 @@ public class ControllersTests
             Assert.True(manager.ForwardRawMouse(new IntPtr(77), mouse, false));
             manager.UpdateTrackers();
 
-            ChannelState l = bridge.SharedState->bog;
-            ChannelState r = bridge.SharedState->boh;
+            ChannelState l = bridge.SharedState->leftChannel;
+            ChannelState r = bridge.SharedState->rightChannel;
             Assert.Equal(0, l.useMotion);
             Assert.Equal(3.0, l.pose.Yaw, 4);
             Assert.Equal(11.0, l.pose.Pitch, 4);
@@ -56,19 +56,19 @@ public class ControllersTests
             Assert.Equal(-0.3, l.pose.Z, 4);
             // With one hand chosen, the other channel gets the same state, offset to its side.
             Assert.Equal(0.2, r.pose.X, 4);
-            Assert.Equal(3UL, l.amm);
+            Assert.Equal(3UL, l.pressedButtons);
             Assert.Equal(1f, l.axis[2]);
             Assert.Equal(0f, l.axis[0]);
             // The left channel is enabled with trackpad on axis 0 and trigger on axis 1.
-            Assert.Equal((uint)StatusFlags.LEFT_HAND, bridge.SharedState->bnx);
-            Assert.Equal(0x31u, l.amj);
+            Assert.Equal((uint)StatusFlags.LEFT_HAND, bridge.SharedState->deviceFlags);
+            Assert.Equal(0x31u, l.axisTypes);
             // The supported-button mask covers the ids 15 and 16 that buttons 3 and 4 are sent as.
-            Assert.Equal(3UL << 15, l.amk & (3UL << 15));
+            Assert.Equal(3UL << 15, l.supportedButtons & (3UL << 15));
             // A long move left stops at -90 degrees, as a long move right stops at 90.
             mouse.lLastX = -1000;
             manager.ForwardRawMouse(new IntPtr(77), mouse, false);
             manager.UpdateTrackers();
-            Assert.Equal(-90.0, bridge.SharedState->bog.pose.Yaw, 4);
+            Assert.Equal(-90.0, bridge.SharedState->leftChannel.pose.Yaw, 4);
 
             manager.Stop();
             Assert.False(manager.HasMouseTracker());
@@ -91,7 +91,7 @@ public class ControllersTests
             NoloSession("OnData", Packet());
             manager.UpdateTrackers();
 
-            ChannelState r = bridge.SharedState->boh;
+            ChannelState r = bridge.SharedState->rightChannel;
             Assert.Equal(1, r.useMotion);
             Assert.Equal(-0.1, r.motion.RotX, 4);
             Assert.Equal(-0.2, r.motion.RotY, 4);
@@ -100,7 +100,7 @@ public class ControllersTests
             Assert.Equal(0.5, r.motion.X, 4);
             Assert.Equal(-1.0, r.motion.Z, 4);
             // NOLO 0x08 -> button 0, 0x10 -> button 2; the touch bit 0x02 is the axis.
-            Assert.Equal(1UL | 4UL, r.amm);
+            Assert.Equal(1UL | 4UL, r.pressedButtons);
             Assert.Equal(0.5f, r.axis[0]);
             Assert.Equal(-0.25f, r.axis[1]);
             Assert.Equal(1f, r.axis[2]);

@@ -59,7 +59,7 @@ public class OtherVersionTests
             typeof(MainForm).GetMethod("OnSideActionClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             SharedLayout s = default(SharedLayout);
             Stopwatch watch = Stopwatch.StartNew();
-            while ((!File.Exists(marker) || s.boh.ami == 0) && watch.ElapsedMilliseconds < 20000)
+            while ((!File.Exists(marker) || s.rightChannel.counter == 0) && watch.ElapsedMilliseconds < 20000)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
@@ -76,10 +76,10 @@ public class OtherVersionTests
             // Position: X and Z negated, all scaled by DeadZone (0.1); the headset has no rotation
             // slot in the default bindings, so it keeps the default pose's.
             Assert.Equal(new[] { -0.1, 0.2, -0.3, 0 }, new[] { s.hmdPose.X, s.hmdPose.Y, s.hmdPose.Z, s.hmdPose.Yaw }.Select(v => Math.Round(v, 5)));
-            Assert.Equal(new[] { -0.4, 0.5, -0.6, 11, 12, 13 }, new[] { s.bog.pose.X, s.bog.pose.Y, s.bog.pose.Z, s.bog.pose.Yaw, s.bog.pose.Pitch, s.bog.pose.Roll }.Select(v => Math.Round(v, 5)));
-            Assert.Equal(new[] { -0.7, 0.8, -0.9 }, new[] { s.boh.pose.X, s.boh.pose.Y, s.boh.pose.Z }.Select(v => Math.Round(v, 5)));
+            Assert.Equal(new[] { -0.4, 0.5, -0.6, 11, 12, 13 }, new[] { s.leftChannel.pose.X, s.leftChannel.pose.Y, s.leftChannel.pose.Z, s.leftChannel.pose.Yaw, s.leftChannel.pose.Pitch, s.leftChannel.pose.Roll }.Select(v => Math.Round(v, 5)));
+            Assert.Equal(new[] { -0.7, 0.8, -0.9 }, new[] { s.rightChannel.pose.X, s.rightChannel.pose.Y, s.rightChannel.pose.Z }.Select(v => Math.Round(v, 5)));
             // The fourth slot's Pitch is the left trigger, axis 1.
-            Assert.Equal(0.25f, s.bog.axis[2]);
+            Assert.Equal(0.25f, s.leftChannel.axis[2]);
             Assert.Equal("-applaunch 250820", File.ReadAllText(marker).Trim());
         }
         Directory.Delete(steam, true);

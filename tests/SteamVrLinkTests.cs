@@ -42,22 +42,22 @@ public unsafe class SteamVrLinkTests : IDisposable
         link.SendPose(new Pose { Yaw = 30, Pitch = -10, Roll = 5, X = 0.1, Y = 1.6, Z = -0.2 });
         link.SendControllerPose(Channel.Right, new Pose { Yaw = 90, X = 0.4 });
         link.SetButton(Channel.Left, 32, true, false);
-        Assert.Equal(0, this.reader->bog.ami);
+        Assert.Equal(0, this.reader->leftChannel.counter);
         // The axis call flushes the batch: one count for the button and the axis together.
         link.SetAxis(Channel.Left, 1, 0.75f, 0.25f, true);
 
         Assert.Equal(30, this.reader->hmdPose.Yaw);
         Assert.Equal(1.6, this.reader->hmdPose.Y);
         Assert.Equal(1, this.reader->hmdCounter);
-        Assert.Equal(90, this.reader->boh.pose.Yaw);
-        Assert.Equal(0.4, this.reader->boh.pose.X);
-        Assert.Equal(1ul << 32, this.reader->bog.amm);
-        Assert.Equal(0.75f, this.reader->bog.axis[2]);
-        Assert.Equal(0.25f, this.reader->bog.axis[3]);
-        Assert.Equal(1, this.reader->bog.ami);
-        Assert.Equal(1, this.reader->boh.ami);
+        Assert.Equal(90, this.reader->rightChannel.pose.Yaw);
+        Assert.Equal(0.4, this.reader->rightChannel.pose.X);
+        Assert.Equal(1ul << 32, this.reader->leftChannel.pressedButtons);
+        Assert.Equal(0.75f, this.reader->leftChannel.axis[2]);
+        Assert.Equal(0.25f, this.reader->leftChannel.axis[3]);
+        Assert.Equal(1, this.reader->leftChannel.counter);
+        Assert.Equal(1, this.reader->rightChannel.counter);
         link.SetButton(Channel.Left, 32, false, true);
-        Assert.Equal(0ul, this.reader->bog.amm);
+        Assert.Equal(0ul, this.reader->leftChannel.pressedButtons);
         link.Disconnect();
     }
 
@@ -130,7 +130,7 @@ public unsafe class SteamVrLinkTests : IDisposable
     {
         SharedMemoryBridge link = new SharedMemoryBridge();
         Assert.True(link.Connect());
-        this.reader->boh.haptic = 0.5f;
+        this.reader->rightChannel.haptic = 0.5f;
         float haptic = 0;
         link.SendControllerQuaternion(Channel.Right, new MotionState { RotW = 1, Y = 1.2 }, ref haptic);
         link.SendPosition(new MotionState { RotW = 0.7, RotY = 0.7, Z = -0.5 });
@@ -148,11 +148,11 @@ public unsafe class SteamVrLinkTests : IDisposable
         Assert.True(link.Connect());
         // MurmurHash2 of the upper-cased name's bytes: a one-byte and a three-byte tail.
         link.SetNameHash("abcde");
-        Assert.Equal(0xbf134e9cu, this.reader->bny);
+        Assert.Equal(0xbf134e9cu, this.reader->nameHash);
         link.SetNameHash("ABCDEFG");
-        Assert.Equal(0x234431a8u, this.reader->bny);
+        Assert.Equal(0x234431a8u, this.reader->nameHash);
         link.SetNameHash("ABCDEXG");
-        Assert.Equal(0x055341e1u, this.reader->bny);
+        Assert.Equal(0x055341e1u, this.reader->nameHash);
         link.Disconnect();
     }
 
@@ -171,9 +171,9 @@ public unsafe class SteamVrLinkTests : IDisposable
 
         Assert.Equal(1, this.reader->hmdPose.Yaw);
         Assert.Equal(1, this.reader->hmdCounter);
-        Assert.Equal(0, this.reader->bog.pose.Yaw);
-        Assert.Equal(0ul, this.reader->bog.amm);
-        Assert.Equal(0u, this.reader->bnx);
+        Assert.Equal(0, this.reader->leftChannel.pose.Yaw);
+        Assert.Equal(0ul, this.reader->leftChannel.pressedButtons);
+        Assert.Equal(0u, this.reader->deviceFlags);
     }
 
     [Fact]
