@@ -119,7 +119,7 @@ public partial class SharedMemoryBridge
 
     private bool sharedMemActive()
     {
-        return schmem != null;
+        return sharedMemView != null;
     }
 
     /// <summary>
@@ -137,9 +137,9 @@ public partial class SharedMemoryBridge
             {
                 return false;
             }
-            schmem = memoryMap.CreateViewAccessor(0, sizeof(SharedLayout));
-            schmem.SafeMemoryMappedViewHandle.AcquirePointer(ref pSchmem);
-            SharedState = (SharedLayout*)pSchmem;
+            sharedMemView = memoryMap.CreateViewAccessor(0, sizeof(SharedLayout));
+            sharedMemView.SafeMemoryMappedViewHandle.AcquirePointer(ref sharedMemPointer);
+            SharedState = (SharedLayout*)sharedMemPointer;
             createEventHandle();
         }
         Update();
@@ -152,9 +152,9 @@ public partial class SharedMemoryBridge
         {
             if (!sharedMemActive()) return;
             SharedState = null;
-            schmem.SafeMemoryMappedViewHandle.ReleasePointer();
-            schmem.Dispose();
-            schmem = null;
+            sharedMemView.SafeMemoryMappedViewHandle.ReleasePointer();
+            sharedMemView.Dispose();
+            sharedMemView = null;
             memoryMap.Dispose();
             memoryMap = null;
         }
@@ -164,7 +164,7 @@ public partial class SharedMemoryBridge
     {
         lock (sync)
         {
-            if (!sharedMemActive() || !schmem.CanRead) return;
+            if (!sharedMemActive() || !sharedMemView.CanRead) return;
             SharedState->hmdPose = pose;
             SharedState->hmdUseMotion = 0;
             Interlocked.Increment(ref SharedState->hmdCounter);
@@ -177,7 +177,7 @@ public partial class SharedMemoryBridge
     {
         lock (sync)
         {
-            if (!sharedMemActive() || !schmem.CanRead) return;
+            if (!sharedMemActive() || !sharedMemView.CanRead) return;
             SharedState->hmdMotion = motion;
             SharedState->hmdUseMotion = 1;
             Interlocked.Increment(ref SharedState->hmdCounter);
@@ -190,7 +190,7 @@ public partial class SharedMemoryBridge
     {
         lock (sync)
         {
-            if (!sharedMemActive() || !schmem.CanRead) return;
+            if (!sharedMemActive() || !sharedMemView.CanRead) return;
             ChannelState* block = channel == default(Channel) ? &SharedState->leftChannel : &SharedState->rightChannel;
             block->pose = pose;
             block->useMotion = 0;
@@ -205,7 +205,7 @@ public partial class SharedMemoryBridge
     {
         lock (sync)
         {
-            if (!sharedMemActive() || !schmem.CanRead) return;
+            if (!sharedMemActive() || !sharedMemView.CanRead) return;
             ChannelState* block = channel == default(Channel) ? &SharedState->leftChannel : &SharedState->rightChannel;
             block->motion = motion;
             block->useMotion = 1;
@@ -222,7 +222,7 @@ public partial class SharedMemoryBridge
     {
         lock (sync)
         {
-            if (!sharedMemActive() || !schmem.CanRead) return;
+            if (!sharedMemActive() || !sharedMemView.CanRead) return;
             ChannelState* block = channel == default(Channel) ? &SharedState->leftChannel : &SharedState->rightChannel;
             if (pressed)
                 block->pressedButtons |= 1ul << index;
@@ -237,7 +237,7 @@ public partial class SharedMemoryBridge
     {
         lock (sync)
         {
-            if (!sharedMemActive() || !schmem.CanRead) return;
+            if (!sharedMemActive() || !sharedMemView.CanRead) return;
             ChannelState* block = channel == default(Channel) ? &SharedState->leftChannel : &SharedState->rightChannel;
             block->axis[index * 2] = x;
             block->axis[index * 2 + 1] = y;
@@ -266,7 +266,7 @@ public partial class SharedMemoryBridge
     {
         lock (sync)
         {
-            if (!sharedMemActive() || !schmem.CanRead) return;
+            if (!sharedMemActive() || !sharedMemView.CanRead) return;
             SharedState->pollDelay = delay;
             SharedState->pollMode = mode;
         }

@@ -13,8 +13,8 @@ public partial class SharedMemoryBridge
     /// Every shared-memory write below is guarded by sharedMemActive() and CanRead, so calls made
     /// before the map is open are silently dropped rather than failing.
     /// </summary>
-    private MemoryMappedViewAccessor schmem;
-    private unsafe byte* pSchmem;
+    private MemoryMappedViewAccessor sharedMemView;
+    private unsafe byte* sharedMemPointer;
     private unsafe byte* _fakeImageBuffer;
     public unsafe SharedLayout* SharedState;
 
@@ -132,12 +132,12 @@ public partial class SharedMemoryBridge
     public void CheckAccess(int a, int b)
     {
         if (!sharedMemActive()) return;
-        if (!schmem.CanRead) return;
+        if (!sharedMemView.CanRead) return;
     }
 
     public void SetNameHash(string name)
     {
-        nameHash = calcHash2(name);
+        nameHash = calcNameHash(name);
         Update();
     }
 
@@ -233,7 +233,7 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void SetPosition(float pos_x, float pos_y)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             SharedState->positionX = pos_x;
@@ -249,7 +249,7 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void AddPosition(float pos_x, float pos_y)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             SharedState->positionX += pos_x;
@@ -264,7 +264,7 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void ReadPosition(ref float pos_x, ref float pos_y)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             pos_x = SharedState->positionX;
@@ -306,7 +306,7 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void SetBit(Channel channel, int index, bool value)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             ulong bit = 1ul << index;
@@ -342,7 +342,7 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void SetMask(Channel channel, ulong mask)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             if (channel == default(Channel))
@@ -368,7 +368,7 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void SetLatchBit(Channel channel, int index, bool value, bool unused)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             ulong bit = 1ul << index;
@@ -398,7 +398,7 @@ public partial class SharedMemoryBridge
 
     public unsafe void SetLatch(Channel channel, ulong mask, bool unused)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             if (channel == default(Channel))
@@ -420,16 +420,16 @@ public partial class SharedMemoryBridge
     }
 
     // Call an exported function of a native library and return its result
-    public uint QueryNativeValue(string lowerString)
+    public uint QueryNativeValue(string libraryName)
     {
         // A missing library or export frees what was loaded and throws instead of calling through a
         // null pointer.
-        IntPtr hmod = LoadLibrary(lowerString);
+        IntPtr hmod = LoadLibrary(libraryName);
         IntPtr addr = GetProcAddress(hmod, StringTable.ht(-1425710443));
         if (addr == IntPtr.Zero)
         {
             FreeLibrary(hmod);
-            throw new EntryPointNotFoundException(lowerString);
+            throw new EntryPointNotFoundException(libraryName);
         }
         NativeUIntCall delg = (NativeUIntCall)System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(addr, typeof(NativeUIntCall));
         uint hResult = delg();
@@ -443,18 +443,18 @@ public partial class SharedMemoryBridge
     /// </summary>
     unsafe void Update()
     {
-        if (!sharedMemActive() || !schmem.CanRead)
+        if (!sharedMemActive() || !sharedMemView.CanRead)
         {
             return;
         }
         // Bit 0 means enabled and bit 1 means locked, so enabled and locked together give 3.
-        uint auxmodinfo = 0;
+        uint auxBits = 0;
         if (enabled)
-            auxmodinfo |= 1;
+            auxBits |= 1;
         if (locked)
-            auxmodinfo |= 2;
+            auxBits |= 2;
         SharedState->nameHash = nameHash;
-        SharedState->auxBits = auxmodinfo;
+        SharedState->auxBits = auxBits;
         SharedState->deviceFlags = Flags;
         SharedState->smoothing = smoothing;
         SharedState->calibration = calibration;
@@ -467,7 +467,7 @@ public partial class SharedMemoryBridge
     }
 
     // Calc hash function
-    private uint calcHash2(string inputString)
+    private uint calcNameHash(string inputString)
     {
         inputString = inputString.ToUpper();
         uint hResult = (uint)(313 ^ inputString.Length);
