@@ -11,14 +11,14 @@ internal sealed class OrientationTracker
     /// applied once the sensor has been still for a while.
     /// </summary>
     Quaternion q = new Quaternion();
-    Vector3 gravHead = new Vector3();
+    Vector3 tiltErrorAxis = new Vector3();
     int angVelZeroCount, n;
     float sumTime;
-    float gryrToAngle;
-    float gyrpolatorate;
-    List<Vector3> sensors = new List<Vector3>();
-    List<Vector3> gravs = new List<Vector3>();
-    List<Vector3> gyro = new List<Vector3>();
+    float tiltErrorAngle;
+    float tiltGain;
+    List<Vector3> angVelSamples = new List<Vector3>();
+    List<Vector3> magSamples = new List<Vector3>();
+    List<Vector3> accelSamples = new List<Vector3>();
 
     public OrientationTracker()
     {
@@ -29,7 +29,7 @@ internal sealed class OrientationTracker
 
       
         ResetOrientation();
-        gyrpolatorate = 0.5f;
+        tiltGain = 0.5f;
         MainForm.ShowMessage(StringTable.ht(-1425723695) + q, false);
     }
 
@@ -40,33 +40,32 @@ internal sealed class OrientationTracker
         q = Quaternion.CreateFromAxisAngle(new Vector3(0.0f, 1.0f, 0.0f), (float)(Math.PI / 2.0f));
     }
 
-     public Vector3 Update(float dt, Vector3 gravPoint, Vector3 gravSensor, ref Vector3 gyr)
+     public Vector3 Update(float dt, Vector3 angVel, Vector3 accel, ref Vector3 mag)
     {
         float len;
         Vector3 majorAxis;
         float rotation;
         Quaternion deltaQ;
 
-        // Note the names are crossed here: gravs collects gyr and gyro collects the rotated
-        // gravity. The lists keep the last 50 calls, the stretch the rest check below waits for.
-        Vector3 resultingGrav = quatRotate(q, gravSensor);
+        // The lists keep the last 50 calls, the stretch the rest check below waits for.
+        Vector3 resultingGrav = quatRotate(q, accel);
         n += 1;
         sumTime += dt;
-        gravs.Add(gyr);
-        gyro.Add(resultingGrav);
-        sensors.Add(gravPoint);
-        if (gyro.Count > 50)
+        magSamples.Add(mag);
+        accelSamples.Add(resultingGrav);
+        angVelSamples.Add(angVel);
+        if (accelSamples.Count > 50)
         {
-            gravs.RemoveAt(0);
-            gyro.RemoveAt(0);
-            sensors.RemoveAt(0);
+            magSamples.RemoveAt(0);
+            accelSamples.RemoveAt(0);
+            angVelSamples.RemoveAt(0);
         }
 
-        len = gravPoint.Length();
+        len = angVel.Length();
         // Very small rates are skipped so that normalizing does not divide by a near-zero length.
         if (len > 0.0001f)
         {
-            majorAxis = new Vector3(gravPoint.X, gravPoint.Y, gravPoint.Z) / len;
+            majorAxis = new Vector3(angVel.X, angVel.Y, angVel.Z) / len;
             // The rotation angle is the rate magnitude times the time step; for example, 2 rad/s
             // over 0.01 s gives 0.02 rad.
             rotation = len * dt;
@@ -77,11 +76,11 @@ internal sealed class OrientationTracker
         }
         // Counts consecutive frames where gravity is within 0.8 of 9.82 and rotation is under 0.1.
         // Any frame outside these limits resets the count to zero.
-        angVelZeroCount = Math.Abs(gravSensor.Length() - 9.82f) < 0.8f && len < 0.1f ? angVelZeroCount + 1 : 0;
+        angVelZeroCount = Math.Abs(accel.Length() - 9.82f) < 0.8f && len < 0.1f ? angVelZeroCount + 1 : 0;
         if (angVelZeroCount > 50)
         {
             // sensor is at rest
-            Vector3 ag = average(gyro);
+            Vector3 ag = average(accelSamples);
             // The average must lie within 0.4 of 9.82.
             if (Math.Abs(ag.Length() - 9.82f) < 0.4f)
             {
@@ -98,15 +97,15 @@ internal sealed class OrientationTracker
 
                 if (requiredRot > 0.01f)
                 {
-                    gryrToAngle = requiredRot;
-                    gravHead = northPole;
+                    tiltErrorAngle = requiredRot;
+                    tiltErrorAxis = northPole;
                 }
 
             }
         }
 
 
-        if (gryrToAngle > 0.05f)
+        if (tiltErrorAngle > 0.05f)
         {
             Quaternion headingQTest;
 
@@ -115,16 +114,16 @@ internal sealed class OrientationTracker
             // per frame.
             if (n < 2000)
             {
-                rotation = -gryrToAngle;
-                gryrToAngle = 0.0f;
+                rotation = -tiltErrorAngle;
+                tiltErrorAngle = 0.0f;
             }
             else
             {
-                rotation = -gyrpolatorate * gryrToAngle * 0.005f * (5.0f * len + 1.0f);   // Dynamic...
-                gryrToAngle += rotation;
+                rotation = -tiltGain * tiltErrorAngle * 0.005f * (5.0f * len + 1.0f);   // Dynamic...
+                tiltErrorAngle += rotation;
 
             }
-            headingQTest = quatFromAxisAngle(gravHead, rotation);
+            headingQTest = quatFromAxisAngle(tiltErrorAxis, rotation);
             q = headingQTest * q;
         }
         // Renormalizing stops floating-point drift from turning the quaternion into a scaled
