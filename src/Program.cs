@@ -8,9 +8,9 @@ public static class HeadTracker {
     /** Global time/pos vars. These are set in the usb handler */
     private static ulong timer_base;
     private static ulong timer_right;
-    private static Vector3 poscur;
-    private static Vector3 rotofs1;
-    private static Vector3 rotofs2;
+    private static Vector3 lastRotationEuler;
+    private static Vector3 accelBias;
+    private static Vector3 gyroBias;
 
     private static QuaternionFilter filter;
     private static QuaternionFilter right_filter;
@@ -27,45 +27,45 @@ public static class HeadTracker {
     public static bool IsTracking = true;
 
     /** Calibration countdown */
-    private static int globalEnabledSet = 6000;
+    private static int calibrationCountdown = 6000;
 
     /** Warm-up counter before calibration starts */
-    private static int CalMagCounter = 3000;
+    private static int warmUpCounter = 3000;
 
     /** Has a recenter been requested */
     private static bool recenterRequested = false;
 
     /* Calibration predicted quaternion */
-    private static Quaternion predictiveOffsetSample;
+    private static Quaternion referenceOffset;
 
     private static float predictedPitchOffset = 0.0f;
     private static ulong prevSampleSpan = 0;
 
-    private static Vector3 imuDiffPos;
+    private static Vector3 gravityDirection;
     private static Vector3 calRot; // rotation offset
 
     /* Should the reference orientation be resynced */
-    private static bool calibrationFlag = false;
+    private static bool resyncRequested = false;
 
     public static void Reset(bool use_mag_cal, bool headset) {
         if(!headset) {
             // Setting the counter below -6000 skips every calibration phase. The filters are
             // recreated at identity.
-            globalEnabledSet = -6001;
+            calibrationCountdown = -6001;
             calibrated = false;
-            rotofs1 = Vector3.Zero;
-            rotofs2 = Vector3.Zero;
+            accelBias = Vector3.Zero;
+            gyroBias = Vector3.Zero;
             recenterRequested = false;
             filter = new QuaternionFilter(Quaternion.Identity);
             right_filter = new QuaternionFilter(Quaternion.Identity);
         } else {
             // A headset reset waits through a longer warm-up and then reruns the full 6000-tick
             // calibration from cleared bias sums. The filters are left as they are.
-            CalMagCounter = 10000;
-            globalEnabledSet = 6000;
+            warmUpCounter = 10000;
+            calibrationCountdown = 6000;
             calibrated = false;
-            rotofs1 = Vector3.Zero;
-            rotofs2 = Vector3.Zero;
+            accelBias = Vector3.Zero;
+            gyroBias = Vector3.Zero;
         }
         timer_base = 0;
         timer_right = 0;
@@ -95,26 +95,26 @@ public static class HeadTracker {
     public static bool IsRunning() {
         // This stays true until the countdown reaches -6000. Both StopTracking (-6000) and a
         // non-headset Reset (-6001) end it immediately.
-        return (globalEnabledSet > -6000);
+        return (calibrationCountdown > -6000);
     }
 
     /** Get countdown ticks since the start of calibration */
     public static int GetCalibrationPercent() {
         // The percentage runs down and then back up. 6000 gives 100, 3000 gives 50, 0 gives 0, and
         // -6000 gives 100 again.
-        return (int)(Math.Abs(globalEnabledSet / 6000f) * 100f);
+        return (int)(Math.Abs(calibrationCountdown / 6000f) * 100f);
     }
 
     public static void StopTracking() {
         // This matches the value IsRunning tests against, so tracking reads as stopped at once.
-        globalEnabledSet = -6000;
+        calibrationCountdown = -6000;
         IsTracking = false;
         recenterRequested = false;
     }
 
     public static void RequestResync() {
         // The flag is read and cleared on the next steady-state sample.
-        calibrationFlag = true;
+        resyncRequested = true;
     }
 
     public static void UpdateFrame(ref TrackingFrame packet, float magCalMultiplier, float pitchMultiplier, float yawMultiplier, float rollMultiplier) {
@@ -122,13 +122,13 @@ public static class HeadTracker {
         // instead of integrating a negative time gap.
         if (timer_base > packet.absoluteTime) {
             timer_base = packet.absoluteTime;
-            packet.rotationEuler = poscur;
+            packet.rotationEuler = lastRotationEuler;
             return;
         }
 
         if (timer_right > packet.absoluteTimeRight) {
             timer_right = packet.absoluteTimeRight;
-            packet.rotationEuler = poscur;
+            packet.rotationEuler = lastRotationEuler;
             return;
         }
 
@@ -136,7 +136,7 @@ public static class HeadTracker {
         if (packet.absoluteTime - timer_base > 1050ul || packet.absoluteTimeRight - timer_right > 1050ul) {
             timer_base = packet.absoluteTime;
             timer_right = packet.absoluteTimeRight;
-            packet.rotationEuler = poscur;
+            packet.rotationEuler = lastRotationEuler;
             return;
         }
 
@@ -168,9 +168,9 @@ public static class HeadTracker {
 
         // Restart the calibration
         if (recenterRequested) {
-            globalEnabledSet = 6000;
-            rotofs1 = Vector3.Zero;
-            rotofs2 = Vector3.Zero;
+            calibrationCountdown = 6000;
+            accelBias = Vector3.Zero;
+            gyroBias = Vector3.Zero;
             recenterRequested = false;
             filter = new QuaternionFilter(Quaternion.Identity);
             right_filter = new QuaternionFilter(Quaternion.Identity);
@@ -225,7 +225,7 @@ public static class HeadTracker {
         // Update timers
         timer_base = packet.absoluteTime;
         timer_right = packet.absoluteTimeRight;
-        poscur = packet.rotationEuler;
+        lastRotationEuler = packet.rotationEuler;
     }
 
     public static void ProcessFrame(
@@ -239,14 +239,14 @@ public static class HeadTracker {
         // Rewind time
         if (timer_base > packet.absoluteTime) {
             timer_base = packet.absoluteTime;
-            packet.rotationEuler = poscur;
+            packet.rotationEuler = lastRotationEuler;
             return;
         }
 
         // Rewind time
         if (timer_right > packet.absoluteTimeRight) {
             timer_right = packet.absoluteTimeRight;
-            packet.rotationEuler = poscur;
+            packet.rotationEuler = lastRotationEuler;
             return;
         }
 
@@ -254,7 +254,7 @@ public static class HeadTracker {
         if (packet.absoluteTime - timer_base > 1050ul || packet.absoluteTimeRight - timer_right > 1050ul) {
             timer_base = packet.absoluteTime;
             timer_right = packet.absoluteTimeRight;
-            packet.rotationEuler = poscur;
+            packet.rotationEuler = lastRotationEuler;
             return;
         }
 
@@ -262,7 +262,7 @@ public static class HeadTracker {
         // equally.
         ProcessFrameInternal(ref packet, mask, magCalMultiplier, true, pitchMultiplier, yawMultiplier, rollMultiplier);
         // This caches the pose that is repeated when a frame is rejected.
-        poscur = packet.rotationEuler;
+        lastRotationEuler = packet.rotationEuler;
     }
 
     private static void ProcessFrameInternal(
@@ -319,9 +319,9 @@ public static class HeadTracker {
 
         // Restart the calibration
         if (recenterRequested) {
-            globalEnabledSet = 6000;
-            rotofs1 = Vector3.Zero;
-            rotofs2 = Vector3.Zero;
+            calibrationCountdown = 6000;
+            accelBias = Vector3.Zero;
+            gyroBias = Vector3.Zero;
             recenterRequested = false;
             filter = new QuaternionFilter(Quaternion.Identity);
             right_filter = new QuaternionFilter(Quaternion.Identity);
@@ -395,33 +395,33 @@ public static class HeadTracker {
 
     private static Quaternion GenAverage(Vector3 vec_accel, Vector3 vec_gyro, ulong prev_time, ulong curr_time, QuaternionFilter filter) {
         // Warm-up before calibration
-        if (CalMagCounter-- > 0)
+        if (warmUpCounter-- > 0)
             return Quaternion.Identity;
 
         // First Set: sum the readings
-        if (globalEnabledSet > 0) {
+        if (calibrationCountdown > 0) {
             prevSampleSpan = curr_time;
-            globalEnabledSet--;
+            calibrationCountdown--;
 
-            rotofs1 += vec_accel;
-            rotofs2 += vec_gyro;
+            accelBias += vec_accel;
+            gyroBias += vec_gyro;
             return Quaternion.Identity;
         }
 
         // Second set: average the readings into the bias
-        if (globalEnabledSet == 0) {
-            globalEnabledSet--;
+        if (calibrationCountdown == 0) {
+            calibrationCountdown--;
 
             // The divisor is the full 6000 count. Both sensors add into the same sums and share
             // one counter, so this is their combined average with about 3000 samples each.
-            rotofs1 /= 6000.0f;
-            rotofs2 /= 6000.0f;
+            accelBias /= 6000.0f;
+            gyroBias /= 6000.0f;
 
             // The averaged accelerometer reading is gravity plus bias. Subtracting its unit-length
             // direction leaves only the bias: an average of (0, 0, 1.02) gives a bias of (0, 0,
             // 0.02).
-            imuDiffPos = Vector3.Normalize(rotofs1);
-            rotofs1 -= imuDiffPos;
+            gravityDirection = Vector3.Normalize(accelBias);
+            accelBias -= gravityDirection;
 
             prev_time = curr_time;
 
@@ -429,12 +429,12 @@ public static class HeadTracker {
         }
 
         // Third Set
-        if (globalEnabledSet > -4500) {
-            globalEnabledSet--;
+        if (calibrationCountdown > -4500) {
+            calibrationCountdown--;
 
             // Apply the offset to our current imu reading
-            vec_accel = Vector3.Normalize(vec_accel - rotofs1);
-            vec_gyro = vec_gyro - rotofs2;
+            vec_accel = Vector3.Normalize(vec_accel - accelBias);
+            vec_gyro = vec_gyro - gyroBias;
 
             // Get time delta
             float delta = 0f;
@@ -454,12 +454,12 @@ public static class HeadTracker {
         }
 
         // Fourth Set
-        if (globalEnabledSet > -6000) {
-            globalEnabledSet--;
+        if (calibrationCountdown > -6000) {
+            calibrationCountdown--;
 
             // Apply the offset to our current imu reading
-            vec_accel = Vector3.Normalize(vec_accel - rotofs1);
-            vec_gyro = vec_gyro - rotofs2;
+            vec_accel = Vector3.Normalize(vec_accel - accelBias);
+            vec_gyro = vec_gyro - gyroBias;
 
             // Get time delta
             float delta = 0f;
@@ -475,12 +475,12 @@ public static class HeadTracker {
         }
 
         // Terminal Set
-        if (globalEnabledSet == -6000) {
-            globalEnabledSet--;
+        if (calibrationCountdown == -6000) {
+            calibrationCountdown--;
 
             // Apply the offset to our current imu reading
-            vec_accel = Vector3.Normalize(vec_accel - rotofs1);
-            vec_gyro = vec_gyro - rotofs2;
+            vec_accel = Vector3.Normalize(vec_accel - accelBias);
+            vec_gyro = vec_gyro - gyroBias;
 
             // Get time delta
             float delta = 0f;
@@ -494,7 +494,7 @@ public static class HeadTracker {
             prev_time = curr_time;
 
             // Set the reference offset to our current quat
-            predictiveOffsetSample = (Quaternion.Identity * Quaternion.Inverse(filter.rotation));
+            referenceOffset = (Quaternion.Identity * Quaternion.Inverse(filter.rotation));
 
             // Calibration is finished at this point. The counter drops to -6001, so later samples
             // take the steady-state path below.
@@ -511,8 +511,8 @@ public static class HeadTracker {
         }
 
         // Else
-        vec_accel = Vector3.Normalize(vec_accel - rotofs1); // fix offset bias and normalize accel vector
-        vec_gyro = vec_gyro - rotofs2; // fix offset bias
+        vec_accel = Vector3.Normalize(vec_accel - accelBias); // fix offset bias and normalize accel vector
+        vec_gyro = vec_gyro - gyroBias; // fix offset bias
 
         float _delta = 0f;
         if(prev_time > curr_time) {
@@ -526,12 +526,12 @@ public static class HeadTracker {
         prev_time = curr_time;
 
         // A resync recaptures the reference, so the current pose becomes the identity again.
-        if(calibrationFlag) {
-            predictiveOffsetSample = (Quaternion.Identity * Quaternion.Inverse(filter.rotation));
-            calibrationFlag = false;
+        if(resyncRequested) {
+            referenceOffset = (Quaternion.Identity * Quaternion.Inverse(filter.rotation));
+            resyncRequested = false;
         }
 
-        Quaternion _predictivePOffset = Quaternion.Inverse(predictiveOffsetSample * filter.rotation);
+        Quaternion _predictivePOffset = Quaternion.Inverse(referenceOffset * filter.rotation);
         return _predictivePOffset;
     }
 }
