@@ -44,14 +44,14 @@ public sealed class ColorBlobTracker
     private float trackedScale = 0.285f;
     private Dictionary<string, object> properties = new Dictionary<string, object>();
     private float[] origRotation = new float[3];
-    private float[] trackedRotatation = new float[2];
+    private float[] radiusRange = new float[2];
 
     private float trackedW = -1, trackedH = -1;
 
-    private bool calibrateCam = false;
+    private bool showMaskPreview = false;
     private string calibrationTable = null;
     private int sizeMethod;
-    private bool obscuredMethod;
+    private bool dilationEnabled;
     private float smoothTracking;
 
     private List<byte[]> trackingColorPoints = new List<byte[]>();
@@ -67,10 +67,10 @@ public sealed class ColorBlobTracker
 
     public void Start(string camName, string calibTable, bool showMask, int blobSize, int trackSize, bool handleOccluded, float smooth)
     {
-        calibrateCam = showMask;
+        showMaskPreview = showMask;
         calibrationTable = calibTable;
         sizeMethod = trackSize;
-        obscuredMethod = handleOccluded;
+        dilationEnabled = handleOccluded;
         smoothTracking = smooth;
 
         // A running loop is asked to stop and joined first, so only one thread ever owns a
@@ -138,12 +138,12 @@ public sealed class ColorBlobTracker
 
     internal void SetUseDilation(bool useDilation)
     {
-        obscuredMethod = useDilation;
+        dilationEnabled = useDilation;
     }
 
     public void SetShowMask(bool _showMask)
     {
-        calibrateCam = _showMask;
+        showMaskPreview = _showMask;
     }
     public void SetColorTolerance(int range)
     {
@@ -239,8 +239,8 @@ public sealed class ColorBlobTracker
 
             float prevRad = -1;
 
-            trackedRotatation[0] = 1000000000000.0f;
-            trackedRotatation[1] = 0;
+            radiusRange[0] = 1000000000000.0f;
+            radiusRange[1] = 0;
 
         SimpleBlobDetectorParams blobSettings = new SimpleBlobDetectorParams();
         blobSettings.FilterByArea = true;
@@ -333,7 +333,7 @@ public sealed class ColorBlobTracker
 
             
 
-            if(obscuredMethod)
+            if(dilationEnabled)
             {
          
                 CvInvoke.Dilate(hsv, hsv, element, new Point(-1, -1), 1, BorderType.Isolated, new MCvScalar(1000));
@@ -432,12 +432,12 @@ public sealed class ColorBlobTracker
                         currentRadius = currentRadius * (1f - smoothTracking) + prevRad * smoothTracking;
                     }
                     prevRad = currentRadius;
-                    // trackedRotatation holds the smallest and largest radius seen so far; it
+                    // radiusRange holds the smallest and largest radius seen so far; it
                     // starts at a huge minimum and a zero maximum, so the first frame sets both.
-                    if (currentRadius < trackedRotatation[0])
-                        trackedRotatation[0] = currentRadius;
-                    if (currentRadius > trackedRotatation[1])
-                        trackedRotatation[1] = currentRadius;
+                    if (currentRadius < radiusRange[0])
+                        radiusRange[0] = currentRadius;
+                    if (currentRadius > radiusRange[1])
+                        radiusRange[1] = currentRadius;
                 }
 
                 // Maps pixel x into -1..1: at width 640, x=480 gives 0.5. The y value is negated
@@ -446,8 +446,8 @@ public sealed class ColorBlobTracker
                 trackingValues[1] = -((float)currentLoc.Y / (float)hsv.Height - 0.5f) * 2;
 
                 // Until the smallest and largest radius differ there is no range to scale by.
-                if (sizeMethod > 0 && trackedRotatation[1] > trackedRotatation[0])
-                    trackingValues[2] = 1 - ((currentRadius) / (trackedRotatation[1] - trackedRotatation[0]));
+                if (sizeMethod > 0 && radiusRange[1] > radiusRange[0])
+                    trackingValues[2] = 1 - ((currentRadius) / (radiusRange[1] - radiusRange[0]));
                 else
                     trackingValues[2] = 0;
             }
@@ -458,7 +458,7 @@ public sealed class ColorBlobTracker
             {
                 if (FrameRequested)
                 {
-                    if (calibrateCam)
+                    if (showMaskPreview)
                     {
                         // When the mask is shown, hsv already holds the binary InRange output, not
                         // colour.
