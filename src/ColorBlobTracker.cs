@@ -285,7 +285,7 @@ public sealed class ColorBlobTracker
 
                 Point currentLoc = Point.Empty;
                 List<Point> currentPoints = new List<Point>();
-                float currentRadius = (float)0;
+                float currentRadius = 0;
 
                 Mat raw = cap.QueryFrame();
                 // No frame means the camera is gone or the grab failed: the loop ends and reports it.

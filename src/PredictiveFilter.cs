@@ -48,7 +48,7 @@ internal sealed class PredictiveFilter
             {
                 // Predicts ahead by (v + a*steps)*steps and blends it in at 25%: with v=2, a=1 and
                 // steps=2, the offset is 8 and the result shifts by 2.
-                Vector32 offset = (velocities.ElementAt(0) + acceleration * (float)steps) * (float)steps;
+                Vector32 offset = (velocities.ElementAt(0) + acceleration * steps) * steps;
                 result = position * 0.75f + (position + offset) * 0.25f;
             }
             timer.Restart();

@@ -531,8 +531,7 @@ public static class HeadTracker {
             resyncRequested = false;
         }
 
-        Quaternion _predictivePOffset = Quaternion.Inverse(referenceOffset * filter.rotation);
-        return _predictivePOffset;
+        return Quaternion.Inverse(referenceOffset * filter.rotation);
     }
 }
 
