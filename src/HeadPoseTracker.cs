@@ -31,7 +31,7 @@ public sealed class HeadPoseTracker {
     private Vector3 centerOffset = Vector3.Zero;
 
     FrameSample sample;
-    private int sampleIndex;
+    private int externalYaw;
 
     internal bool InitializeDevice() {
         HeadTracker.RequestRecenter();
@@ -42,7 +42,7 @@ public sealed class HeadPoseTracker {
         return HeadTracker.IsRunning();
     }
 
-    internal int GetDeviceStatus() {
+    internal int GetCalibrationPercent() {
         return HeadTracker.GetCalibrationPercent();
     }
 
@@ -54,8 +54,8 @@ public sealed class HeadPoseTracker {
         lDataPacket = SensorReportParser.Parse(data);
 
         // Recentre mode passed on is 0 for none, 1 for yaw only, 2 for all axes; the request is
-        // consumed after this one frame. The yaw offset also includes sampleIndex.
-        HeadTracker.ProcessFrame(ref lDataPacket.frame, this.recenterPending ? (this.recenterAllAxes ? 2 : 1) : 0, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
+        // consumed after this one frame. The yaw offset also includes externalYaw.
+        HeadTracker.ProcessFrame(ref lDataPacket.frame, this.recenterPending ? (this.recenterAllAxes ? 2 : 1) : 0, prediction, -yawOffset - externalYaw, -pitchOffset, -rollOffset);
         this.recenterPending = false;
 
         // Radians to degrees, e.g. pi/2 becomes 90.
@@ -106,7 +106,7 @@ public sealed class HeadPoseTracker {
     internal FrameSample ReadPoseWrapped(byte[] data, ref Vector32 result, int mode, float prediction, float threshold) {
         lDataPacket = SensorReportParser.Parse(data);
 
-        HeadTracker.UpdateFrame(ref lDataPacket.frame, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
+        HeadTracker.UpdateFrame(ref lDataPacket.frame, prediction, -yawOffset - externalYaw, -pitchOffset, -rollOffset);
 
         angles.X = (float)(lDataPacket.frame.rotationEuler.X * 180.0f / Math.PI);
         angles.Z = (float)(lDataPacket.frame.rotationEuler.Z * 180.0f / Math.PI);
@@ -184,19 +184,19 @@ public sealed class HeadPoseTracker {
         return sample;
     }
 
-    public int GetSampleIndex() {
-        return sampleIndex;
+    public int GetExternalYaw() {
+        return externalYaw;
     }
 
-    public void SetSampleIndex(int index) {
-        sampleIndex = index;
+    public void SetExternalYaw(int offset) {
+        externalYaw = offset;
     }
 
     /// <summary>
     /// Sets whether the next recentre covers all axes and always requests one.
     /// </summary>
-    public void SetInvertYaw(bool val) {
-        recenterAllAxes = val;
+    public void RequestRecenter(bool allAxes) {
+        recenterAllAxes = allAxes;
 
         if (!recenterPending)
             recenterPending = true;

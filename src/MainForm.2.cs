@@ -481,7 +481,7 @@ public sealed partial class MainForm : Form
     private void OnExternalYawChanged(object sender, EventArgs e)
     {
         yawValueLabel.Text = externalYawTrackBar.Value.ToString();
-        headTracker.SetSampleIndex(externalYawTrackBar.Value);
+        headTracker.SetExternalYaw(externalYawTrackBar.Value);
     }
 
     private void OnHeadZOffsetChanged(object sender, EventArgs e)

@@ -728,7 +728,7 @@ public sealed partial class MainForm
             this.qualityValueLabel.Text = StringTable.ht(-1425709031) + this.qualityFactor;
             if (this.renderer != null)
             {
-                this.renderer.SetInvertYaw(this.rendererOptionCheck.Checked);
+                this.renderer.RequestRecenter(this.rendererOptionCheck.Checked);
             }
         });
         // 

@@ -782,7 +782,7 @@ public sealed partial class MainForm : Form
                         object[] args = new object[5];
                         args[0] = StringLookup.Lookup("PSVR Warning: ", true);
                         args[1] = "";
-                        args[2] = this.headTracker.GetDeviceStatus();
+                        args[2] = this.headTracker.GetCalibrationPercent();
                         args[3] = "";
                         args[4] = ((array2 != null) ? array2.Length.ToString() : "null");
                         this.ShowPoseText(string.Concat(args));
@@ -796,7 +796,7 @@ public sealed partial class MainForm : Form
                         }
 
                         MainForm.ShowMessage(StringLookup.Lookup("PSVR is properly tracking now", true), false);
-                        this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
+                        this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
                         this.awaitingTracking = false;
                     }
                 }
@@ -1015,12 +1015,12 @@ public sealed partial class MainForm : Form
     /// </summary>
     private void ApplyViewReset()
     {
-        this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
+        this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
 
     private void EnableTrackingCheck()
     {
-        this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
+        this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
 
     /// <summary>
@@ -1028,7 +1028,7 @@ public sealed partial class MainForm : Form
     /// </summary>
     private void ToggleTrackingEnabled()
     {
-        this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
+        this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
 
     private void ToggleAutoRestart()
