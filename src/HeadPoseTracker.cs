@@ -38,7 +38,7 @@ public sealed class HeadPoseTracker {
         return true;
     }
 
-    internal bool IsSensorStale() {
+    internal bool IsCalibrating() {
         return HeadTracker.IsRunning();
     }
 
@@ -63,7 +63,7 @@ public sealed class HeadPoseTracker {
         angles.Z = (float)(lDataPacket.frame.rotationEuler.Z * 180.0f / Math.PI);
         angles.Y = (float)(lDataPacket.frame.rotationEuler.Y * 180.0f / Math.PI);
 
-        if (!this.IsSensorStale()) {
+        if (!this.IsCalibrating()) {
 
             // A change in magnitude smaller than threshold is treated as drift and accumulated, so
             // only faster motion reaches the result. With threshold 0.5 a step from 10.0 to 10.2
@@ -114,7 +114,7 @@ public sealed class HeadPoseTracker {
 
 
         // Apply Smoothing Filter
-        if (!this.IsSensorStale() && threshold > 0.0f) {
+        if (!this.IsCalibrating() && threshold > 0.0f) {
 
             if (Math.Abs(Math.Abs(angles.X) - Math.Abs(previousAngles.X)) < threshold)
                 driftOffset.X += angles.X - previousAngles.X;

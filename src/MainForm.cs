@@ -721,7 +721,7 @@ public sealed partial class MainForm : Form
 
             // Poses are forwarded only while running, outside cinematic mode, and while the
             // tracker is stable.
-            if (this.isRunning && !this.cinematicMode && !this.headTracker.IsSensorStale())
+            if (this.isRunning && !this.cinematicMode && !this.headTracker.IsCalibrating())
             {
                 switch (this.currentVrMode)
                 {
@@ -777,7 +777,7 @@ public sealed partial class MainForm : Form
                 this.statusWatch.Restart();
                 if (this.awaitingTracking)
                 {
-                    if (this.headTracker.IsSensorStale())
+                    if (this.headTracker.IsCalibrating())
                     {
                         object[] args = new object[5];
                         args[0] = StringLookup.Lookup("PSVR Warning: ", true);
@@ -1205,7 +1205,7 @@ public sealed partial class MainForm : Form
 
     private void OnPendingCheck(object a, EventArgs h)
     {
-        if (!this.headTracker.IsSensorStale())
+        if (!this.headTracker.IsCalibrating())
         {
             UiThread.Invoke(this.rendererOptionCheck, new Action(this.EnableTrackingCheck));
         }
