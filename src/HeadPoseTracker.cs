@@ -15,7 +15,7 @@ public sealed class FrameSample {
 /// </summary>
 public sealed class HeadPoseTracker {
 
-    ff lDataPacket = null;
+    SensorReport lDataPacket = null;
 
     private bool recenterPending = true;
     private bool recenterAllAxes;
@@ -31,18 +31,18 @@ public sealed class HeadPoseTracker {
     private Vector3 centerOffset = Vector3.Zero;
 
     FrameSample sample;
-    private int sampleIndex;
+    private int externalYaw;
 
     internal bool InitializeDevice() {
         HeadTracker.RequestRecenter();
         return true;
     }
 
-    internal bool IsSensorStale() {
+    internal bool IsCalibrating() {
         return HeadTracker.IsRunning();
     }
 
-    internal int GetDeviceStatus() {
+    internal int GetCalibrationPercent() {
         return HeadTracker.GetCalibrationPercent();
     }
 
@@ -51,19 +51,19 @@ public sealed class HeadPoseTracker {
     }
 
     internal FrameSample ReadPose(byte[] data, ref Vector32 result, int mode, float prediction, float threshold) {
-        lDataPacket = gl.bqg(data);
+        lDataPacket = SensorReportParser.Parse(data);
 
         // Recentre mode passed on is 0 for none, 1 for yaw only, 2 for all axes; the request is
-        // consumed after this one frame. The yaw offset also includes sampleIndex.
-        HeadTracker.ProcessFrame(ref lDataPacket.aue, this.recenterPending ? (this.recenterAllAxes ? 2 : 1) : 0, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
+        // consumed after this one frame. The yaw offset also includes externalYaw.
+        HeadTracker.ProcessFrame(ref lDataPacket.frame, this.recenterPending ? (this.recenterAllAxes ? 2 : 1) : 0, prediction, -yawOffset - externalYaw, -pitchOffset, -rollOffset);
         this.recenterPending = false;
 
         // Radians to degrees, e.g. pi/2 becomes 90.
-        angles.X = (float)(lDataPacket.aue.rotationEuler.X * 180.0f / Math.PI);
-        angles.Z = (float)(lDataPacket.aue.rotationEuler.Z * 180.0f / Math.PI);
-        angles.Y = (float)(lDataPacket.aue.rotationEuler.Y * 180.0f / Math.PI);
+        angles.X = (float)(lDataPacket.frame.rotationEuler.X * 180.0f / Math.PI);
+        angles.Z = (float)(lDataPacket.frame.rotationEuler.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lDataPacket.frame.rotationEuler.Y * 180.0f / Math.PI);
 
-        if (!this.IsSensorStale()) {
+        if (!this.IsCalibrating()) {
 
             // A change in magnitude smaller than threshold is treated as drift and accumulated, so
             // only faster motion reaches the result. With threshold 0.5 a step from 10.0 to 10.2
@@ -88,33 +88,33 @@ public sealed class HeadPoseTracker {
 
         if (sample == null) {
             sample = new FrameSample();
-            sample.FrameIndex = lDataPacket.aue.aef;
-            sample.LastState = lDataPacket.aue.aei;
+            sample.FrameIndex = lDataPacket.frame.volume;
+            sample.LastState = lDataPacket.frame.muteHeld;
         }
         // FrameDelta is previous index minus new index, so it is negative when frames advance; on
         // the first sample it is zero.
-        sample.FrameDelta = sample.FrameIndex - lDataPacket.aue.aef;
-        sample.FrameIndex = lDataPacket.aue.aef;
+        sample.FrameDelta = sample.FrameIndex - lDataPacket.frame.volume;
+        sample.FrameIndex = lDataPacket.frame.volume;
         // StateChanged is true only on the frame where the state flag flips.
-        sample.StateChanged = sample.LastState ^ lDataPacket.aue.aei;
-        sample.LastState = lDataPacket.aue.aei;
-        sample.IsActive = lDataPacket.aue.aeg;
+        sample.StateChanged = sample.LastState ^ lDataPacket.frame.muteHeld;
+        sample.LastState = lDataPacket.frame.muteHeld;
+        sample.IsActive = lDataPacket.frame.worn;
 
         return sample;
     }
 
     internal FrameSample ReadPoseWrapped(byte[] data, ref Vector32 result, int mode, float prediction, float threshold) {
-        lDataPacket = gl.bqg(data);
+        lDataPacket = SensorReportParser.Parse(data);
 
-        HeadTracker.UpdateFrame(ref lDataPacket.aue, prediction, -yawOffset - sampleIndex, -pitchOffset, -rollOffset);
+        HeadTracker.UpdateFrame(ref lDataPacket.frame, prediction, -yawOffset - externalYaw, -pitchOffset, -rollOffset);
 
-        angles.X = (float)(lDataPacket.aue.rotationEuler.X * 180.0f / Math.PI);
-        angles.Z = (float)(lDataPacket.aue.rotationEuler.Z * 180.0f / Math.PI);
-        angles.Y = (float)(lDataPacket.aue.rotationEuler.Y * 180.0f / Math.PI);
+        angles.X = (float)(lDataPacket.frame.rotationEuler.X * 180.0f / Math.PI);
+        angles.Z = (float)(lDataPacket.frame.rotationEuler.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lDataPacket.frame.rotationEuler.Y * 180.0f / Math.PI);
 
 
         // Apply Smoothing Filter
-        if (!this.IsSensorStale() && threshold > 0.0f) {
+        if (!this.IsCalibrating() && threshold > 0.0f) {
 
             if (Math.Abs(Math.Abs(angles.X) - Math.Abs(previousAngles.X)) < threshold)
                 driftOffset.X += angles.X - previousAngles.X;
@@ -172,31 +172,31 @@ public sealed class HeadPoseTracker {
 
         if (sample == null) {
             sample = new FrameSample();
-            sample.FrameIndex = lDataPacket.aue.aef;
-            sample.LastState = lDataPacket.aue.aei;
+            sample.FrameIndex = lDataPacket.frame.volume;
+            sample.LastState = lDataPacket.frame.muteHeld;
         }
-        sample.FrameDelta = sample.FrameIndex - lDataPacket.aue.aef;
-        sample.FrameIndex = lDataPacket.aue.aef;
-        sample.StateChanged = sample.LastState ^ lDataPacket.aue.aei;
-        sample.LastState = lDataPacket.aue.aei;
-        sample.IsActive = lDataPacket.aue.aeg;
+        sample.FrameDelta = sample.FrameIndex - lDataPacket.frame.volume;
+        sample.FrameIndex = lDataPacket.frame.volume;
+        sample.StateChanged = sample.LastState ^ lDataPacket.frame.muteHeld;
+        sample.LastState = lDataPacket.frame.muteHeld;
+        sample.IsActive = lDataPacket.frame.worn;
 
         return sample;
     }
 
-    public int GetSampleIndex() {
-        return sampleIndex;
+    public int GetExternalYaw() {
+        return externalYaw;
     }
 
-    public void SetSampleIndex(int index) {
-        sampleIndex = index;
+    public void SetExternalYaw(int offset) {
+        externalYaw = offset;
     }
 
     /// <summary>
     /// Sets whether the next recentre covers all axes and always requests one.
     /// </summary>
-    public void SetInvertYaw(bool val) {
-        recenterAllAxes = val;
+    public void RequestRecenter(bool allAxes) {
+        recenterAllAxes = allAxes;
 
         if (!recenterPending)
             recenterPending = true;

@@ -13,8 +13,8 @@ public partial class SharedMemoryBridge
     /// Every shared-memory write below is guarded by sharedMemActive() and CanRead, so calls made
     /// before the map is open are silently dropped rather than failing.
     /// </summary>
-    private MemoryMappedViewAccessor schmem;
-    private unsafe byte* pSchmem;
+    private MemoryMappedViewAccessor sharedMemView;
+    private unsafe byte* sharedMemPointer;
     private unsafe byte* _fakeImageBuffer;
     public unsafe SharedLayout* SharedState;
 
@@ -132,12 +132,12 @@ public partial class SharedMemoryBridge
     public void CheckAccess(int a, int b)
     {
         if (!sharedMemActive()) return;
-        if (!schmem.CanRead) return;
+        if (!sharedMemView.CanRead) return;
     }
 
     public void SetNameHash(string name)
     {
-        nameHash = calcHash2(name);
+        nameHash = calcNameHash(name);
         Update();
     }
 
@@ -233,11 +233,11 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void SetPosition(float pos_x, float pos_y)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
-            SharedState->bob = pos_x;
-            SharedState->boc = pos_y;
+            SharedState->positionX = pos_x;
+            SharedState->positionY = pos_y;
         }
         catch (Exception) { }
         Update();
@@ -249,11 +249,11 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void AddPosition(float pos_x, float pos_y)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
-            SharedState->bob += pos_x;
-            SharedState->boc += pos_y;
+            SharedState->positionX += pos_x;
+            SharedState->positionY += pos_y;
         }
         catch (Exception) { }
         Update();
@@ -264,11 +264,11 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void ReadPosition(ref float pos_x, ref float pos_y)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
-            pos_x = SharedState->bob;
-            pos_y = SharedState->boc;
+            pos_x = SharedState->positionX;
+            pos_y = SharedState->positionY;
         }
         catch (Exception) { }
     }
@@ -306,29 +306,29 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void SetBit(Channel channel, int index, bool value)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             ulong bit = 1ul << index;
             if (channel == default(Channel))
             {
                 if (value)
-                    SharedState->bog.amm |= bit;
+                    SharedState->leftChannel.pressedButtons |= bit;
                 else
-                    SharedState->bog.amm &= ~bit;
+                    SharedState->leftChannel.pressedButtons &= ~bit;
                 // The counter is bumped after the mask changes so that a reader seeing a new count
                 // also sees the new bits; the event then wakes that channel's listener.
-                Interlocked.Increment(ref SharedState->bog.ami);
+                Interlocked.Increment(ref SharedState->leftChannel.counter);
                 if (mailboxController_0 != null)
                     mailboxController_0.Set();
             }
             else
             {
                 if (value)
-                    SharedState->boh.amm |= bit;
+                    SharedState->rightChannel.pressedButtons |= bit;
                 else
-                    SharedState->boh.amm &= ~bit;
-                Interlocked.Increment(ref SharedState->boh.ami);
+                    SharedState->rightChannel.pressedButtons &= ~bit;
+                Interlocked.Increment(ref SharedState->rightChannel.counter);
                 if (mailboxController_1 != null)
                     mailboxController_1.Set();
             }
@@ -342,20 +342,20 @@ public partial class SharedMemoryBridge
     /// </summary>
     public unsafe void SetMask(Channel channel, ulong mask)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             if (channel == default(Channel))
             {
-                SharedState->bog.amm = mask;
-                Interlocked.Increment(ref SharedState->bog.ami);
+                SharedState->leftChannel.pressedButtons = mask;
+                Interlocked.Increment(ref SharedState->leftChannel.counter);
                 if (mailboxController_0 != null)
                     mailboxController_0.Set();
             }
             else
             {
-                SharedState->boh.amm = mask;
-                Interlocked.Increment(ref SharedState->boh.ami);
+                SharedState->rightChannel.pressedButtons = mask;
+                Interlocked.Increment(ref SharedState->rightChannel.counter);
                 if (mailboxController_1 != null)
                     mailboxController_1.Set();
             }
@@ -364,31 +364,31 @@ public partial class SharedMemoryBridge
     }
 
     /// <summary>
-    /// The last parameter is never read. This method works like SetBit but on the latch mask aml.
+    /// The last parameter is never read. This method works like SetBit but on the latch mask, latchedButtons.
     /// </summary>
     public unsafe void SetLatchBit(Channel channel, int index, bool value, bool unused)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             ulong bit = 1ul << index;
             if (channel == default(Channel))
             {
                 if (value)
-                    SharedState->bog.aml |= bit;
+                    SharedState->leftChannel.latchedButtons |= bit;
                 else
-                    SharedState->bog.aml &= ~bit;
-                Interlocked.Increment(ref SharedState->bog.ami);
+                    SharedState->leftChannel.latchedButtons &= ~bit;
+                Interlocked.Increment(ref SharedState->leftChannel.counter);
                 if (mailboxController_0 != null)
                     mailboxController_0.Set();
             }
             else
             {
                 if (value)
-                    SharedState->boh.aml |= bit;
+                    SharedState->rightChannel.latchedButtons |= bit;
                 else
-                    SharedState->boh.aml &= ~bit;
-                Interlocked.Increment(ref SharedState->boh.ami);
+                    SharedState->rightChannel.latchedButtons &= ~bit;
+                Interlocked.Increment(ref SharedState->rightChannel.counter);
                 if (mailboxController_1 != null)
                     mailboxController_1.Set();
             }
@@ -398,20 +398,20 @@ public partial class SharedMemoryBridge
 
     public unsafe void SetLatch(Channel channel, ulong mask, bool unused)
     {
-        if (!sharedMemActive() || !schmem.CanRead) return;
+        if (!sharedMemActive() || !sharedMemView.CanRead) return;
         try
         {
             if (channel == default(Channel))
             {
-                SharedState->bog.aml = mask;
-                Interlocked.Increment(ref SharedState->bog.ami);
+                SharedState->leftChannel.latchedButtons = mask;
+                Interlocked.Increment(ref SharedState->leftChannel.counter);
                 if (mailboxController_0 != null)
                     mailboxController_0.Set();
             }
             else
             {
-                SharedState->boh.aml = mask;
-                Interlocked.Increment(ref SharedState->boh.ami);
+                SharedState->rightChannel.latchedButtons = mask;
+                Interlocked.Increment(ref SharedState->rightChannel.counter);
                 if (mailboxController_1 != null)
                     mailboxController_1.Set();
             }
@@ -420,16 +420,16 @@ public partial class SharedMemoryBridge
     }
 
     // Call an exported function of a native library and return its result
-    public uint QueryNativeValue(string lowerString)
+    public uint QueryNativeValue(string libraryName)
     {
         // A missing library or export frees what was loaded and throws instead of calling through a
         // null pointer.
-        IntPtr hmod = LoadLibrary(lowerString);
+        IntPtr hmod = LoadLibrary(libraryName);
         IntPtr addr = GetProcAddress(hmod, StringTable.ht(-1425710443));
         if (addr == IntPtr.Zero)
         {
             FreeLibrary(hmod);
-            throw new EntryPointNotFoundException(lowerString);
+            throw new EntryPointNotFoundException(libraryName);
         }
         NativeUIntCall delg = (NativeUIntCall)System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(addr, typeof(NativeUIntCall));
         uint hResult = delg();
@@ -443,31 +443,31 @@ public partial class SharedMemoryBridge
     /// </summary>
     unsafe void Update()
     {
-        if (!sharedMemActive() || !schmem.CanRead)
+        if (!sharedMemActive() || !sharedMemView.CanRead)
         {
             return;
         }
         // Bit 0 means enabled and bit 1 means locked, so enabled and locked together give 3.
-        uint auxmodinfo = 0;
+        uint auxBits = 0;
         if (enabled)
-            auxmodinfo |= 1;
+            auxBits |= 1;
         if (locked)
-            auxmodinfo |= 2;
-        SharedState->bny = nameHash;
-        SharedState->bnw = auxmodinfo;
-        SharedState->bnx = Flags;
-        SharedState->bnz = smoothing;
-        SharedState->bod = calibration;
-        SharedState->boe = trackingThreshold;
-        SharedState->bog.amk = bitsChannel0;
-        SharedState->boh.amk = bitsChannel1;
-        SharedState->bog.amj = codesChannel0;
-        SharedState->boh.amj = codesChannel1;
-        SharedState->boa = gain;
+            auxBits |= 2;
+        SharedState->nameHash = nameHash;
+        SharedState->auxBits = auxBits;
+        SharedState->deviceFlags = Flags;
+        SharedState->smoothing = smoothing;
+        SharedState->calibration = calibration;
+        SharedState->trackingThreshold = trackingThreshold;
+        SharedState->leftChannel.supportedButtons = bitsChannel0;
+        SharedState->rightChannel.supportedButtons = bitsChannel1;
+        SharedState->leftChannel.axisTypes = codesChannel0;
+        SharedState->rightChannel.axisTypes = codesChannel1;
+        SharedState->gain = gain;
     }
 
     // Calc hash function
-    private uint calcHash2(string inputString)
+    private uint calcNameHash(string inputString)
     {
         inputString = inputString.ToUpper();
         uint hResult = (uint)(313 ^ inputString.Length);
