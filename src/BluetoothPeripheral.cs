@@ -64,7 +64,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
     {
         // Kept so ReceiveLoop can reconnect to the same host after the stream closes.
         mstrParseAddress = hostName;
-        // Set here, before the thread starts, so a Disconnect2 after this call is not undone.
+        // Set here, before the thread starts, so a Disconnect after this call is not undone.
         mbConnectedWait = true;
         // Connecting and reading both block, so they run on a new thread. A reconnect from
         // ReceiveLoop starts another such thread, and the old one then exits.
@@ -81,7 +81,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
     private void ConnectMe(string hostName)
     {
         // Wait until we connect, try forever
-        // Only Disconnect2 or a read failure clears the flag, so an unreachable host is retried
+        // Only Disconnect or a read failure clears the flag, so an unreachable host is retried
         // indefinitely.
         while (mbConnectedWait)
         {
@@ -184,7 +184,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
     /// <summary>
     /// Shutdown connections
     /// </summary>
-    internal void Disconnect2()
+    internal void Disconnect()
     {
         // Cleared first so the connect and receive loops stop before the client is closed under
         // them.

@@ -10,16 +10,16 @@ public abstract partial class ControllerBase
 	public abstract void Initialize(string address);
 
 	/// <summary>
-	/// Starts the device (despite the name): connects it, opens its session or accepts its input.
+	/// Starts the device: connects it, opens its session or accepts its input.
 	/// </summary>
-	public abstract void Disconnect();
+	public abstract void Start();
 
 	public abstract ControllerState GetState();
 
 	/// <summary>
-	/// Stops the device (despite the name) and releases what Disconnect started.
+	/// Stops the device and releases what Start started.
 	/// </summary>
-	public abstract void Update();
+	public abstract void Stop();
 
 	public abstract ControllerStatus GetStatus();
 

@@ -63,7 +63,7 @@ internal sealed class FreePieController : ControllerBase {
         address = (ADDRESS)Enum.Parse(typeof(ADDRESS), arg, true);
     }
 
-    public override void Disconnect() {
+    public override void Start() {
         active = true;
     }
 
@@ -89,7 +89,7 @@ internal sealed class FreePieController : ControllerBase {
         return state;
     }
 
-    public override void Update() {
+    public override void Stop() {
         active = false;
     }
 

@@ -274,10 +274,10 @@ internal sealed class NoloTracker : ControllerBase {
 
 
     /// <summary>
-    /// Disconnect starts the shared session and Update ends it; these overrides are wired in that
+    /// Start starts the shared session and Stop ends it; these overrides are wired in that
     /// order.
     /// </summary>
-    public override void Disconnect() {
+    public override void Start() {
         session.Begin();
     }
 
@@ -286,7 +286,7 @@ internal sealed class NoloTracker : ControllerBase {
         return state;
     }
 
-    public override void Update() {
+    public override void Stop() {
         session.End();
     }
 

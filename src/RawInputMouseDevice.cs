@@ -135,7 +135,7 @@ internal sealed class RawInputMouseDevice : ControllerBase {
 
     private string address;
     /// <summary>
-    /// Input is applied only while active, set by Disconnect and cleared by Update.
+    /// Input is applied only while active, set by Start and cleared by Stop.
     /// </summary>
     private bool active = false;
     private ControllerState state;
@@ -149,7 +149,7 @@ internal sealed class RawInputMouseDevice : ControllerBase {
         this.state.IsTracked = true;
     }
 
-    public override void Disconnect() {
+    public override void Start() {
         this.active = true;
     }
 
@@ -157,7 +157,7 @@ internal sealed class RawInputMouseDevice : ControllerBase {
         return this.state;
     }
 
-    public override void Update() {
+    public override void Stop() {
         this.active = false;
     }
 

@@ -323,15 +323,15 @@ public sealed class TrackerManager
     {
         if (headController != null)
         {
-            headController.Disconnect();
+            headController.Start();
         }
         if (leftController != null)
         {
-            leftController.Disconnect();
+            leftController.Start();
         }
         if (rightController != null)
         {
-            rightController.Disconnect();
+            rightController.Start();
         }
         running = true;
         if (startThread)
@@ -357,17 +357,17 @@ public sealed class TrackerManager
         running = false;
         if (headController != null)
         {
-            headController.Update();
+            headController.Stop();
             headController = null;
         }
         if (leftController != null)
         {
-            leftController.Update();
+            leftController.Stop();
             leftController = null;
         }
         if (rightController != null)
         {
-            rightController.Update();
+            rightController.Stop();
             rightController = null;
         }
     }

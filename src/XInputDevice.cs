@@ -45,7 +45,7 @@ internal sealed class XInputDevice : ControllerBase
         output.Next.IsTracked = true;
     }
 
-    public override void Disconnect()
+    public override void Start()
     {
 
     }
@@ -109,7 +109,7 @@ internal sealed class XInputDevice : ControllerBase
         return output;
     }
 
-    public override void Update()
+    public override void Stop()
     {
 
     }

@@ -32,14 +32,14 @@ using System;
             btData.Next.IsTracked = true;
         }
 
-        public override void Disconnect()
+        public override void Start()
         {
                 Connect(address);
         }
 
-        public override void Update()
+        public override void Stop()
         {
-            Disconnect2();
+            Disconnect();
         }
 
         /// <summary>
