@@ -9,7 +9,7 @@ using System.Linq;
 internal abstract class BluetoothPeripheral : ControllerBase
 {
 
-    private InTheHand.Net.Sockets.BluetoothClient moHoverMouse;
+    private InTheHand.Net.Sockets.BluetoothClient client;
     private bool mbConnectedWait;
     private string mstrParseAddress;
 
@@ -88,11 +88,11 @@ internal abstract class BluetoothPeripheral : ControllerBase
             try
             {
                 // Bluetooth connection; the client of a failed attempt is released first
-                moHoverMouse?.Dispose();
-                moHoverMouse = new InTheHand.Net.Sockets.BluetoothClient();
-                moHoverMouse.Connect(InTheHand.Net.BluetoothAddress.Parse(hostName), new Guid(this.GetGUID()));
+                client?.Dispose();
+                client = new InTheHand.Net.Sockets.BluetoothClient();
+                client.Connect(InTheHand.Net.BluetoothAddress.Parse(hostName), new Guid(this.GetGUID()));
 
-                if (moHoverMouse.Connected == true)
+                if (client.Connected == true)
                 {
                     MainForm.ShowMessage("Connected to ", false);
                     break;
@@ -125,7 +125,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
         {
             try
             {
-                int readLength = moHoverMouse.GetStream().Read(updBuffer, 0, updBuffer.Length);
+                int readLength = client.GetStream().Read(updBuffer, 0, updBuffer.Length);
 
                 // A zero-byte read means the remote end closed the stream, so the client is
                 // dropped and a fresh connect thread is started.
@@ -133,8 +133,8 @@ internal abstract class BluetoothPeripheral : ControllerBase
                 {
                     MainForm.ShowMessage("Stream Closed, Reopen", false);
                     // Close stream and open again
-                    moHoverMouse.Close();
-                    moHoverMouse.Dispose();
+                    client.Close();
+                    client.Dispose();
                     if (mbConnectedWait == true)
                     {
                         this.Connect(mstrParseAddress); // Reopen until process closes
@@ -146,7 +146,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
                 // packet is complete, the connection is stopped or the stream closes.
                 while (readLength < updBuffer.Length && mbConnectedWait == true)
                 {
-                    int count = moHoverMouse.GetStream().Read(updBuffer, readLength, (updBuffer.Length - readLength));
+                    int count = client.GetStream().Read(updBuffer, readLength, (updBuffer.Length - readLength));
                     if (count == 0)
                     {
                         break; // closed stream: the next read above sees zero and reconnects
@@ -191,9 +191,9 @@ internal abstract class BluetoothPeripheral : ControllerBase
         mbConnectedWait = false;
         try
         {
-            if (moHoverMouse != null)
+            if (client != null)
             {
-                moHoverMouse.Close();
+                client.Close();
             }
         }
         catch (Exception)

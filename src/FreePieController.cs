@@ -49,7 +49,7 @@ internal sealed class FreePieController : ControllerBase {
     /// <summary>
     /// True when freepie_io.dll can be loaded and offers 6DOF slots.
     /// </summary>
-    public static bool aqq() {
+    public static bool IsInstalled() {
         try {
             return freepie_io_6dof_slots() > 0;
         } catch (DllNotFoundException) {

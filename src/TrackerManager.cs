@@ -34,7 +34,7 @@ public sealed class TrackerManager
     /// <summary>
     /// Builds the choices for one side. The first entry is always a NONE descriptor with a null
     /// address, which Initialize treats as "no tracker". Bluetooth, mouse and gamepad devices are
-    /// offered only for hands; FreePIE entries are added only when FreePieController.aqq() returns
+    /// offered only for hands; FreePIE entries are added only when FreePieController.IsInstalled() returns
     /// true; NOLO entries are always added.
     /// </summary>
     public static List<Descriptor> BuildDescriptors(Side side)
@@ -74,7 +74,7 @@ public sealed class TrackerManager
                     break;
             }
         }
-        if (FreePieController.aqq())
+        if (FreePieController.IsInstalled())
         {
             switch (side)
             {
