@@ -38,44 +38,44 @@ public abstract partial class ControllerBase
 	public sealed class ControllerState
 	{
 		public byte Id;
-		public bool IsActive;
+		public bool UsesQuaternion;
+		public float Yaw;
+		public float Pitch;
+		public float Roll;
+		public float RotX;
+		public float RotY;
+		public float RotZ;
+		public float RotW;
 		public float X;
 		public float Y;
 		public float Z;
-		public float Pitch;
-		public float Roll;
-		public float Yaw;
-		public float Scale;
-		public float VelocityX;
-		public float VelocityY;
-		public float VelocityZ;
+		public float TouchX;
+		public float TouchY;
 		public float Trigger;
-		public float Grip;
-		public float Axis;
 		public byte Buttons;
 		public ControllerState Next;
-		public bool IsTracked;
-		public float Confidence;
+		public bool RelativeToHeadset;
+		public float Haptic;
 
 		public ControllerState()
 		{
 		}
 
-		public float GetAxis()
+		public float GetTrigger()
 		{
 			lock (this)
 			{
-				return this.GetAxis(true);
+				return this.GetTrigger(true);
 			}
 		}
 
-		public float GetAxis(bool primary)
+		public float GetTrigger(bool primary)
 		{
 			lock (this)
 			{
 				// Only this object is locked, not Next, so reading Next is not guarded by Next's
 				// own lock.
-				return primary ? this.Axis : this.Next?.Axis ?? 0.0f;
+				return primary ? this.Trigger : this.Next?.Trigger ?? 0.0f;
 			}
 		}
 
@@ -97,55 +97,55 @@ public abstract partial class ControllerBase
 			}
 		}
 
-		public float GetTrigger()
+		public float GetTouchX()
 		{
-			return this.GetTrigger(true);
+			return this.GetTouchX(true);
 		}
 
-		public float GetTrigger(bool primary)
+		public float GetTouchX(bool primary)
 		{
 			lock (this)
 			{
-				return primary ? this.Trigger : this.Next?.Trigger ?? 0.0f;
+				return primary ? this.TouchX : this.Next?.TouchX ?? 0.0f;
 			}
 		}
 
-		public float GetGrip()
+		public float GetTouchY()
 		{
-			return this.GetGrip(true);
+			return this.GetTouchY(true);
 		}
 
-		public float GetGrip(bool primary)
+		public float GetTouchY(bool primary)
 		{
 			lock (this)
 			{
-				return primary ? this.Grip : this.Next?.Grip ?? 0.0f;
+				return primary ? this.TouchY : this.Next?.TouchY ?? 0.0f;
 			}
 		}
 
 		/// <summary>
-		/// Neither object is locked here, and IsActive and Scale are not copied. A missing source
+		/// Neither object is locked here, and UsesQuaternion and RotW are not copied. A missing source
 		/// Next clears the target's Next, and an existing target Next is reused rather than
 		/// replaced.
 		/// </summary>
 		public ControllerState CopyTo(ControllerState target)
 		{
 			target.Id = this.Id;
+			target.Yaw = this.Yaw;
+			target.Pitch = this.Pitch;
+			target.Roll = this.Roll;
+			target.RotX = this.RotX;
+			target.RotY = this.RotY;
+			target.RotZ = this.RotZ;
 			target.X = this.X;
 			target.Y = this.Y;
 			target.Z = this.Z;
-			target.Pitch = this.Pitch;
-			target.Roll = this.Roll;
-			target.Yaw = this.Yaw;
-			target.VelocityX = this.VelocityX;
-			target.VelocityY = this.VelocityY;
-			target.VelocityZ = this.VelocityZ;
+			target.TouchX = this.TouchX;
+			target.TouchY = this.TouchY;
 			target.Trigger = this.Trigger;
-			target.Grip = this.Grip;
-			target.Axis = this.Axis;
 			target.Buttons = this.Buttons;
-			target.IsTracked = this.IsTracked;
-			target.Confidence = this.Confidence;
+			target.RelativeToHeadset = this.RelativeToHeadset;
+			target.Haptic = this.Haptic;
 			if (this.Next != null)
 			{
 				if (target.Next == null)
@@ -165,17 +165,16 @@ public abstract partial class ControllerBase
 
 		public override string ToString()
 		{
-			// The labels do not match the fields printed: position, then velocity, then trigger
-			// and grip.
+			// The labels do not match the fields printed: angles, then position, then touch axes.
 			return string.Format("qw:{0}, qx:{1}, qy:{2}, pitch:{3}, yaw:{4}, roll:{5}, shiftX:{6}, shiftY:{7}",
+				this.Yaw,
+				this.Pitch,
+				this.Roll,
 				this.X,
 				this.Y,
 				this.Z,
-				this.VelocityX,
-				this.VelocityY,
-				this.VelocityZ,
-				this.Trigger,
-				this.Grip);
+				this.TouchX,
+				this.TouchY);
 		}
 	}
 

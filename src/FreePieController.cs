@@ -75,15 +75,15 @@ internal sealed class FreePieController : ControllerBase {
                 case ADDRESS.FP_RIGHT: slot = 2; break;
                 case ADDRESS.FP_HEAD_FP_BRIDGE_POS: slot = 3; break;
             }
-            // Euler angles go in X/Y/Z and the position in the Velocity fields, as TrackerManager
-            // reads a ControllerState whose IsActive (quaternion) flag is off.
+            // Euler angles go in Yaw/Pitch/Roll and the position in X/Y/Z, as TrackerManager
+            // reads a ControllerState whose UsesQuaternion flag is off.
             if (freepie_io_6dof_read(slot, 1, data) == 0) {
-                state.X = data[0].yaw;
-                state.Y = data[0].pitch;
-                state.Z = data[0].roll;
-                state.VelocityX = data[0].x;
-                state.VelocityY = data[0].y;
-                state.VelocityZ = data[0].z;
+                state.Yaw = data[0].yaw;
+                state.Pitch = data[0].pitch;
+                state.Roll = data[0].roll;
+                state.X = data[0].x;
+                state.Y = data[0].y;
+                state.Z = data[0].z;
             }
         }
         return state;

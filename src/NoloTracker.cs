@@ -141,21 +141,21 @@ internal sealed class NoloTracker : ControllerBase {
         }
 
         /// <summary>
-        /// Sends a vibration pulse scaled from Confidence, e.g. 0.5 gives (int)127.5 = 127, and
-        /// only for the hand addresses with Confidence above zero; the value is not clamped, so
-        /// Confidence above 1 exceeds 255.
+        /// Sends a vibration pulse scaled from Haptic, e.g. 0.5 gives (int)127.5 = 127, and
+        /// only for the hand addresses with Haptic above zero; the value is not clamped, so
+        /// Haptic above 1 exceeds 255.
         /// </summary>
         internal void ComputePose(NoloTracker.ADDRESS target, ref ControllerState state) {
 
             if (target == NoloTracker.ADDRESS.NOLO_LEFT) {
-                if (state.Confidence > 0.0f) {
-                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.LeftControllerDevice, (int)(255.0f * state.Confidence));
+                if (state.Haptic > 0.0f) {
+                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.LeftControllerDevice, (int)(255.0f * state.Haptic));
                 }
             }
 
             if (target == NoloTracker.ADDRESS.NOLO_RIGHT) {
-                if (state.Confidence > 0.0f) {
-                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.RightControllerDevice, (int)(255.0f * state.Confidence));
+                if (state.Haptic > 0.0f) {
+                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.RightControllerDevice, (int)(255.0f * state.Haptic));
                 }
             }
 
@@ -176,38 +176,37 @@ internal sealed class NoloTracker : ControllerBase {
 
                 address = target;
                 if (address == NoloTracker.ADDRESS.NOLO_HEAD_ROT_POS) {
-                    state.Pitch = this.headData.HMDRotation.x;
-                    state.Roll = this.headData.HMDRotation.y;
-                    state.Yaw = this.headData.HMDRotation.z;
-                    state.Scale = this.headData.HMDRotation.w;
+                    state.RotX = this.headData.HMDRotation.x;
+                    state.RotY = this.headData.HMDRotation.y;
+                    state.RotZ = this.headData.HMDRotation.z;
+                    state.RotW = this.headData.HMDRotation.w;
 
-                    // Positions are carried in the Velocity fields of ControllerState.
-                    state.VelocityX = headPosition.x; state.VelocityY = headPosition.y; state.VelocityZ = headPosition.z;
+                    state.X = headPosition.x; state.Y = headPosition.y; state.Z = headPosition.z;
 
                 } else if (address == NoloTracker.ADDRESS.NOLO_HEAD_POS) {
-                    state.VelocityX = headPosition.x; state.VelocityY = headPosition.y; state.VelocityZ = headPosition.z;
+                    state.X = headPosition.x; state.Y = headPosition.y; state.Z = headPosition.z;
 
                 } else if (address == NoloTracker.ADDRESS.NOLO_HEAD_ROT) {
-                    state.Pitch = this.headData.HMDRotation.x;
-                    state.Roll = this.headData.HMDRotation.y;
-                    state.Yaw = this.headData.HMDRotation.z;
-                    state.Scale = this.headData.HMDRotation.w;
+                    state.RotX = this.headData.HMDRotation.x;
+                    state.RotY = this.headData.HMDRotation.y;
+                    state.RotZ = this.headData.HMDRotation.z;
+                    state.RotW = this.headData.HMDRotation.w;
 
                 } else if (address == NoloTracker.ADDRESS.NOLO_LEFT) {
 
-                    state.Pitch = leftController.ControllerRotation.x;
-                    state.Roll = leftController.ControllerRotation.y;
-                    state.Yaw = leftController.ControllerRotation.z;
-                    state.Scale = leftController.ControllerRotation.w;
+                    state.RotX = leftController.ControllerRotation.x;
+                    state.RotY = leftController.ControllerRotation.y;
+                    state.RotZ = leftController.ControllerRotation.z;
+                    state.RotW = leftController.ControllerRotation.w;
 
 
-                    state.VelocityX = leftController.ControllerPosition.x - this.origin.x;
-                    state.VelocityY = leftController.ControllerPosition.y - this.origin.y;
-                    state.VelocityZ = leftController.ControllerPosition.z - this.origin.z;
+                    state.X = leftController.ControllerPosition.x - this.origin.x;
+                    state.Y = leftController.ControllerPosition.y - this.origin.y;
+                    state.Z = leftController.ControllerPosition.z - this.origin.z;
 
-                    // Bit 0x02 of the button byte sets Axis; when set, 0x20 is added to Buttons
+                    // Bit 0x02 of the button byte sets Trigger; when set, 0x20 is added to Buttons
                     // further down.
-                    state.Axis = (int)((((leftController.Buttons & (byte)0x02) > 0) ? 1 : 0));
+                    state.Trigger = (int)((((leftController.Buttons & (byte)0x02) > 0) ? 1 : 0));
                     // Remaps hardware bits to output bits: 0x08 to 1, 0x04 to 2, 0x10 to 4, 0x20
                     // to 8. Buttons is assigned first, so earlier bits are reset every call.
                     state.Buttons = (((leftController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
@@ -216,34 +215,34 @@ internal sealed class NoloTracker : ControllerBase {
                     state.Buttons += (byte)(((leftController.Buttons & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
 
 
-                    state.Trigger = leftController.ControllerTouchAxis.x;
-                    state.Grip = leftController.ControllerTouchAxis.y;
+                    state.TouchX = leftController.ControllerTouchAxis.x;
+                    state.TouchY = leftController.ControllerTouchAxis.y;
 
-                    if (state.Axis > 0.0f) {
+                    if (state.Trigger > 0.0f) {
                         state.Buttons += (0x20);
                     }
 
                 } else if (address == NoloTracker.ADDRESS.NOLO_RIGHT) {
 
-                    state.Pitch = rightController.ControllerRotation.x;
-                    state.Roll = rightController.ControllerRotation.y;
-                    state.Yaw = rightController.ControllerRotation.z;
-                    state.Scale = rightController.ControllerRotation.w;
+                    state.RotX = rightController.ControllerRotation.x;
+                    state.RotY = rightController.ControllerRotation.y;
+                    state.RotZ = rightController.ControllerRotation.z;
+                    state.RotW = rightController.ControllerRotation.w;
 
-                    state.VelocityX = rightController.ControllerPosition.x - this.origin.x;
-                    state.VelocityY = rightController.ControllerPosition.y - this.origin.y;
-                    state.VelocityZ = rightController.ControllerPosition.z - this.origin.z;
+                    state.X = rightController.ControllerPosition.x - this.origin.x;
+                    state.Y = rightController.ControllerPosition.y - this.origin.y;
+                    state.Z = rightController.ControllerPosition.z - this.origin.z;
 
-                    state.Axis = (int)((((rightController.Buttons & (byte)0x02) > 0) ? 1 : 0));
+                    state.Trigger = (int)((((rightController.Buttons & (byte)0x02) > 0) ? 1 : 0));
                     state.Buttons = (((rightController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
                     state.Buttons += (byte)(((rightController.Buttons & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
                     state.Buttons += (byte)(((rightController.Buttons & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
                     state.Buttons += (byte)(((rightController.Buttons & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
 
-                    state.Trigger = rightController.ControllerTouchAxis.x;
-                    state.Grip = rightController.ControllerTouchAxis.y;
+                    state.TouchX = rightController.ControllerTouchAxis.x;
+                    state.TouchY = rightController.ControllerTouchAxis.y;
 
-                    if (state.Axis > 0.0f) {
+                    if (state.Trigger > 0.0f) {
                         state.Buttons += (0x20);
                     }
                 }
@@ -269,7 +268,7 @@ internal sealed class NoloTracker : ControllerBase {
     /// </summary>
     public override void Initialize(string arg) {
         address = (NoloTracker.ADDRESS)Enum.Parse(typeof(NoloTracker.ADDRESS), arg, true);
-        state.IsActive = true;
+        state.UsesQuaternion = true;
     }
 
 

@@ -146,7 +146,7 @@ internal sealed class RawInputMouseDevice : ControllerBase {
     public override void Initialize(string arg) {
         this.address = arg;
         this.state = new ControllerState();
-        this.state.IsTracked = true;
+        this.state.RelativeToHeadset = true;
     }
 
     public override void Start() {
@@ -266,8 +266,8 @@ internal sealed class RawInputMouseDevice : ControllerBase {
 
             // Each count of movement adds 0.3 degrees, e.g. 10 counts gives 3.0; the result is
             // kept within -90..90.
-            this.state.X = Math.Max(-90.0f, Math.Min(90.0f, this.state.X + (mouse.lLastX * 0.3f)));
-            this.state.Y = Math.Max(-90.0f, Math.Min(90.0f, this.state.Y - (mouse.lLastY * 0.3f)));
+            this.state.Yaw = Math.Max(-90.0f, Math.Min(90.0f, this.state.Yaw + (mouse.lLastX * 0.3f)));
+            this.state.Pitch = Math.Max(-90.0f, Math.Min(90.0f, this.state.Pitch - (mouse.lLastY * 0.3f)));
 
             // Buttons is rebuilt from this packet's transition flags, so it reflects presses in
             // this event rather than a held state.
@@ -277,9 +277,9 @@ internal sealed class RawInputMouseDevice : ControllerBase {
             this.state.Buttons += (byte)((mouse.buttonsStr.usButtonFlags & 0x0100) != 0 ? 0x10 : 0);
 
             // (0x0001) MOUSE_LEFT_BUTTON_DOWN
-            this.state.Axis = (mouse.buttonsStr.usButtonFlags & 0x0001) == 0 ? 0 : 1;
+            this.state.Trigger = (mouse.buttonsStr.usButtonFlags & 0x0001) == 0 ? 0 : 1;
 
-            if (this.state.Axis > 0.0f) {
+            if (this.state.Trigger > 0.0f) {
                 this.state.Buttons += (0x20);
             }
 
@@ -287,23 +287,23 @@ internal sealed class RawInputMouseDevice : ControllerBase {
             // Wheel flag 0x0400: usButtonData is the signed wheel delta, hence the Int16 cast.
             if ((mouse.buttonsStr.usButtonFlags & 0x0400) > 0) {
                 if (zoom) {
-                    // In zoom mode, scrolling toward the user moves VelocityZ up toward 0 and
+                    // In zoom mode, scrolling toward the user moves Z up toward 0 and
                     // scrolling away moves it down toward -1, in steps of 0.01.
                     if ((Int16)mouse.buttonsStr.usButtonData < 0) {
-                        this.state.VelocityZ = Math.Min(0.0f, this.state.VelocityZ + 0.01f);
+                        this.state.Z = Math.Min(0.0f, this.state.Z + 0.01f);
                         return;
                     }
-                    this.state.VelocityZ = Math.Max(-1.0f, this.state.VelocityZ - 0.01f);
+                    this.state.Z = Math.Max(-1.0f, this.state.Z - 0.01f);
                 } else {
-                    // Outside zoom mode the grip bit 0x08 reflects Grip before this wheel step,
-                    // and Grip moves by 0.1 within -1 to 1.
-                    this.state.Buttons += (byte)((Math.Abs(this.state.Grip) > 0.1f ? 0x08 : 0));
+                    // Outside zoom mode the bit 0x08 reflects TouchY before this wheel step,
+                    // and TouchY moves by 0.1 within -1 to 1.
+                    this.state.Buttons += (byte)((Math.Abs(this.state.TouchY) > 0.1f ? 0x08 : 0));
 
                     if ((Int16)mouse.buttonsStr.usButtonData > 0) {
-                        this.state.Grip = Math.Min(1.0f, this.state.Grip + 0.1f);
+                        this.state.TouchY = Math.Min(1.0f, this.state.TouchY + 0.1f);
                         return;
                     }
-                    this.state.Grip = Math.Max(-1.0f, this.state.Grip - 0.1f);
+                    this.state.TouchY = Math.Max(-1.0f, this.state.TouchY - 0.1f);
                 }
             }
         }

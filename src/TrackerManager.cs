@@ -125,34 +125,34 @@ public sealed class TrackerManager
             type = headController.GetStatus();
             if (type == ControllerStatus.Rotation || type == ControllerStatus.RotationPosition)
             {
-                // When IsActive is set the rotation goes to the motion struct and hasMotion
+                // When UsesQuaternion is set the rotation goes to the motion struct and hasMotion
                 // becomes true. Otherwise the angles are written directly into the pose. hasMotion
                 // is never reset to false here.
-                if (state.IsActive)
+                if (state.UsesQuaternion)
                 {
-                    hasMotion = state.IsActive;
-                    motion.RotX = -state.Pitch;
-                    motion.RotY = -state.Roll;
-                    motion.RotZ = state.Yaw;
-                    motion.RotW = state.Scale;
+                    hasMotion = state.UsesQuaternion;
+                    motion.RotX = -state.RotX;
+                    motion.RotY = -state.RotY;
+                    motion.RotZ = state.RotZ;
+                    motion.RotW = state.RotW;
                 }
                 else
                 {
-                    pose.Yaw = state.X;
-                    pose.Pitch = state.Y;
-                    pose.Roll = state.Z;
+                    pose.Yaw = state.Yaw;
+                    pose.Pitch = state.Pitch;
+                    pose.Roll = state.Roll;
                 }
             }
             // Pose and motion Z are negated together, so both outputs share the same axis
             // convention.
             if (type == ControllerStatus.Position || type == ControllerStatus.RotationPosition)
             {
-                pose.X = state.VelocityX;
-                pose.Y = state.VelocityY;
-                pose.Z = -state.VelocityZ;
-                motion.X = state.VelocityX;
-                motion.Y = state.VelocityY;
-                motion.Z = -state.VelocityZ;
+                pose.X = state.X;
+                pose.Y = state.Y;
+                pose.Z = -state.Z;
+                motion.X = state.X;
+                motion.Y = state.Y;
+                motion.Z = -state.Z;
             }
         }
         // The head pose is cached even without a head controller, because UpdateFromPose adds
@@ -222,7 +222,7 @@ public sealed class TrackerManager
 
     private void UpdateController(Channel channel, ControllerState state)
     {
-        if (state.IsActive)
+        if (state.UsesQuaternion)
         {
             UpdateFromMotion(channel, state);
             return;
@@ -233,22 +233,22 @@ public sealed class TrackerManager
     private void UpdateFromMotion(Channel channel, ControllerState state)
     {
         MotionState v = default;
-        v.RotX = -state.Pitch;
-        v.RotY = -state.Roll;
-        v.RotZ = state.Yaw;
-        v.RotW = state.Scale;
-        v.X = state.VelocityX;
-        v.Y = state.VelocityY;
-        v.Z = -state.VelocityZ;
-        trackerDevice.SendControllerQuaternion(channel, v, ref state.Confidence);
-        state.Confidence = 0f;
+        v.RotX = -state.RotX;
+        v.RotY = -state.RotY;
+        v.RotZ = state.RotZ;
+        v.RotW = state.RotW;
+        v.X = state.X;
+        v.Y = state.Y;
+        v.Z = -state.Z;
+        trackerDevice.SendControllerQuaternion(channel, v, ref state.Haptic);
+        state.Haptic = 0f;
         trackerDevice.SetButton(channel, 0, state.IsButtonPressed(0), false);
         trackerDevice.SetButton(channel, 1, state.IsButtonPressed(1), false);
         trackerDevice.SetButton(channel, 2, state.IsButtonPressed(2), false);
         trackerDevice.SetButton(channel, 15, state.IsButtonPressed(3), false);
-        trackerDevice.SetAxis(channel, 0, state.GetTrigger(), state.GetGrip(), false);
+        trackerDevice.SetAxis(channel, 0, state.GetTouchX(), state.GetTouchY(), false);
         trackerDevice.SetButton(channel, 16, state.IsButtonPressed(4), false);
-        trackerDevice.SetAxis(channel, 1, state.GetAxis(), 0f, true);
+        trackerDevice.SetAxis(channel, 1, state.GetTrigger(), 0f, true);
     }
 
     /// <summary>
@@ -259,13 +259,13 @@ public sealed class TrackerManager
     private void UpdateFromPose(Channel channel, ControllerState state)
     {
         Pose v = default;
-        v.Yaw = state.X;
+        v.Yaw = state.Yaw;
         if (settings.rotateWithHeadset)
         {
             v.Yaw += lastHeadPose.Yaw;
         }
-        v.Pitch = state.Y + settings.handPitch;
-        v.Roll = state.Z + settings.handRoll;
+        v.Pitch = state.Pitch + settings.handPitch;
+        v.Roll = state.Roll + settings.handRoll;
         float num = settings.handX / 100f;
         if (channel == Channel.Left)
         {
@@ -277,31 +277,31 @@ public sealed class TrackerManager
         // hand rotates only the fixed offsets and adds its position unrotated.
         if (settings.followHeadset)
         {
-            if (state.IsTracked)
+            if (state.RelativeToHeadset)
             {
-                v.X = lastHeadPose.X + (state.VelocityX + num) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - (state.VelocityZ + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
-                v.Y = lastHeadPose.Y + settings.handY / 100f - (state.VelocityZ + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Pitch * Math.PI / 180.0);
-                v.Z = lastHeadPose.Z + (state.VelocityZ + settings.handZ / 100f) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + (state.VelocityX + num) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                v.X = lastHeadPose.X + (state.X + num) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - (state.Z + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                v.Y = lastHeadPose.Y + settings.handY / 100f - (state.Z + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Pitch * Math.PI / 180.0);
+                v.Z = lastHeadPose.Z + (state.Z + settings.handZ / 100f) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + (state.X + num) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
             }
             else
             {
-                v.X = state.VelocityX + lastHeadPose.X + num * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - settings.handZ / 100f * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
-                v.Y = state.VelocityY + lastHeadPose.Y + settings.handY / 100f;
-                v.Z = state.VelocityZ + lastHeadPose.Z + settings.handZ / 100f * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + num * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                v.X = state.X + lastHeadPose.X + num * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - settings.handZ / 100f * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                v.Y = state.Y + lastHeadPose.Y + settings.handY / 100f;
+                v.Z = state.Z + lastHeadPose.Z + settings.handZ / 100f * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + num * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
             }
         }
         else
         {
-            v.X = state.VelocityX + lastHeadPose.X + num;
-            v.Y = state.VelocityY + lastHeadPose.Y + settings.handY / 100f;
-            v.Z = state.VelocityZ + lastHeadPose.Z + settings.handZ / 100f;
+            v.X = state.X + lastHeadPose.X + num;
+            v.Y = state.Y + lastHeadPose.Y + settings.handY / 100f;
+            v.Z = state.Z + lastHeadPose.Z + settings.handZ / 100f;
         }
 
         // Pushes the hand along its own pitch by armLength. The angle is capped at 85 degrees, so for
-        // example with state.Y = 90 and armLength = 0.1 the lift is about 0.0996 and the forward shift
+        // example with state.Pitch = 90 and armLength = 0.1 the lift is about 0.0996 and the forward shift
         // is about -0.0087.
-        v.Y += (float)((double)settings.armLength * Math.Sin(Math.Min(85f, state.Y) * Math.PI / 180.0));
-        v.Z += (float)((double)settings.armLength * (-Math.Cos(Math.Min(85f, state.Y) * Math.PI / 180.0)));
+        v.Y += (float)((double)settings.armLength * Math.Sin(Math.Min(85f, state.Pitch) * Math.PI / 180.0));
+        v.Z += (float)((double)settings.armLength * (-Math.Cos(Math.Min(85f, state.Pitch) * Math.PI / 180.0)));
 
         trackerDevice.SendControllerPose(channel, v);
 
@@ -309,9 +309,9 @@ public sealed class TrackerManager
         trackerDevice.SetButton(channel, 1, state.IsButtonPressed(1), false);
         trackerDevice.SetButton(channel, 2, state.IsButtonPressed(2), false);
         trackerDevice.SetButton(channel, 15, state.IsButtonPressed(3), false);
-        trackerDevice.SetAxis(channel, 0, state.GetTrigger(), state.GetGrip(), false);
+        trackerDevice.SetAxis(channel, 0, state.GetTouchX(), state.GetTouchY(), false);
         trackerDevice.SetButton(channel, 16, state.IsButtonPressed(4), false);
-        trackerDevice.SetAxis(channel, 1, state.GetAxis(), 0f, true);
+        trackerDevice.SetAxis(channel, 1, state.GetTrigger(), 0f, true);
     }
 
     /// <summary>

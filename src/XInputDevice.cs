@@ -41,8 +41,8 @@ internal sealed class XInputDevice : ControllerBase
 
 
         output.Next = new ControllerBase.ControllerState();
-        output.IsTracked = true;
-        output.Next.IsTracked = true;
+        output.RelativeToHeadset = true;
+        output.Next.RelativeToHeadset = true;
     }
 
     public override void Start()
@@ -54,20 +54,20 @@ internal sealed class XInputDevice : ControllerBase
     {
 
         var input = _inputController.GetState().Gamepad;
-        output.Axis = (input.LeftTrigger / 255.0f);
+        output.Trigger = (input.LeftTrigger / 255.0f);
 
         // Each button is tested on its own flag, so held buttons combine; holding the stick button
-        // switches it from setting X/Y to setting trigger and grip.
+        // switches it from setting yaw/pitch to setting the touch axes.
         if (!input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.LeftThumb))
         {
             // Full stick deflection of 32767 gives about 89.997 degrees.
-            output.X = (input.LeftThumbX / (32768.0f)) * 90;
-            output.Y = (input.LeftThumbY / (32768.0f)) * 90;
+            output.Yaw = (input.LeftThumbX / (32768.0f)) * 90;
+            output.Pitch = (input.LeftThumbY / (32768.0f)) * 90;
         }
         else
         {
-            output.Trigger = input.LeftThumbX / (32768.0f);
-            output.Grip = input.LeftThumbY / (32768.0f);
+            output.TouchX = input.LeftThumbX / (32768.0f);
+            output.TouchY = input.LeftThumbY / (32768.0f);
         }
 
         // Button bits are 1, 2, 4 and 8, plus 32 while the trigger is above zero.
@@ -75,36 +75,36 @@ internal sealed class XInputDevice : ControllerBase
         output.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.X) ? 2 : 0);
         output.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.LeftShoulder) ? 4 : 0);
         output.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.LeftThumb) ? 8 : 0);
-        if (output.Axis > 0) output.Buttons += (byte)32;
+        if (output.Trigger > 0) output.Buttons += (byte)32;
 
-        output.Next.Axis = (input.RightTrigger / 255.0f);
+        output.Next.Trigger = (input.RightTrigger / 255.0f);
         if (!input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.RightThumb))
         {
-            output.Next.X = (input.RightThumbX / (32768.0f)) * 90;
-            output.Next.Y = (input.RightThumbY / (32768.0f)) * 90;
+            output.Next.Yaw = (input.RightThumbX / (32768.0f)) * 90;
+            output.Next.Pitch = (input.RightThumbY / (32768.0f)) * 90;
         }
         else
         {
-            output.Next.Trigger = input.RightThumbX / (32768.0f);
-            output.Next.Grip = input.RightThumbY / (32768.0f);
+            output.Next.TouchX = input.RightThumbX / (32768.0f);
+            output.Next.TouchY = input.RightThumbY / (32768.0f);
         }
         output.Next.Buttons = (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.Start) ? 1 : 0);
         output.Next.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.B) ? 2 : 0);
         output.Next.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.RightShoulder) ? 4 : 0);
         output.Next.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.RightThumb) ? 8 : 0);
-        if (output.Next.Axis > 0) output.Next.Buttons += (byte)32;
+        if (output.Next.Trigger > 0) output.Next.Buttons += (byte)32;
 
-        // Each D-pad poll nudges velocity by 0.02. X is limited to -0.6..0.6, and Z to -0.6..0, so
+        // Each D-pad poll nudges the position by 0.02. X is limited to -0.6..0.6, and Z to -0.6..0, so
         // moving backward only brings it back toward zero.
-        output.VelocityX= Math.Max(-0.6f, output.VelocityX + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadLeft) ? -0.02f : 0));
-        output.VelocityX = Math.Min(0.6f, output.VelocityX + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadRight) ? 0.02f : 0));
+        output.X= Math.Max(-0.6f, output.X + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadLeft) ? -0.02f : 0));
+        output.X = Math.Min(0.6f, output.X + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadRight) ? 0.02f : 0));
 
-        output.VelocityZ = Math.Max(-0.6f, output.VelocityZ + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadUp) ? -0.02f : 0));
-        output.VelocityZ = Math.Min(0.0f, output.VelocityZ + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadDown) ? 0.02f : 0));
+        output.Z = Math.Max(-0.6f, output.Z + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadUp) ? -0.02f : 0));
+        output.Z = Math.Min(0.0f, output.Z + (input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.DPadDown) ? 0.02f : 0));
         
-        // Both controllers share one velocity so they move together.
-        output.Next.VelocityX = output.VelocityX;
-        output.Next.VelocityZ = output.VelocityZ;
+        // Both controllers share one position so they move together.
+        output.Next.X = output.X;
+        output.Next.Z = output.Z;
 
         return output;
     }

@@ -175,14 +175,14 @@ public class ControllersTests
 
         ControllerBase.ControllerState s = hand.GetState();
         Assert.Equal(3, s.Id);
-        Assert.Equal(10f, s.X);
-        Assert.Equal(-0.5f, s.VelocityZ);
-        Assert.Equal(0.3f, s.GetTrigger());
-        Assert.Equal(0.9f, s.GetAxis());
+        Assert.Equal(10f, s.Yaw);
+        Assert.Equal(-0.5f, s.Z);
+        Assert.Equal(0.3f, s.GetTouchX());
+        Assert.Equal(0.9f, s.GetTrigger());
         Assert.True(s.IsButtonPressed(0) && !s.IsButtonPressed(1) && s.IsButtonPressed(2));
-        Assert.Equal(10f, s.Next.X);
-        Assert.Equal(-0.25f, s.Next.VelocityZ);
-        Assert.Equal(0.6f, s.GetAxis(false));
+        Assert.Equal(10f, s.Next.Yaw);
+        Assert.Equal(-0.25f, s.Next.Z);
+        Assert.Equal(0.6f, s.GetTrigger(false));
         Assert.True(s.IsButtonPressed(false, 1));
         Assert.Equal(ControllerBase.ControllerStatus.RotationPosition, hand.GetStatus());
     }

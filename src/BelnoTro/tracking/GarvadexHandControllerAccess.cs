@@ -27,9 +27,9 @@ using System;
         {
             this.address = address;
 
-                btData.IsTracked = true;
+                btData.RelativeToHeadset = true;
                 btData.Next = new ControllerState();
-            btData.Next.IsTracked = true;
+            btData.Next.RelativeToHeadset = true;
         }
 
         public override void Start()
@@ -58,46 +58,46 @@ using System;
             {
                 btData.Id = buffer[0];
                 btData.Next.Id = btData.Id;
-                btData.X = BitConverter.ToSingle(buffer, 1);
-                btData.Next.X = btData.X;
-                btData.Y = BitConverter.ToSingle(buffer, 5);
-                btData.Next.Y = btData.Y;
-                btData.Z = BitConverter.ToSingle(buffer, 9);
-                btData.Next.Z = btData.Z;
-
-                btData.Pitch = BitConverter.ToSingle(buffer, 13);
-                btData.Next.Pitch = btData.Pitch;
-                btData.Roll = BitConverter.ToSingle(buffer, 17);
-                btData.Next.Roll = btData.Roll;
-                btData.Yaw = BitConverter.ToSingle(buffer, 21);
+                btData.Yaw = BitConverter.ToSingle(buffer, 1);
                 btData.Next.Yaw = btData.Yaw;
-                btData.Scale = BitConverter.ToSingle(buffer, 25);
-                btData.Next.Scale = btData.Scale;
+                btData.Pitch = BitConverter.ToSingle(buffer, 5);
+                btData.Next.Pitch = btData.Pitch;
+                btData.Roll = BitConverter.ToSingle(buffer, 9);
+                btData.Next.Roll = btData.Roll;
+
+                btData.RotX = BitConverter.ToSingle(buffer, 13);
+                btData.Next.RotX = btData.RotX;
+                btData.RotY = BitConverter.ToSingle(buffer, 17);
+                btData.Next.RotY = btData.RotY;
+                btData.RotZ = BitConverter.ToSingle(buffer, 21);
+                btData.Next.RotZ = btData.RotZ;
+                btData.RotW = BitConverter.ToSingle(buffer, 25);
+                btData.Next.RotW = btData.RotW;
             
-                btData.VelocityX = BitConverter.ToSingle(buffer, 29);
-                btData.Next.VelocityX = btData.VelocityX;
-                btData.VelocityY = BitConverter.ToSingle(buffer, 33);
-                btData.Next.VelocityY = btData.VelocityY;
+                btData.X = BitConverter.ToSingle(buffer, 29);
+                btData.Next.X = btData.X;
+                btData.Y = BitConverter.ToSingle(buffer, 33);
+                btData.Next.Y = btData.Y;
 
 
                 // Z arrives as an unsigned 16-bit value in units of 1/100000, so it is always zero or
                 // negative. For example, 50000 becomes -0.5.
-                btData.VelocityZ = -BitConverter.ToUInt16(buffer, 37) / 100000.0f;
-                btData.Next.VelocityZ = -BitConverter.ToUInt16(buffer, 39) / 100000.0f;
+                btData.Z = -BitConverter.ToUInt16(buffer, 37) / 100000.0f;
+                btData.Next.Z = -BitConverter.ToUInt16(buffer, 39) / 100000.0f;
 
 
-                btData.Trigger = BitConverter.ToSingle(buffer, 41);
-                btData.Grip = BitConverter.ToSingle(buffer, 45);
+                btData.TouchX = BitConverter.ToSingle(buffer, 41);
+                btData.TouchY = BitConverter.ToSingle(buffer, 45);
 
-                btData.Axis = BitConverter.ToSingle(buffer, 49);
+                btData.Trigger = BitConverter.ToSingle(buffer, 49);
 
                 btData.Buttons = buffer[53];
 
                 // second controller
-                btData.Next.Trigger = BitConverter.ToSingle(buffer, 54);
-                btData.Next.Grip = BitConverter.ToSingle(buffer, 58);
+                btData.Next.TouchX = BitConverter.ToSingle(buffer, 54);
+                btData.Next.TouchY = BitConverter.ToSingle(buffer, 58);
 
-                btData.Next.Axis = BitConverter.ToSingle(buffer, 62);
+                btData.Next.Trigger = BitConverter.ToSingle(buffer, 62);
 
                 btData.Next.Buttons = buffer[66];
             }
