@@ -118,7 +118,7 @@ public sealed class TrackerManager
     /// </summary>
     public ControllerStatus UpdatePose(ref Pose pose, ref MotionState motion, ref bool hasMotion)
     {
-        ControllerStatus type = 0;
+        ControllerStatus type = ControllerStatus.Lost;
         if (headController != null)
         {
             ControllerState state = headController.GetState();
@@ -167,7 +167,7 @@ public sealed class TrackerManager
     /// </summary>
     public bool Initialize(MainForm.TrackerSettings settings, SharedMemoryBridge device, Descriptor head, Descriptor left, Descriptor right)
     {
-        bool flag = false;
+        bool created = false;
 
         this.settings = settings;
         trackerDevice = device;
@@ -176,7 +176,7 @@ public sealed class TrackerManager
         {
             headController = head.getControllerInstance();
             headController.Initialize(head.address);
-            flag = true;
+            created = true;
 
             if (head.type == Type.NOLO)
             {
@@ -207,7 +207,7 @@ public sealed class TrackerManager
             device.SetCodes(Channel.Right, 1, ChannelCode.TRIGGER);
             device.SetCodes(Channel.Right, 0, ChannelCode.TRACKPAD);
             device.SetBits(Channel.Right, 12885000447u);
-            flag = true;
+            created = true;
         }
         if (leftController != null)
         {
@@ -215,9 +215,9 @@ public sealed class TrackerManager
             device.SetCodes(Channel.Left, 1, ChannelCode.TRIGGER);
             device.SetCodes(Channel.Left, 0, ChannelCode.TRACKPAD);
             device.SetBits(Channel.Left, 12885000447u);
-            flag = true;
+            created = true;
         }
-        return flag;
+        return created;
     }
 
     private void UpdateController(Channel channel, ControllerState state)
@@ -232,15 +232,15 @@ public sealed class TrackerManager
 
     private void UpdateFromMotion(Channel channel, ControllerState state)
     {
-        MotionState v = default;
-        v.RotX = -state.RotX;
-        v.RotY = -state.RotY;
-        v.RotZ = state.RotZ;
-        v.RotW = state.RotW;
-        v.X = state.X;
-        v.Y = state.Y;
-        v.Z = -state.Z;
-        trackerDevice.SendControllerQuaternion(channel, v, ref state.Haptic);
+        MotionState motion = default;
+        motion.RotX = -state.RotX;
+        motion.RotY = -state.RotY;
+        motion.RotZ = state.RotZ;
+        motion.RotW = state.RotW;
+        motion.X = state.X;
+        motion.Y = state.Y;
+        motion.Z = -state.Z;
+        trackerDevice.SendControllerQuaternion(channel, motion, ref state.Haptic);
         state.Haptic = 0f;
         trackerDevice.SetButton(channel, 0, state.IsButtonPressed(0), false);
         trackerDevice.SetButton(channel, 1, state.IsButtonPressed(1), false);
@@ -258,18 +258,18 @@ public sealed class TrackerManager
     /// </summary>
     private void UpdateFromPose(Channel channel, ControllerState state)
     {
-        Pose v = default;
-        v.Yaw = state.Yaw;
+        Pose pose = default;
+        pose.Yaw = state.Yaw;
         if (settings.rotateWithHeadset)
         {
-            v.Yaw += lastHeadPose.Yaw;
+            pose.Yaw += lastHeadPose.Yaw;
         }
-        v.Pitch = state.Pitch + settings.handPitch;
-        v.Roll = state.Roll + settings.handRoll;
-        float num = settings.handX / 100f;
+        pose.Pitch = state.Pitch + settings.handPitch;
+        pose.Roll = state.Roll + settings.handRoll;
+        float offsetX = settings.handX / 100f;
         if (channel == Channel.Left)
         {
-            num = 0f - num;
+            offsetX = 0f - offsetX;
         }
 
         // With followHeadset set, the offsets are rotated by the head's Yaw angle, so they follow the
@@ -279,31 +279,31 @@ public sealed class TrackerManager
         {
             if (state.RelativeToHeadset)
             {
-                v.X = lastHeadPose.X + (state.X + num) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - (state.Z + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
-                v.Y = lastHeadPose.Y + settings.handY / 100f - (state.Z + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Pitch * Math.PI / 180.0);
-                v.Z = lastHeadPose.Z + (state.Z + settings.handZ / 100f) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + (state.X + num) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                pose.X = lastHeadPose.X + (state.X + offsetX) * (float)Math.Cos(lastHeadPose.Yaw * Math.PI / 180.0) - (state.Z + settings.handZ / 100f) * (float)Math.Sin(lastHeadPose.Yaw * Math.PI / 180.0);
+                pose.Y = lastHeadPose.Y + settings.handY / 100f - (state.Z + settings.handZ / 100f) * (float)Math.Sin(lastHeadPose.Pitch * Math.PI / 180.0);
+                pose.Z = lastHeadPose.Z + (state.Z + settings.handZ / 100f) * (float)Math.Cos(lastHeadPose.Yaw * Math.PI / 180.0) + (state.X + offsetX) * (float)Math.Sin(lastHeadPose.Yaw * Math.PI / 180.0);
             }
             else
             {
-                v.X = state.X + lastHeadPose.X + num * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - settings.handZ / 100f * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
-                v.Y = state.Y + lastHeadPose.Y + settings.handY / 100f;
-                v.Z = state.Z + lastHeadPose.Z + settings.handZ / 100f * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + num * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                pose.X = state.X + lastHeadPose.X + offsetX * (float)Math.Cos(lastHeadPose.Yaw * Math.PI / 180.0) - settings.handZ / 100f * (float)Math.Sin(lastHeadPose.Yaw * Math.PI / 180.0);
+                pose.Y = state.Y + lastHeadPose.Y + settings.handY / 100f;
+                pose.Z = state.Z + lastHeadPose.Z + settings.handZ / 100f * (float)Math.Cos(lastHeadPose.Yaw * Math.PI / 180.0) + offsetX * (float)Math.Sin(lastHeadPose.Yaw * Math.PI / 180.0);
             }
         }
         else
         {
-            v.X = state.X + lastHeadPose.X + num;
-            v.Y = state.Y + lastHeadPose.Y + settings.handY / 100f;
-            v.Z = state.Z + lastHeadPose.Z + settings.handZ / 100f;
+            pose.X = state.X + lastHeadPose.X + offsetX;
+            pose.Y = state.Y + lastHeadPose.Y + settings.handY / 100f;
+            pose.Z = state.Z + lastHeadPose.Z + settings.handZ / 100f;
         }
 
         // Pushes the hand along its own pitch by armLength. The angle is capped at 85 degrees, so for
         // example with state.Pitch = 90 and armLength = 0.1 the lift is about 0.0996 and the forward shift
         // is about -0.0087.
-        v.Y += (float)((double)settings.armLength * Math.Sin(Math.Min(85f, state.Pitch) * Math.PI / 180.0));
-        v.Z += (float)((double)settings.armLength * (-Math.Cos(Math.Min(85f, state.Pitch) * Math.PI / 180.0)));
+        pose.Y += (float)(settings.armLength * Math.Sin(Math.Min(85f, state.Pitch) * Math.PI / 180.0));
+        pose.Z += (float)(settings.armLength * (-Math.Cos(Math.Min(85f, state.Pitch) * Math.PI / 180.0)));
 
-        trackerDevice.SendControllerPose(channel, v);
+        trackerDevice.SendControllerPose(channel, pose);
 
         trackerDevice.SetButton(channel, 0, state.IsButtonPressed(0), false);
         trackerDevice.SetButton(channel, 1, state.IsButtonPressed(1), false);
@@ -378,44 +378,44 @@ public sealed class TrackerManager
     /// </summary>
     public void UpdateTrackers()
     {
-        ControllerState val = null;
-        ControllerState val2 = null;
+        ControllerState leftState = null;
+        ControllerState rightState = null;
         // Each field is read once, because Stop may clear it on another thread meanwhile.
         ControllerBase left = leftController;
         ControllerBase right = rightController;
         if (left != null)
         {
-            val = left.GetState();
+            leftState = left.GetState();
         }
         if (right != null)
         {
-            val2 = right.GetState();
+            rightState = right.GetState();
         }
         // The Next fallback is checked before the plain copy below, so a linked second state wins
         // over duplicating the same one.
-        if (val == null && val2 != null && val2.Next != null)
+        if (leftState == null && rightState != null && rightState.Next != null)
         {
-            val = val2.Next;
+            leftState = rightState.Next;
         }
-        if (val2 == null && val != null && val.Next != null)
+        if (rightState == null && leftState != null && leftState.Next != null)
         {
-            val2 = val.Next;
+            rightState = leftState.Next;
         }
-        if (val == null)
+        if (leftState == null)
         {
-            val = val2;
+            leftState = rightState;
         }
-        else if (val2 == null)
+        else if (rightState == null)
         {
-            val2 = val;
+            rightState = leftState;
         }
-        if (val != null)
+        if (leftState != null)
         {
-            UpdateController(Channel.Left, val);
+            UpdateController(Channel.Left, leftState);
         }
-        if (val2 != null)
+        if (rightState != null)
         {
-            UpdateController(Channel.Right, val2);
+            UpdateController(Channel.Right, rightState);
         }
     }
 
