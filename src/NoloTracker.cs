@@ -164,8 +164,6 @@ internal sealed class NoloTracker : ControllerBase {
             try {
                 System.Threading.Monitor.Enter(syncRoot, ref lockTaken);
 
-                NoloTracker.ADDRESS address;
-
                 // Head position is made relative to the recentre origin; with head X 1.2 and
                 // origin X 0.2 the result is 1.0. The same origin is also subtracted from both
                 // hand positions below.
@@ -174,8 +172,7 @@ internal sealed class NoloTracker : ControllerBase {
                 headPosition.y = headData.HMDPosition.y - this.origin.y;
                 headPosition.z = headData.HMDPosition.z - this.origin.z;
 
-                address = target;
-                if (address == NoloTracker.ADDRESS.NOLO_HEAD_ROT_POS) {
+                if (target == NoloTracker.ADDRESS.NOLO_HEAD_ROT_POS) {
                     state.RotX = this.headData.HMDRotation.x;
                     state.RotY = this.headData.HMDRotation.y;
                     state.RotZ = this.headData.HMDRotation.z;
@@ -183,16 +180,16 @@ internal sealed class NoloTracker : ControllerBase {
 
                     state.X = headPosition.x; state.Y = headPosition.y; state.Z = headPosition.z;
 
-                } else if (address == NoloTracker.ADDRESS.NOLO_HEAD_POS) {
+                } else if (target == NoloTracker.ADDRESS.NOLO_HEAD_POS) {
                     state.X = headPosition.x; state.Y = headPosition.y; state.Z = headPosition.z;
 
-                } else if (address == NoloTracker.ADDRESS.NOLO_HEAD_ROT) {
+                } else if (target == NoloTracker.ADDRESS.NOLO_HEAD_ROT) {
                     state.RotX = this.headData.HMDRotation.x;
                     state.RotY = this.headData.HMDRotation.y;
                     state.RotZ = this.headData.HMDRotation.z;
                     state.RotW = this.headData.HMDRotation.w;
 
-                } else if (address == NoloTracker.ADDRESS.NOLO_LEFT) {
+                } else if (target == NoloTracker.ADDRESS.NOLO_LEFT) {
 
                     state.RotX = leftController.ControllerRotation.x;
                     state.RotY = leftController.ControllerRotation.y;
@@ -206,7 +203,7 @@ internal sealed class NoloTracker : ControllerBase {
 
                     // Bit 0x02 of the button byte sets Trigger; when set, 0x20 is added to Buttons
                     // further down.
-                    state.Trigger = (int)((((leftController.Buttons & (byte)0x02) > 0) ? 1 : 0));
+                    state.Trigger = (((leftController.Buttons & 0x02) > 0) ? 1 : 0);
                     // Remaps hardware bits to output bits: 0x08 to 1, 0x04 to 2, 0x10 to 4, 0x20
                     // to 8. Buttons is assigned first, so earlier bits are reset every call.
                     state.Buttons = (((leftController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
@@ -222,7 +219,7 @@ internal sealed class NoloTracker : ControllerBase {
                         state.Buttons += (0x20);
                     }
 
-                } else if (address == NoloTracker.ADDRESS.NOLO_RIGHT) {
+                } else if (target == NoloTracker.ADDRESS.NOLO_RIGHT) {
 
                     state.RotX = rightController.ControllerRotation.x;
                     state.RotY = rightController.ControllerRotation.y;
@@ -233,7 +230,7 @@ internal sealed class NoloTracker : ControllerBase {
                     state.Y = rightController.ControllerPosition.y - this.origin.y;
                     state.Z = rightController.ControllerPosition.z - this.origin.z;
 
-                    state.Trigger = (int)((((rightController.Buttons & (byte)0x02) > 0) ? 1 : 0));
+                    state.Trigger = (((rightController.Buttons & 0x02) > 0) ? 1 : 0);
                     state.Buttons = (((rightController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
                     state.Buttons += (byte)(((rightController.Buttons & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
                     state.Buttons += (byte)(((rightController.Buttons & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
@@ -293,12 +290,11 @@ internal sealed class NoloTracker : ControllerBase {
     /// Only the head addresses are mapped; the hand addresses fall through to Rotation.
     /// </summary>
     public override ControllerStatus GetStatus() {
-        const ControllerStatus status = ControllerStatus.Rotation;
         switch (address) {
             case ADDRESS.NOLO_HEAD_ROT: return ControllerStatus.Rotation;
             case ADDRESS.NOLO_HEAD_POS: return ControllerStatus.Position;
             case ADDRESS.NOLO_HEAD_ROT_POS: return ControllerStatus.RotationPosition;
         }
-        return status;
+        return ControllerStatus.Rotation;
     }
 }

@@ -184,7 +184,7 @@ internal sealed class RawInputMouseDevice : ControllerBase {
             IntPtr deviceList = Marshal.AllocHGlobal((int)(entrySize * vDeviceCount));
             GetRawInputDeviceList(deviceList, ref vDeviceCount, (uint)entrySize);
 
-            for (index = 0; index < (long)vDeviceCount; index++) {
+            for (index = 0; index < vDeviceCount; index++) {
                 uint nameSize = 0;
                 string deviceName;
 

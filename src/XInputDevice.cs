@@ -75,7 +75,7 @@ internal sealed class XInputDevice : ControllerBase
         output.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.X) ? 2 : 0);
         output.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.LeftShoulder) ? 4 : 0);
         output.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.LeftThumb) ? 8 : 0);
-        if (output.Trigger > 0) output.Buttons += (byte)32;
+        if (output.Trigger > 0) output.Buttons += 32;
 
         output.Next.Trigger = (input.RightTrigger / 255.0f);
         if (!input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.RightThumb))
@@ -92,7 +92,7 @@ internal sealed class XInputDevice : ControllerBase
         output.Next.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.B) ? 2 : 0);
         output.Next.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.RightShoulder) ? 4 : 0);
         output.Next.Buttons += (byte)(input.Buttons.HasFlag(SharpDX.XInput.GamepadButtonFlags.RightThumb) ? 8 : 0);
-        if (output.Next.Trigger > 0) output.Next.Buttons += (byte)32;
+        if (output.Next.Trigger > 0) output.Next.Buttons += 32;
 
         // Each D-pad poll nudges the position by 0.02. X is limited to -0.6..0.6, and Z to -0.6..0, so
         // moving backward only brings it back toward zero.
