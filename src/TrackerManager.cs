@@ -118,12 +118,12 @@ public sealed class TrackerManager
     /// </summary>
     public ControllerStatus UpdatePose(ref Pose pose, ref MotionState motion, ref bool hasMotion)
     {
-        ControllerStatus type = ControllerStatus.Lost;
+        ControllerStatus status = ControllerStatus.Lost;
         if (headController != null)
         {
             ControllerState state = headController.GetState();
-            type = headController.GetStatus();
-            if (type == ControllerStatus.Rotation || type == ControllerStatus.RotationPosition)
+            status = headController.GetStatus();
+            if (status == ControllerStatus.Rotation || status == ControllerStatus.RotationPosition)
             {
                 // When UsesQuaternion is set the rotation goes to the motion struct and hasMotion
                 // becomes true. Otherwise the angles are written directly into the pose. hasMotion
@@ -145,7 +145,7 @@ public sealed class TrackerManager
             }
             // Pose and motion Z are negated together, so both outputs share the same axis
             // convention.
-            if (type == ControllerStatus.Position || type == ControllerStatus.RotationPosition)
+            if (status == ControllerStatus.Position || status == ControllerStatus.RotationPosition)
             {
                 pose.X = state.X;
                 pose.Y = state.Y;
@@ -158,7 +158,7 @@ public sealed class TrackerManager
         // The head pose is cached even without a head controller, because UpdateFromPose adds
         // these values to the hand positions.
         lastHeadPose = pose;
-        return type;
+        return status;
     }
 
     /// <summary>
@@ -423,17 +423,17 @@ public sealed class TrackerManager
     /// Returns true when at least one hand controller is a raw-input mouse that received this
     /// input.
     /// </summary>
-    internal bool ForwardRawMouse(IntPtr device, RawInputNative.RAWMOUSE mouse, bool flag)
+    internal bool ForwardRawMouse(IntPtr device, RawInputNative.RAWMOUSE mouse, bool zoom)
     {
         bool result = false;
         if (leftController != null && leftController is RawInputMouseDevice)
         {
-            ((RawInputMouseDevice)leftController).ProcessMouseInput(device, mouse, flag);
+            ((RawInputMouseDevice)leftController).ProcessMouseInput(device, mouse, zoom);
             result = true;
         }
         if (rightController != null && rightController is RawInputMouseDevice)
         {
-            ((RawInputMouseDevice)rightController).ProcessMouseInput(device, mouse, flag);
+            ((RawInputMouseDevice)rightController).ProcessMouseInput(device, mouse, zoom);
             result = true;
         }
         return result;
