@@ -206,10 +206,10 @@ internal sealed class NoloTracker : ControllerBase {
                     state.Trigger = (((leftController.Buttons & 0x02) > 0) ? 1 : 0);
                     // Remaps hardware bits to output bits: 0x08 to 1, 0x04 to 2, 0x10 to 4, 0x20
                     // to 8. Buttons is assigned first, so earlier bits are reset every call.
-                    state.Buttons = (((leftController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
-                    state.Buttons += (byte)(((leftController.Buttons & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
-                    state.Buttons += (byte)(((leftController.Buttons & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
-                    state.Buttons += (byte)(((leftController.Buttons & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
+                    state.Buttons = (((leftController.Buttons & 0x08) > 0) ? (byte)1 : (byte)0);
+                    state.Buttons += (((leftController.Buttons & 0x04) > 0) ? (byte)0x02 : (byte)0);
+                    state.Buttons += (((leftController.Buttons & 0x10) > 0) ? (byte)0x04 : (byte)0);
+                    state.Buttons += (((leftController.Buttons & 0x20) > 0) ? (byte)0x08 : (byte)0);
 
 
                     state.TouchX = leftController.ControllerTouchAxis.x;
@@ -231,10 +231,10 @@ internal sealed class NoloTracker : ControllerBase {
                     state.Z = rightController.ControllerPosition.z - this.origin.z;
 
                     state.Trigger = (((rightController.Buttons & 0x02) > 0) ? 1 : 0);
-                    state.Buttons = (((rightController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
-                    state.Buttons += (byte)(((rightController.Buttons & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
-                    state.Buttons += (byte)(((rightController.Buttons & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
-                    state.Buttons += (byte)(((rightController.Buttons & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
+                    state.Buttons = (((rightController.Buttons & 0x08) > 0) ? (byte)1 : (byte)0);
+                    state.Buttons += (((rightController.Buttons & 0x04) > 0) ? (byte)0x02 : (byte)0);
+                    state.Buttons += (((rightController.Buttons & 0x10) > 0) ? (byte)0x04 : (byte)0);
+                    state.Buttons += (((rightController.Buttons & 0x20) > 0) ? (byte)0x08 : (byte)0);
 
                     state.TouchX = rightController.ControllerTouchAxis.x;
                     state.TouchY = rightController.ControllerTouchAxis.y;
