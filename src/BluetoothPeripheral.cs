@@ -4,13 +4,13 @@ using System.Linq;
 
 /// <summary>
 /// Base for a Bluetooth device that is connected on its own thread and delivers fixed 67-byte
-/// packets to OnDataReceived until mbConnectedWait is cleared.
+/// packets to OnDataReceived until running is cleared.
 /// </summary>
 internal abstract class BluetoothPeripheral : ControllerBase
 {
 
     private InTheHand.Net.Sockets.BluetoothClient client;
-    private bool mbConnectedWait;
+    private bool running;
     private string mstrParseAddress;
 
     /// <summary>
@@ -65,7 +65,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
         // Kept so ReceiveLoop can reconnect to the same host after the stream closes.
         mstrParseAddress = hostName;
         // Set here, before the thread starts, so a Disconnect after this call is not undone.
-        mbConnectedWait = true;
+        running = true;
         // Connecting and reading both block, so they run on a new thread. A reconnect from
         // ReceiveLoop starts another such thread, and the old one then exits.
         new System.Threading.Thread(delegate ()
@@ -83,7 +83,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
         // Wait until we connect, try forever
         // Only Disconnect or a read failure clears the flag, so an unreachable host is retried
         // indefinitely.
-        while (mbConnectedWait)
+        while (running)
         {
             try
             {
@@ -121,7 +121,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
 
 
         // Read forever
-        while (mbConnectedWait)
+        while (running)
         {
             try
             {
@@ -135,7 +135,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
                     // Close stream and open again
                     client.Close();
                     client.Dispose();
-                    if (mbConnectedWait == true)
+                    if (running == true)
                     {
                         this.Connect(mstrParseAddress); // Reopen until process closes
                     }
@@ -144,7 +144,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
 
                 // Read may return fewer bytes than asked for, so keep reading until the 67-byte
                 // packet is complete, the connection is stopped or the stream closes.
-                while (readLength < updBuffer.Length && mbConnectedWait == true)
+                while (readLength < updBuffer.Length && running == true)
                 {
                     int count = client.GetStream().Read(updBuffer, readLength, (updBuffer.Length - readLength));
                     if (count == 0)
@@ -167,7 +167,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
                 SystemHelper.WriteLog("Device Enumeratorc Bluetooth Read Loop : " + ex.ToString(), null);
                 // Any read error ends the loop for good; unlike a closed stream, it does not
                 // reconnect.
-                mbConnectedWait = false;
+                running = false;
             }
         }
     }
@@ -178,7 +178,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
     /// <returns></returns>
     internal bool IsRunning()
     {
-        return mbConnectedWait;
+        return running;
     }
 
     /// <summary>
@@ -188,7 +188,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
     {
         // Cleared first so the connect and receive loops stop before the client is closed under
         // them.
-        mbConnectedWait = false;
+        running = false;
         try
         {
             if (client != null)
