@@ -4,13 +4,13 @@ using System.Linq;
 
 /// <summary>
 /// Base for a Bluetooth device that is connected on its own thread and delivers fixed 67-byte
-/// packets to OnDataReceived until mbConnectedWait is cleared.
+/// packets to OnDataReceived until running is cleared.
 /// </summary>
 internal abstract class BluetoothPeripheral : ControllerBase
 {
 
-    private InTheHand.Net.Sockets.BluetoothClient moHoverMouse;
-    private bool mbConnectedWait;
+    private InTheHand.Net.Sockets.BluetoothClient client;
+    private bool running;
     private string mstrParseAddress;
 
     /// <summary>
@@ -64,8 +64,8 @@ internal abstract class BluetoothPeripheral : ControllerBase
     {
         // Kept so ReceiveLoop can reconnect to the same host after the stream closes.
         mstrParseAddress = hostName;
-        // Set here, before the thread starts, so a Disconnect2 after this call is not undone.
-        mbConnectedWait = true;
+        // Set here, before the thread starts, so a Disconnect after this call is not undone.
+        running = true;
         // Connecting and reading both block, so they run on a new thread. A reconnect from
         // ReceiveLoop starts another such thread, and the old one then exits.
         new System.Threading.Thread(delegate ()
@@ -81,18 +81,18 @@ internal abstract class BluetoothPeripheral : ControllerBase
     private void ConnectMe(string hostName)
     {
         // Wait until we connect, try forever
-        // Only Disconnect2 or a read failure clears the flag, so an unreachable host is retried
+        // Only Disconnect or a read failure clears the flag, so an unreachable host is retried
         // indefinitely.
-        while (mbConnectedWait)
+        while (running)
         {
             try
             {
                 // Bluetooth connection; the client of a failed attempt is released first
-                moHoverMouse?.Dispose();
-                moHoverMouse = new InTheHand.Net.Sockets.BluetoothClient();
-                moHoverMouse.Connect(InTheHand.Net.BluetoothAddress.Parse(hostName), new Guid(this.GetGUID()));
+                client?.Dispose();
+                client = new InTheHand.Net.Sockets.BluetoothClient();
+                client.Connect(InTheHand.Net.BluetoothAddress.Parse(hostName), new Guid(this.GetGUID()));
 
-                if (moHoverMouse.Connected == true)
+                if (client.Connected == true)
                 {
                     MainForm.ShowMessage("Connected to ", false);
                     break;
@@ -121,11 +121,11 @@ internal abstract class BluetoothPeripheral : ControllerBase
 
 
         // Read forever
-        while (mbConnectedWait)
+        while (running)
         {
             try
             {
-                int readLength = moHoverMouse.GetStream().Read(updBuffer, 0, updBuffer.Length);
+                int readLength = client.GetStream().Read(updBuffer, 0, updBuffer.Length);
 
                 // A zero-byte read means the remote end closed the stream, so the client is
                 // dropped and a fresh connect thread is started.
@@ -133,9 +133,9 @@ internal abstract class BluetoothPeripheral : ControllerBase
                 {
                     MainForm.ShowMessage("Stream Closed, Reopen", false);
                     // Close stream and open again
-                    moHoverMouse.Close();
-                    moHoverMouse.Dispose();
-                    if (mbConnectedWait == true)
+                    client.Close();
+                    client.Dispose();
+                    if (running == true)
                     {
                         this.Connect(mstrParseAddress); // Reopen until process closes
                     }
@@ -144,9 +144,9 @@ internal abstract class BluetoothPeripheral : ControllerBase
 
                 // Read may return fewer bytes than asked for, so keep reading until the 67-byte
                 // packet is complete, the connection is stopped or the stream closes.
-                while (readLength < updBuffer.Length && mbConnectedWait == true)
+                while (readLength < updBuffer.Length && running == true)
                 {
-                    int count = moHoverMouse.GetStream().Read(updBuffer, readLength, (updBuffer.Length - readLength));
+                    int count = client.GetStream().Read(updBuffer, readLength, (updBuffer.Length - readLength));
                     if (count == 0)
                     {
                         break; // closed stream: the next read above sees zero and reconnects
@@ -167,7 +167,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
                 SystemHelper.WriteLog("Device Enumeratorc Bluetooth Read Loop : " + ex.ToString(), null);
                 // Any read error ends the loop for good; unlike a closed stream, it does not
                 // reconnect.
-                mbConnectedWait = false;
+                running = false;
             }
         }
     }
@@ -178,22 +178,22 @@ internal abstract class BluetoothPeripheral : ControllerBase
     /// <returns></returns>
     internal bool IsRunning()
     {
-        return mbConnectedWait;
+        return running;
     }
 
     /// <summary>
     /// Shutdown connections
     /// </summary>
-    internal void Disconnect2()
+    internal void Disconnect()
     {
         // Cleared first so the connect and receive loops stop before the client is closed under
         // them.
-        mbConnectedWait = false;
+        running = false;
         try
         {
-            if (moHoverMouse != null)
+            if (client != null)
             {
-                moHoverMouse.Close();
+                client.Close();
             }
         }
         catch (Exception)

@@ -141,21 +141,21 @@ internal sealed class NoloTracker : ControllerBase {
         }
 
         /// <summary>
-        /// Sends a vibration pulse scaled from Confidence, e.g. 0.5 gives (int)127.5 = 127, and
-        /// only for the hand addresses with Confidence above zero; the value is not clamped, so
-        /// Confidence above 1 exceeds 255.
+        /// Sends a vibration pulse scaled from Haptic, e.g. 0.5 gives (int)127.5 = 127, and
+        /// only for the hand addresses with Haptic above zero; the value is not clamped, so
+        /// Haptic above 1 exceeds 255.
         /// </summary>
         internal void ComputePose(NoloTracker.ADDRESS target, ref ControllerState state) {
 
             if (target == NoloTracker.ADDRESS.NOLO_LEFT) {
-                if (state.Confidence > 0.0f) {
-                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.LeftControllerDevice, (int)(255.0f * state.Confidence));
+                if (state.Haptic > 0.0f) {
+                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.LeftControllerDevice, (int)(255.0f * state.Haptic));
                 }
             }
 
             if (target == NoloTracker.ADDRESS.NOLO_RIGHT) {
-                if (state.Confidence > 0.0f) {
-                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.RightControllerDevice, (int)(255.0f * state.Confidence));
+                if (state.Haptic > 0.0f) {
+                    NoloClientLib.TriggerHapticPulse(NoloDeviceType.RightControllerDevice, (int)(255.0f * state.Haptic));
                 }
             }
 
@@ -163,8 +163,6 @@ internal sealed class NoloTracker : ControllerBase {
             bool lockTaken = false;
             try {
                 System.Threading.Monitor.Enter(syncRoot, ref lockTaken);
-
-                NoloTracker.ADDRESS address;
 
                 // Head position is made relative to the recentre origin; with head X 1.2 and
                 // origin X 0.2 the result is 1.0. The same origin is also subtracted from both
@@ -174,76 +172,74 @@ internal sealed class NoloTracker : ControllerBase {
                 headPosition.y = headData.HMDPosition.y - this.origin.y;
                 headPosition.z = headData.HMDPosition.z - this.origin.z;
 
-                address = target;
-                if (address == NoloTracker.ADDRESS.NOLO_HEAD_ROT_POS) {
-                    state.Pitch = this.headData.HMDRotation.x;
-                    state.Roll = this.headData.HMDRotation.y;
-                    state.Yaw = this.headData.HMDRotation.z;
-                    state.Scale = this.headData.HMDRotation.w;
+                if (target == NoloTracker.ADDRESS.NOLO_HEAD_ROT_POS) {
+                    state.RotX = this.headData.HMDRotation.x;
+                    state.RotY = this.headData.HMDRotation.y;
+                    state.RotZ = this.headData.HMDRotation.z;
+                    state.RotW = this.headData.HMDRotation.w;
 
-                    // Positions are carried in the Velocity fields of ControllerState.
-                    state.VelocityX = headPosition.x; state.VelocityY = headPosition.y; state.VelocityZ = headPosition.z;
+                    state.X = headPosition.x; state.Y = headPosition.y; state.Z = headPosition.z;
 
-                } else if (address == NoloTracker.ADDRESS.NOLO_HEAD_POS) {
-                    state.VelocityX = headPosition.x; state.VelocityY = headPosition.y; state.VelocityZ = headPosition.z;
+                } else if (target == NoloTracker.ADDRESS.NOLO_HEAD_POS) {
+                    state.X = headPosition.x; state.Y = headPosition.y; state.Z = headPosition.z;
 
-                } else if (address == NoloTracker.ADDRESS.NOLO_HEAD_ROT) {
-                    state.Pitch = this.headData.HMDRotation.x;
-                    state.Roll = this.headData.HMDRotation.y;
-                    state.Yaw = this.headData.HMDRotation.z;
-                    state.Scale = this.headData.HMDRotation.w;
+                } else if (target == NoloTracker.ADDRESS.NOLO_HEAD_ROT) {
+                    state.RotX = this.headData.HMDRotation.x;
+                    state.RotY = this.headData.HMDRotation.y;
+                    state.RotZ = this.headData.HMDRotation.z;
+                    state.RotW = this.headData.HMDRotation.w;
 
-                } else if (address == NoloTracker.ADDRESS.NOLO_LEFT) {
+                } else if (target == NoloTracker.ADDRESS.NOLO_LEFT) {
 
-                    state.Pitch = leftController.ControllerRotation.x;
-                    state.Roll = leftController.ControllerRotation.y;
-                    state.Yaw = leftController.ControllerRotation.z;
-                    state.Scale = leftController.ControllerRotation.w;
+                    state.RotX = leftController.ControllerRotation.x;
+                    state.RotY = leftController.ControllerRotation.y;
+                    state.RotZ = leftController.ControllerRotation.z;
+                    state.RotW = leftController.ControllerRotation.w;
 
 
-                    state.VelocityX = leftController.ControllerPosition.x - this.origin.x;
-                    state.VelocityY = leftController.ControllerPosition.y - this.origin.y;
-                    state.VelocityZ = leftController.ControllerPosition.z - this.origin.z;
+                    state.X = leftController.ControllerPosition.x - this.origin.x;
+                    state.Y = leftController.ControllerPosition.y - this.origin.y;
+                    state.Z = leftController.ControllerPosition.z - this.origin.z;
 
-                    // Bit 0x02 of the button byte sets Axis; when set, 0x20 is added to Buttons
+                    // Bit 0x02 of the button byte sets Trigger; when set, 0x20 is added to Buttons
                     // further down.
-                    state.Axis = (int)((((leftController.Buttons & (byte)0x02) > 0) ? 1 : 0));
+                    state.Trigger = (((leftController.Buttons & 0x02) > 0) ? 1 : 0);
                     // Remaps hardware bits to output bits: 0x08 to 1, 0x04 to 2, 0x10 to 4, 0x20
                     // to 8. Buttons is assigned first, so earlier bits are reset every call.
-                    state.Buttons = (((leftController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
-                    state.Buttons += (byte)(((leftController.Buttons & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
-                    state.Buttons += (byte)(((leftController.Buttons & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
-                    state.Buttons += (byte)(((leftController.Buttons & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
+                    state.Buttons = (((leftController.Buttons & 0x08) > 0) ? (byte)1 : (byte)0);
+                    state.Buttons += (((leftController.Buttons & 0x04) > 0) ? (byte)0x02 : (byte)0);
+                    state.Buttons += (((leftController.Buttons & 0x10) > 0) ? (byte)0x04 : (byte)0);
+                    state.Buttons += (((leftController.Buttons & 0x20) > 0) ? (byte)0x08 : (byte)0);
 
 
-                    state.Trigger = leftController.ControllerTouchAxis.x;
-                    state.Grip = leftController.ControllerTouchAxis.y;
+                    state.TouchX = leftController.ControllerTouchAxis.x;
+                    state.TouchY = leftController.ControllerTouchAxis.y;
 
-                    if (state.Axis > 0.0f) {
+                    if (state.Trigger > 0.0f) {
                         state.Buttons += (0x20);
                     }
 
-                } else if (address == NoloTracker.ADDRESS.NOLO_RIGHT) {
+                } else if (target == NoloTracker.ADDRESS.NOLO_RIGHT) {
 
-                    state.Pitch = rightController.ControllerRotation.x;
-                    state.Roll = rightController.ControllerRotation.y;
-                    state.Yaw = rightController.ControllerRotation.z;
-                    state.Scale = rightController.ControllerRotation.w;
+                    state.RotX = rightController.ControllerRotation.x;
+                    state.RotY = rightController.ControllerRotation.y;
+                    state.RotZ = rightController.ControllerRotation.z;
+                    state.RotW = rightController.ControllerRotation.w;
 
-                    state.VelocityX = rightController.ControllerPosition.x - this.origin.x;
-                    state.VelocityY = rightController.ControllerPosition.y - this.origin.y;
-                    state.VelocityZ = rightController.ControllerPosition.z - this.origin.z;
+                    state.X = rightController.ControllerPosition.x - this.origin.x;
+                    state.Y = rightController.ControllerPosition.y - this.origin.y;
+                    state.Z = rightController.ControllerPosition.z - this.origin.z;
 
-                    state.Axis = (int)((((rightController.Buttons & (byte)0x02) > 0) ? 1 : 0));
-                    state.Buttons = (((rightController.Buttons & (byte)0x08) > 0) ? (byte)1 : (byte)0);
-                    state.Buttons += (byte)(((rightController.Buttons & (byte)0x04) > 0) ? (byte)0x02 : (byte)0);
-                    state.Buttons += (byte)(((rightController.Buttons & (byte)0x10) > 0) ? (byte)0x04 : (byte)0);
-                    state.Buttons += (byte)(((rightController.Buttons & (byte)0x20) > 0) ? (byte)0x08 : (byte)0);
+                    state.Trigger = (((rightController.Buttons & 0x02) > 0) ? 1 : 0);
+                    state.Buttons = (((rightController.Buttons & 0x08) > 0) ? (byte)1 : (byte)0);
+                    state.Buttons += (((rightController.Buttons & 0x04) > 0) ? (byte)0x02 : (byte)0);
+                    state.Buttons += (((rightController.Buttons & 0x10) > 0) ? (byte)0x04 : (byte)0);
+                    state.Buttons += (((rightController.Buttons & 0x20) > 0) ? (byte)0x08 : (byte)0);
 
-                    state.Trigger = rightController.ControllerTouchAxis.x;
-                    state.Grip = rightController.ControllerTouchAxis.y;
+                    state.TouchX = rightController.ControllerTouchAxis.x;
+                    state.TouchY = rightController.ControllerTouchAxis.y;
 
-                    if (state.Axis > 0.0f) {
+                    if (state.Trigger > 0.0f) {
                         state.Buttons += (0x20);
                     }
                 }
@@ -269,15 +265,15 @@ internal sealed class NoloTracker : ControllerBase {
     /// </summary>
     public override void Initialize(string arg) {
         address = (NoloTracker.ADDRESS)Enum.Parse(typeof(NoloTracker.ADDRESS), arg, true);
-        state.IsActive = true;
+        state.UsesQuaternion = true;
     }
 
 
     /// <summary>
-    /// Disconnect starts the shared session and Update ends it; these overrides are wired in that
+    /// Start starts the shared session and Stop ends it; these overrides are wired in that
     /// order.
     /// </summary>
-    public override void Disconnect() {
+    public override void Start() {
         session.Begin();
     }
 
@@ -286,7 +282,7 @@ internal sealed class NoloTracker : ControllerBase {
         return state;
     }
 
-    public override void Update() {
+    public override void Stop() {
         session.End();
     }
 
@@ -294,12 +290,11 @@ internal sealed class NoloTracker : ControllerBase {
     /// Only the head addresses are mapped; the hand addresses fall through to Rotation.
     /// </summary>
     public override ControllerStatus GetStatus() {
-        const ControllerStatus status = ControllerStatus.Rotation;
         switch (address) {
             case ADDRESS.NOLO_HEAD_ROT: return ControllerStatus.Rotation;
             case ADDRESS.NOLO_HEAD_POS: return ControllerStatus.Position;
             case ADDRESS.NOLO_HEAD_ROT_POS: return ControllerStatus.RotationPosition;
         }
-        return status;
+        return ControllerStatus.Rotation;
     }
 }

@@ -34,7 +34,7 @@ public sealed class TrackerManager
     /// <summary>
     /// Builds the choices for one side. The first entry is always a NONE descriptor with a null
     /// address, which Initialize treats as "no tracker". Bluetooth, mouse and gamepad devices are
-    /// offered only for hands; FreePIE entries are added only when FreePieController.aqq() returns
+    /// offered only for hands; FreePIE entries are added only when FreePieController.IsInstalled() returns
     /// true; NOLO entries are always added.
     /// </summary>
     public static List<Descriptor> BuildDescriptors(Side side)
@@ -74,7 +74,7 @@ public sealed class TrackerManager
                     break;
             }
         }
-        if (FreePieController.aqq())
+        if (FreePieController.IsInstalled())
         {
             switch (side)
             {
@@ -118,47 +118,47 @@ public sealed class TrackerManager
     /// </summary>
     public ControllerStatus UpdatePose(ref Pose pose, ref MotionState motion, ref bool hasMotion)
     {
-        ControllerStatus type = 0;
+        ControllerStatus status = ControllerStatus.Lost;
         if (headController != null)
         {
             ControllerState state = headController.GetState();
-            type = headController.GetStatus();
-            if (type == ControllerStatus.Rotation || type == ControllerStatus.RotationPosition)
+            status = headController.GetStatus();
+            if (status == ControllerStatus.Rotation || status == ControllerStatus.RotationPosition)
             {
-                // When IsActive is set the rotation goes to the motion struct and hasMotion
+                // When UsesQuaternion is set the rotation goes to the motion struct and hasMotion
                 // becomes true. Otherwise the angles are written directly into the pose. hasMotion
                 // is never reset to false here.
-                if (state.IsActive)
+                if (state.UsesQuaternion)
                 {
-                    hasMotion = state.IsActive;
-                    motion.RotX = -state.Pitch;
-                    motion.RotY = -state.Roll;
-                    motion.RotZ = state.Yaw;
-                    motion.RotW = state.Scale;
+                    hasMotion = state.UsesQuaternion;
+                    motion.RotX = -state.RotX;
+                    motion.RotY = -state.RotY;
+                    motion.RotZ = state.RotZ;
+                    motion.RotW = state.RotW;
                 }
                 else
                 {
-                    pose.Yaw = state.X;
-                    pose.Pitch = state.Y;
-                    pose.Roll = state.Z;
+                    pose.Yaw = state.Yaw;
+                    pose.Pitch = state.Pitch;
+                    pose.Roll = state.Roll;
                 }
             }
             // Pose and motion Z are negated together, so both outputs share the same axis
             // convention.
-            if (type == ControllerStatus.Position || type == ControllerStatus.RotationPosition)
+            if (status == ControllerStatus.Position || status == ControllerStatus.RotationPosition)
             {
-                pose.X = state.VelocityX;
-                pose.Y = state.VelocityY;
-                pose.Z = -state.VelocityZ;
-                motion.X = state.VelocityX;
-                motion.Y = state.VelocityY;
-                motion.Z = -state.VelocityZ;
+                pose.X = state.X;
+                pose.Y = state.Y;
+                pose.Z = -state.Z;
+                motion.X = state.X;
+                motion.Y = state.Y;
+                motion.Z = -state.Z;
             }
         }
         // The head pose is cached even without a head controller, because UpdateFromPose adds
         // these values to the hand positions.
         lastHeadPose = pose;
-        return type;
+        return status;
     }
 
     /// <summary>
@@ -167,7 +167,7 @@ public sealed class TrackerManager
     /// </summary>
     public bool Initialize(MainForm.TrackerSettings settings, SharedMemoryBridge device, Descriptor head, Descriptor left, Descriptor right)
     {
-        bool flag = false;
+        bool created = false;
 
         this.settings = settings;
         trackerDevice = device;
@@ -176,7 +176,7 @@ public sealed class TrackerManager
         {
             headController = head.getControllerInstance();
             headController.Initialize(head.address);
-            flag = true;
+            created = true;
 
             if (head.type == Type.NOLO)
             {
@@ -207,7 +207,7 @@ public sealed class TrackerManager
             device.SetCodes(Channel.Right, 1, ChannelCode.TRIGGER);
             device.SetCodes(Channel.Right, 0, ChannelCode.TRACKPAD);
             device.SetBits(Channel.Right, 12885000447u);
-            flag = true;
+            created = true;
         }
         if (leftController != null)
         {
@@ -215,14 +215,14 @@ public sealed class TrackerManager
             device.SetCodes(Channel.Left, 1, ChannelCode.TRIGGER);
             device.SetCodes(Channel.Left, 0, ChannelCode.TRACKPAD);
             device.SetBits(Channel.Left, 12885000447u);
-            flag = true;
+            created = true;
         }
-        return flag;
+        return created;
     }
 
     private void UpdateController(Channel channel, ControllerState state)
     {
-        if (state.IsActive)
+        if (state.UsesQuaternion)
         {
             UpdateFromMotion(channel, state);
             return;
@@ -232,23 +232,23 @@ public sealed class TrackerManager
 
     private void UpdateFromMotion(Channel channel, ControllerState state)
     {
-        MotionState v = default;
-        v.RotX = -state.Pitch;
-        v.RotY = -state.Roll;
-        v.RotZ = state.Yaw;
-        v.RotW = state.Scale;
-        v.X = state.VelocityX;
-        v.Y = state.VelocityY;
-        v.Z = -state.VelocityZ;
-        trackerDevice.SendControllerQuaternion(channel, v, ref state.Confidence);
-        state.Confidence = 0f;
+        MotionState motion = default;
+        motion.RotX = -state.RotX;
+        motion.RotY = -state.RotY;
+        motion.RotZ = state.RotZ;
+        motion.RotW = state.RotW;
+        motion.X = state.X;
+        motion.Y = state.Y;
+        motion.Z = -state.Z;
+        trackerDevice.SendControllerQuaternion(channel, motion, ref state.Haptic);
+        state.Haptic = 0f;
         trackerDevice.SetButton(channel, 0, state.IsButtonPressed(0), false);
         trackerDevice.SetButton(channel, 1, state.IsButtonPressed(1), false);
         trackerDevice.SetButton(channel, 2, state.IsButtonPressed(2), false);
         trackerDevice.SetButton(channel, 15, state.IsButtonPressed(3), false);
-        trackerDevice.SetAxis(channel, 0, state.GetTrigger(), state.GetGrip(), false);
+        trackerDevice.SetAxis(channel, 0, state.GetTouchX(), state.GetTouchY(), false);
         trackerDevice.SetButton(channel, 16, state.IsButtonPressed(4), false);
-        trackerDevice.SetAxis(channel, 1, state.GetAxis(), 0f, true);
+        trackerDevice.SetAxis(channel, 1, state.GetTrigger(), 0f, true);
     }
 
     /// <summary>
@@ -258,18 +258,18 @@ public sealed class TrackerManager
     /// </summary>
     private void UpdateFromPose(Channel channel, ControllerState state)
     {
-        Pose v = default;
-        v.Yaw = state.X;
+        Pose pose = default;
+        pose.Yaw = state.Yaw;
         if (settings.rotateWithHeadset)
         {
-            v.Yaw += lastHeadPose.Yaw;
+            pose.Yaw += lastHeadPose.Yaw;
         }
-        v.Pitch = state.Y + settings.handPitch;
-        v.Roll = state.Z + settings.handRoll;
-        float num = settings.handX / 100f;
+        pose.Pitch = state.Pitch + settings.handPitch;
+        pose.Roll = state.Roll + settings.handRoll;
+        float offsetX = settings.handX / 100f;
         if (channel == Channel.Left)
         {
-            num = 0f - num;
+            offsetX = 0f - offsetX;
         }
 
         // With followHeadset set, the offsets are rotated by the head's Yaw angle, so they follow the
@@ -277,41 +277,41 @@ public sealed class TrackerManager
         // hand rotates only the fixed offsets and adds its position unrotated.
         if (settings.followHeadset)
         {
-            if (state.IsTracked)
+            if (state.RelativeToHeadset)
             {
-                v.X = lastHeadPose.X + (state.VelocityX + num) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - (state.VelocityZ + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
-                v.Y = lastHeadPose.Y + settings.handY / 100f - (state.VelocityZ + settings.handZ / 100f) * (float)Math.Sin((double)lastHeadPose.Pitch * Math.PI / 180.0);
-                v.Z = lastHeadPose.Z + (state.VelocityZ + settings.handZ / 100f) * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + (state.VelocityX + num) * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                pose.X = lastHeadPose.X + (state.X + offsetX) * (float)Math.Cos(lastHeadPose.Yaw * Math.PI / 180.0) - (state.Z + settings.handZ / 100f) * (float)Math.Sin(lastHeadPose.Yaw * Math.PI / 180.0);
+                pose.Y = lastHeadPose.Y + settings.handY / 100f - (state.Z + settings.handZ / 100f) * (float)Math.Sin(lastHeadPose.Pitch * Math.PI / 180.0);
+                pose.Z = lastHeadPose.Z + (state.Z + settings.handZ / 100f) * (float)Math.Cos(lastHeadPose.Yaw * Math.PI / 180.0) + (state.X + offsetX) * (float)Math.Sin(lastHeadPose.Yaw * Math.PI / 180.0);
             }
             else
             {
-                v.X = state.VelocityX + lastHeadPose.X + num * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) - settings.handZ / 100f * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
-                v.Y = state.VelocityY + lastHeadPose.Y + settings.handY / 100f;
-                v.Z = state.VelocityZ + lastHeadPose.Z + settings.handZ / 100f * (float)Math.Cos((double)lastHeadPose.Yaw * Math.PI / 180.0) + num * (float)Math.Sin((double)lastHeadPose.Yaw * Math.PI / 180.0);
+                pose.X = state.X + lastHeadPose.X + offsetX * (float)Math.Cos(lastHeadPose.Yaw * Math.PI / 180.0) - settings.handZ / 100f * (float)Math.Sin(lastHeadPose.Yaw * Math.PI / 180.0);
+                pose.Y = state.Y + lastHeadPose.Y + settings.handY / 100f;
+                pose.Z = state.Z + lastHeadPose.Z + settings.handZ / 100f * (float)Math.Cos(lastHeadPose.Yaw * Math.PI / 180.0) + offsetX * (float)Math.Sin(lastHeadPose.Yaw * Math.PI / 180.0);
             }
         }
         else
         {
-            v.X = state.VelocityX + lastHeadPose.X + num;
-            v.Y = state.VelocityY + lastHeadPose.Y + settings.handY / 100f;
-            v.Z = state.VelocityZ + lastHeadPose.Z + settings.handZ / 100f;
+            pose.X = state.X + lastHeadPose.X + offsetX;
+            pose.Y = state.Y + lastHeadPose.Y + settings.handY / 100f;
+            pose.Z = state.Z + lastHeadPose.Z + settings.handZ / 100f;
         }
 
         // Pushes the hand along its own pitch by armLength. The angle is capped at 85 degrees, so for
-        // example with state.Y = 90 and armLength = 0.1 the lift is about 0.0996 and the forward shift
+        // example with state.Pitch = 90 and armLength = 0.1 the lift is about 0.0996 and the forward shift
         // is about -0.0087.
-        v.Y += (float)((double)settings.armLength * Math.Sin(Math.Min(85f, state.Y) * Math.PI / 180.0));
-        v.Z += (float)((double)settings.armLength * (-Math.Cos(Math.Min(85f, state.Y) * Math.PI / 180.0)));
+        pose.Y += (float)(settings.armLength * Math.Sin(Math.Min(85f, state.Pitch) * Math.PI / 180.0));
+        pose.Z += (float)(settings.armLength * (-Math.Cos(Math.Min(85f, state.Pitch) * Math.PI / 180.0)));
 
-        trackerDevice.SendControllerPose(channel, v);
+        trackerDevice.SendControllerPose(channel, pose);
 
         trackerDevice.SetButton(channel, 0, state.IsButtonPressed(0), false);
         trackerDevice.SetButton(channel, 1, state.IsButtonPressed(1), false);
         trackerDevice.SetButton(channel, 2, state.IsButtonPressed(2), false);
         trackerDevice.SetButton(channel, 15, state.IsButtonPressed(3), false);
-        trackerDevice.SetAxis(channel, 0, state.GetTrigger(), state.GetGrip(), false);
+        trackerDevice.SetAxis(channel, 0, state.GetTouchX(), state.GetTouchY(), false);
         trackerDevice.SetButton(channel, 16, state.IsButtonPressed(4), false);
-        trackerDevice.SetAxis(channel, 1, state.GetAxis(), 0f, true);
+        trackerDevice.SetAxis(channel, 1, state.GetTrigger(), 0f, true);
     }
 
     /// <summary>
@@ -323,15 +323,15 @@ public sealed class TrackerManager
     {
         if (headController != null)
         {
-            headController.Disconnect();
+            headController.Start();
         }
         if (leftController != null)
         {
-            leftController.Disconnect();
+            leftController.Start();
         }
         if (rightController != null)
         {
-            rightController.Disconnect();
+            rightController.Start();
         }
         running = true;
         if (startThread)
@@ -357,17 +357,17 @@ public sealed class TrackerManager
         running = false;
         if (headController != null)
         {
-            headController.Update();
+            headController.Stop();
             headController = null;
         }
         if (leftController != null)
         {
-            leftController.Update();
+            leftController.Stop();
             leftController = null;
         }
         if (rightController != null)
         {
-            rightController.Update();
+            rightController.Stop();
             rightController = null;
         }
     }
@@ -378,44 +378,44 @@ public sealed class TrackerManager
     /// </summary>
     public void UpdateTrackers()
     {
-        ControllerState val = null;
-        ControllerState val2 = null;
+        ControllerState leftState = null;
+        ControllerState rightState = null;
         // Each field is read once, because Stop may clear it on another thread meanwhile.
         ControllerBase left = leftController;
         ControllerBase right = rightController;
         if (left != null)
         {
-            val = left.GetState();
+            leftState = left.GetState();
         }
         if (right != null)
         {
-            val2 = right.GetState();
+            rightState = right.GetState();
         }
         // The Next fallback is checked before the plain copy below, so a linked second state wins
         // over duplicating the same one.
-        if (val == null && val2 != null && val2.Next != null)
+        if (leftState == null && rightState != null && rightState.Next != null)
         {
-            val = val2.Next;
+            leftState = rightState.Next;
         }
-        if (val2 == null && val != null && val.Next != null)
+        if (rightState == null && leftState != null && leftState.Next != null)
         {
-            val2 = val.Next;
+            rightState = leftState.Next;
         }
-        if (val == null)
+        if (leftState == null)
         {
-            val = val2;
+            leftState = rightState;
         }
-        else if (val2 == null)
+        else if (rightState == null)
         {
-            val2 = val;
+            rightState = leftState;
         }
-        if (val != null)
+        if (leftState != null)
         {
-            UpdateController(Channel.Left, val);
+            UpdateController(Channel.Left, leftState);
         }
-        if (val2 != null)
+        if (rightState != null)
         {
-            UpdateController(Channel.Right, val2);
+            UpdateController(Channel.Right, rightState);
         }
     }
 
@@ -423,17 +423,17 @@ public sealed class TrackerManager
     /// Returns true when at least one hand controller is a raw-input mouse that received this
     /// input.
     /// </summary>
-    internal bool ForwardRawMouse(IntPtr device, RawInputNative.RAWMOUSE mouse, bool flag)
+    internal bool ForwardRawMouse(IntPtr device, RawInputNative.RAWMOUSE mouse, bool zoom)
     {
         bool result = false;
         if (leftController != null && leftController is RawInputMouseDevice)
         {
-            ((RawInputMouseDevice)leftController).ProcessMouseInput(device, mouse, flag);
+            ((RawInputMouseDevice)leftController).ProcessMouseInput(device, mouse, zoom);
             result = true;
         }
         if (rightController != null && rightController is RawInputMouseDevice)
         {
-            ((RawInputMouseDevice)rightController).ProcessMouseInput(device, mouse, flag);
+            ((RawInputMouseDevice)rightController).ProcessMouseInput(device, mouse, zoom);
             result = true;
         }
         return result;
