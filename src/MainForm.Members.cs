@@ -93,14 +93,14 @@ public sealed partial class MainForm : Form
     [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
     private static extern uint MapVirtualKeyNative(uint uCode, uint uMapType);
 
-    private int MapVirtualKey(uint a, uint h)
+    private int MapVirtualKey(uint code, uint mapType)
     {
-        return (int) MainForm.MapVirtualKeyNative(a, h);
+        return (int) MainForm.MapVirtualKeyNative(code, mapType);
     }
 
-    private string KeyName(int a)
+    private string KeyName(int virtualKey)
     {
-        return this.KeyName((ushort) a);
+        return this.KeyName((ushort) virtualKey);
     }
 
     internal enum FormAction

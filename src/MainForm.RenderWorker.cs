@@ -8,9 +8,9 @@ public sealed partial class MainForm
     /// The non-VR SBS path attaches the form as the window the renderer shows; StopCapture clears
     /// it again.
     /// </summary>
-    private void AttachWindow(IntPtr a)
+    private void AttachWindow(IntPtr window)
     {
-        this.targetWindow = a;
+        this.targetWindow = window;
     }
 
     /// <summary>

@@ -18,14 +18,14 @@ public sealed partial class MainForm : Form
     /// controls are locked, then tracking starts, and the timers are enabled only after the render
     /// thread has been launched. A failed tracker start unwinds everything through StopCapture.
     /// </summary>
-    private void StartCapture(string a)
+    private void StartCapture(string targetName)
     {
         this.currentVrMode = ((ComboBoxManager.VRMode)this.vrModeCombo.SelectedItem).value;
         this.currentHeadset = ComboBoxManager.HeadsetSelect.HeadsetType.PSVR;
         // With the target-window option unchecked, the render thread gets a null target name.
         if (!extraOutputCheck.Checked)
         {
-            a = null;
+            targetName = null;
         }
 
         // The first 2000 raw-input messages are dropped before HID reports go to the head tracker.
@@ -310,7 +310,7 @@ public sealed partial class MainForm : Form
         }
 
         // The screen index is shifted by one, so combo entry 0 maps to -1.
-        this.LaunchRenderThread(a, this.extendedScreenCheck.Checked, this.currentVrMode == ComboBoxManager.VRMode.VrModeType.VR, this.screenCombo.SelectedIndex - 1);
+        this.LaunchRenderThread(targetName, this.extendedScreenCheck.Checked, this.currentVrMode == ComboBoxManager.VRMode.VrModeType.VR, this.screenCombo.SelectedIndex - 1);
         // Timers are enabled only at the very end, so an early return never leaves a timer
         // running.
         if (!this.isLicensed && this.sessionTimer != null)
@@ -374,13 +374,13 @@ public sealed partial class MainForm : Form
     /// <summary>
     /// Rendering runs on a new foreground thread, so it must end before the process can exit.
     /// </summary>
-    private void LaunchRenderThread(string a, bool h, bool l, int n)
+    private void LaunchRenderThread(string targetName, bool isolate, bool isVr, int screenIndex)
     {
         MainForm.RenderWorker worker = new MainForm.RenderWorker();
-        worker.TargetName = a;
-        worker.Isolate = h;
-        worker.IsVr = l;
-        worker.ScreenIndex = n;
+        worker.TargetName = targetName;
+        worker.Isolate = isolate;
+        worker.IsVr = isVr;
+        worker.ScreenIndex = screenIndex;
         worker.Owner = this;
         new Thread(new ThreadStart(worker.Run)).Start();
     }
@@ -389,13 +389,13 @@ public sealed partial class MainForm : Form
     /// Returns the working area of the screen whose device name matches. If none matches, it
     /// returns an empty rectangle at 0,0.
     /// </summary>
-    private Rectangle FindScreenBounds(string a)
+    private Rectangle FindScreenBounds(string deviceName)
     {
         Rectangle result = default(Rectangle);
         Screen[] allScreens = Screen.AllScreens;
         foreach (Screen screen in allScreens)
         {
-            if (screen.DeviceName == a)
+            if (screen.DeviceName == deviceName)
             {
                 result = screen.WorkingArea;
                 break;
@@ -549,9 +549,9 @@ public sealed partial class MainForm : Form
         this.advancedOptionCheck.Enabled = true;
     }
 
-    public void SetRunning(bool a)
+    public void SetRunning(bool running)
     {
-        this.isRunning = a;
+        this.isRunning = running;
         if (this.isRunning)
         {
             this.sideActionButton.Text = StringLookup.Lookup("Stop tracking", true);
@@ -625,10 +625,10 @@ public sealed partial class MainForm : Form
     /// Handles one WM_INPUT message. The first GetRawInputData call, with a null buffer, only
     /// returns the required size. 0x10000003 is RID_INPUT.
     /// </summary>
-    private void ProcessRawInput(ref Message a)
+    private void ProcessRawInput(ref Message m)
     {
         uint num = 0u;
-        RawInputNative.GetRawInputData(a.LParam, 268435459u, IntPtr.Zero, ref num, (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)));
+        RawInputNative.GetRawInputData(m.LParam, 268435459u, IntPtr.Zero, ref num, (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)));
         IntPtr intPtr = Marshal.AllocHGlobal((int) num);
         try
         {
@@ -638,7 +638,7 @@ public sealed partial class MainForm : Form
             }
 
             // A short read means the data could not be fetched, and this message is skipped.
-            if (RawInputNative.GetRawInputData(a.LParam, 268435459u, intPtr, ref num,
+            if (RawInputNative.GetRawInputData(m.LParam, 268435459u, intPtr, ref num,
                     (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER))) != num)
             {
                 Marshal.FreeHGlobal(intPtr);
@@ -947,36 +947,36 @@ public sealed partial class MainForm : Form
     /// 666 is shown as "Not specified". Other keys are mapped to characters with MapVirtualKey type
     /// 2 (virtual key to char), and a result of 0 falls back to the numeric code.
     /// </summary>
-    private string KeyName(ushort a)
+    private string KeyName(ushort virtualKey)
     {
-        if (a == 666)
+        if (virtualKey == 666)
         {
             return "Not specified";
         }
 
-        int num = this.MapVirtualKey(a, 2u);
+        int num = this.MapVirtualKey(virtualKey, 2u);
         char c = (char) num;
         if (num != 0)
         {
             return string.Concat(c);
         }
 
-        return "Unknown (" + a + ")";
+        return "Unknown (" + virtualKey + ")";
     }
 
-    protected override void WndProc(ref Message a)
+    protected override void WndProc(ref Message m)
     {
         // 255 is WM_INPUT. The message is still passed to base.WndProc afterwards, as raw input
         // requires for cleanup.
-        if (a.Msg == 255)
+        if (m.Msg == 255)
         {
-            this.ProcessRawInput(ref a);
+            this.ProcessRawInput(ref m);
         }
 
-        base.WndProc(ref a);
+        base.WndProc(ref m);
     }
 
-    private void ForwardPose(Vector32 a)
+    private void ForwardPose(Vector32 pose)
     {
         // The emulator is created lazily on the first pose, and only while running.
         if (this.poseEmulator == null && this.isRunning)
@@ -988,18 +988,18 @@ public sealed partial class MainForm : Form
         // Updates are held back while autoRestartEnabled is set.
         if (!this.autoRestartEnabled && this.poseEmulator != null)
         {
-            this.poseEmulator.Update(a.X, this.altModeEnabled ? -a.Y : a.Y, this.qualityFactor);
+            this.poseEmulator.Update(pose.X, this.altModeEnabled ? -pose.Y : pose.Y, this.qualityFactor);
         }
     }
 
-    public void SetPendingFlag(TrackerEvent a)
+    public void SetPendingFlag(TrackerEvent trackerEvent)
     {
-        if (a == TrackerEvent.Calibrate)
+        if (trackerEvent == TrackerEvent.Calibrate)
         {
             this.calibrateRequested = true;
         }
 
-        if (a == TrackerEvent.Recenter)
+        if (trackerEvent == TrackerEvent.Recenter)
         {
             this.recenterRequested = true;
         }
@@ -1069,16 +1069,16 @@ public sealed partial class MainForm : Form
     /// Pitch is negated to match the driver's convention. Any exception drops driverLink and
     /// restarts reconnectWatch, so no more poses are sent until a new link exists.
     /// </summary>
-    private void SendPoseToVirtualDevice(Vector32 a)
+    private void SendPoseToVirtualDevice(Vector32 pose)
     {
         if (this.driverLink != null)
         {
             try
             {
                 this.hmdPose.Time = 0.0;
-                this.hmdPose.Yaw = (double) a.X;
-                this.hmdPose.Pitch = (double) (-(double) a.Y);
-                this.hmdPose.Roll = (double) a.Z;
+                this.hmdPose.Yaw = pose.X;
+                this.hmdPose.Pitch = -pose.Y;
+                this.hmdPose.Roll = pose.Z;
                 if (this.positionTracker != null && this.positionTracker.IsActive())
                 {
                     double[] array = this.positionTracker.GetOutput();
@@ -1124,10 +1124,10 @@ public sealed partial class MainForm : Form
     /// The static helpers do nothing until the form instance exists. They marshal to the UI thread,
     /// so they can be called from any thread.
     /// </summary>
-    public static void ShowStatus(string a)
+    public static void ShowStatus(string text)
     {
         MainForm.StatusUpdater updater = new MainForm.StatusUpdater();
-        updater.Text = a;
+        updater.Text = text;
         if (MainForm.instance != null)
         {
             UiThread.Invoke(MainForm.instance.statusBarLabel, new Action(updater.Apply));
@@ -1163,47 +1163,47 @@ public sealed partial class MainForm : Form
     {
     }
 
-    public static void ShowError(string a, bool h)
+    public static void ShowError(string text, bool isWarning)
     {
         MainForm.ErrorNotifier notifier = new MainForm.ErrorNotifier();
-        notifier.Text = a;
+        notifier.Text = text;
         if (MainForm.instance != null)
         {
             UiThread.Invoke(MainForm.instance.statusBarLabel, new Action(notifier.Show));
         }
     }
 
-    public static void ShowMessage(string a, bool h)
+    public static void ShowMessage(string text, bool isWarning)
     {
         MainForm.MessageNotifier notifier = new MainForm.MessageNotifier();
-        notifier.Text = a;
-        notifier.IsWarning = h;
+        notifier.Text = text;
+        notifier.IsWarning = isWarning;
         if (MainForm.instance != null)
         {
             UiThread.Invoke(MainForm.instance.statusBarLabel, new Action(notifier.Show));
         }
     }
 
-    private void LogStatus(string a, string h)
+    private void LogStatus(string title, string text)
     {
         MainForm.StatusLogger logger = new MainForm.StatusLogger();
-        logger.Title = a;
-        logger.Text = h;
+        logger.Title = title;
+        logger.Text = text;
         UiThread.Invoke(this, new Action(logger.Apply));
     }
 
-    private void ShowPose(float a, float h, float l)
+    private void ShowPose(float yaw, float pitch, float roll)
     {
-        this.headerLabel.Text = string.Format("Yaw: {0:+000;-000}\nPitch: {1:+000;-000}\nRoll: {2:+000;-000}", a, h,
-            l);
+        this.headerLabel.Text = string.Format("Yaw: {0:+000;-000}\nPitch: {1:+000;-000}\nRoll: {2:+000;-000}", yaw, pitch,
+            roll);
     }
 
-    private void ShowPoseText(string a)
+    private void ShowPoseText(string text)
     {
-        this.headerLabel.Text = a;
+        this.headerLabel.Text = text;
     }
 
-    private void OnPendingCheck(object a, EventArgs h)
+    private void OnPendingCheck(object sender, EventArgs e)
     {
         if (!this.headTracker.IsSensorStale())
         {
@@ -1211,7 +1211,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void OnBindKeyClick(object a, EventArgs h)
+    private void OnBindKeyClick(object sender, EventArgs e)
     {
         MainForm.ShowMessage(StringLookup.Lookup("Press the key you want to use", true), false);
         this.pendingAction = MainForm.FormAction.BindConnectKey;
@@ -1221,7 +1221,7 @@ public sealed partial class MainForm : Form
     /// With no SteamVR folder stored, the driver is installed. Otherwise it is removed. The button
     /// text then offers the opposite action.
     /// </summary>
-    private void OnSteamVrClick(object a, EventArgs h)
+    private void OnSteamVrClick(object sender, EventArgs e)
     {
         if (string.IsNullOrEmpty(BelnoTro.Properties.Settings.Default.steamVRFolder))
         {
@@ -1234,7 +1234,7 @@ public sealed partial class MainForm : Form
         this.steamVrButton.Text = "Set SteamVR driver";
     }
 
-    private void BrowseSteamVrFolder(object a, EventArgs h)
+    private void BrowseSteamVrFolder(object sender, EventArgs e)
     {
         string text = string.Empty;
         bool flag = AppPaths.SetupDriver(ref text, false, false);
@@ -1247,7 +1247,7 @@ public sealed partial class MainForm : Form
         MainForm.ShowError(text, false);
     }
 
-    private void BrowseFolder(object a, EventArgs h)
+    private void BrowseFolder(object sender, EventArgs e)
     {
         string text = string.Empty;
         bool flag = AppPaths.SetupDriver(ref text, true, false);
@@ -1264,7 +1264,7 @@ public sealed partial class MainForm : Form
     /// On close, capture is stopped before raw input is unregistered and settings are saved. The
     /// driver-removal step runs last.
     /// </summary>
-    private void OnFormClosing(object a, FormClosingEventArgs h)
+    private void OnFormClosing(object sender, FormClosingEventArgs e)
     {
         this.StopCapture();
         this.UnregisterRawInputDevices();
@@ -1281,9 +1281,9 @@ public sealed partial class MainForm : Form
     /// <summary>
     /// Hover handlers are attached recursively, so nested controls also show their help text.
     /// </summary>
-    private void HookHoverEvents(Control a)
+    private void HookHoverEvents(Control parent)
     {
-        foreach (Control control in a.Controls.Cast<Control>())
+        foreach (Control control in parent.Controls.Cast<Control>())
         {
             control.MouseEnter += this.OnControlMouseEnter;
             control.MouseLeave += this.OnControlMouseLeave;
@@ -1294,21 +1294,21 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void ShowTooltip(string a)
+    private void ShowTooltip(string text)
     {
         MainForm.TextUpdater updater = new MainForm.TextUpdater();
         updater.Owner = this;
-        updater.Text = StringLookup.Lookup(a, false);
+        updater.Text = StringLookup.Lookup(text, false);
         if (updater.Text != null)
         {
             UiThread.Invoke(this, new Action(updater.Apply));
         }
     }
 
-    private void OnControlMouseEnter(object a, EventArgs h)
+    private void OnControlMouseEnter(object sender, EventArgs e)
     {
         MainForm.HoverHandler handler = new MainForm.HoverHandler();
-        handler.Sender = a;
+        handler.Sender = sender;
         handler.Owner = this;
         // The help text key is "help" plus the control name. A null lookup leaves the label
         // unchanged.
@@ -1319,7 +1319,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void OnControlMouseLeave(object a, EventArgs h)
+    private void OnControlMouseLeave(object sender, EventArgs e)
     {
         UiThread.Invoke(this, delegate { this.infoTextBox.Text = string.Empty; });
     }
