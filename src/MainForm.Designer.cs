@@ -2193,7 +2193,7 @@ public sealed partial class MainForm
         this.browseFolderButton.TabIndex = 4;
         this.browseFolderButton.Text = StringTable.ht(-1425714389);
         this.browseFolderButton.UseVisualStyleBackColor = true;
-        this.browseFolderButton.Click += new System.EventHandler(this.BrowseFolder);
+        this.browseFolderButton.Click += new System.EventHandler(this.RemoveSteamVrDriver);
         // 
         // steamVrBrowseButton
         // 
@@ -2203,7 +2203,7 @@ public sealed partial class MainForm
         this.steamVrBrowseButton.TabIndex = 3;
         this.steamVrBrowseButton.Text = StringTable.ht(-1425709155);
         this.steamVrBrowseButton.UseVisualStyleBackColor = true;
-        this.steamVrBrowseButton.Click += new System.EventHandler(this.BrowseSteamVrFolder);
+        this.steamVrBrowseButton.Click += new System.EventHandler(this.InstallSteamVrDriver);
         // 
         // faqPage
         // 

@@ -240,7 +240,7 @@ public sealed partial class MainForm
     private int resetKey;
     private int mouseLockToggleKey;
     private int mouseButtonToggleKey;
-    private int frameLimit;
+    private int cursorViewKey;
     private bool cinematicMode;
     private bool awaitingTracking;
     private bool isRunning;
@@ -252,7 +252,7 @@ public sealed partial class MainForm
     private bool calibrateHandled;
     private bool overlayRequested;
     private FormAction pendingAction;
-    private ushort[] channelLevels = new ushort[4];
+    private ushort[] shaderMapKeys = new ushort[4];
     private System.Collections.Generic.Dictionary<string, string[]> gameConfigs = new System.Collections.Generic.Dictionary<string, string[]>();
     private float ipd;
     private System.IntPtr targetWindow;

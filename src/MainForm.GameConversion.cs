@@ -286,17 +286,17 @@ public sealed partial class MainForm : Form
         bool effectsEnabled = !this.disableEffectsCheck.Checked;
 
         Dictionary<string, string> replacements = new Dictionary<string, string>();
-        // A level of 0 is written as fixed text instead of a formatted number. The same rule
-        // applies to the next three channels.
-        replacements.Add(StringTable.ht(-1425706874), StringTable.ht(-1425706638) + (this.channelLevels[0] == 0 ? StringTable.ht(-1425706655) : this.channelLevels[0].ToString(StringTable.ht(-1425706631))));
-        replacements.Add(StringTable.ht(-1425706648), StringTable.ht(-1425706638) + (this.channelLevels[1] == 0 ? StringTable.ht(-1425706684) : this.channelLevels[1].ToString(StringTable.ht(-1425706631))));
-        replacements.Add(StringTable.ht(-1425706677), StringTable.ht(-1425706638) + (this.channelLevels[2] == 0 ? StringTable.ht(-1425706713) : this.channelLevels[2].ToString(StringTable.ht(-1425706631))));
-        replacements.Add(StringTable.ht(-1425706706), StringTable.ht(-1425706638) + (this.channelLevels[3] == 0 ? StringTable.ht(-1425706726) : this.channelLevels[3].ToString(StringTable.ht(-1425706631))));
+        // A key of 0 is written as fixed text instead of a formatted number. The same rule
+        // applies to the next three keys.
+        replacements.Add(StringTable.ht(-1425706874), StringTable.ht(-1425706638) + (this.shaderMapKeys[0] == 0 ? StringTable.ht(-1425706655) : this.shaderMapKeys[0].ToString(StringTable.ht(-1425706631))));
+        replacements.Add(StringTable.ht(-1425706648), StringTable.ht(-1425706638) + (this.shaderMapKeys[1] == 0 ? StringTable.ht(-1425706684) : this.shaderMapKeys[1].ToString(StringTable.ht(-1425706631))));
+        replacements.Add(StringTable.ht(-1425706677), StringTable.ht(-1425706638) + (this.shaderMapKeys[2] == 0 ? StringTable.ht(-1425706713) : this.shaderMapKeys[2].ToString(StringTable.ht(-1425706631))));
+        replacements.Add(StringTable.ht(-1425706706), StringTable.ht(-1425706638) + (this.shaderMapKeys[3] == 0 ? StringTable.ht(-1425706726) : this.shaderMapKeys[3].ToString(StringTable.ht(-1425706631))));
         replacements.Add(StringTable.ht(-1425706751), effectsEnabled ? StringTable.ht(-1425706522) : StringTable.ht(-1425706510));
         // The track bar value is divided by 10000, so 7500 becomes 0.75. ToString uses the current
         // culture, so the decimal separator can differ between machines.
         replacements.Add(StringTable.ht(-1425706517), (this.intensityTrackBar.Value / 10000f).ToString());
-        replacements.Add(StringTable.ht(-1425706557), StringTable.ht(-1425706638) + this.frameLimit.ToString(StringTable.ht(-1425706631)));
+        replacements.Add(StringTable.ht(-1425706557), StringTable.ht(-1425706638) + this.cursorViewKey.ToString(StringTable.ht(-1425706631)));
 
         // Ticking the log box forces -1. The profile value from source.json is then never read,
         // and with effects off the second header set is chosen.

@@ -133,7 +133,7 @@ public sealed partial class MainForm : Form
         }
         logCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.reshadeMaxPerformance;
         hookCheckBox.Checked = global::BelnoTro.Properties.Settings.Default.reshadeKeepPresets;
-        // Index into channelLevels, capped by its length so extra stored keys are ignored; fewer
+        // Index into shaderMapKeys, capped by its length so extra stored keys are ignored; fewer
         // keys leave the remaining slots unchanged.
         int i = 0;
         presetLabel.Text = "";
@@ -143,19 +143,19 @@ public sealed partial class MainForm : Form
         {
             // ushort.Parse throws on an empty or non-numeric token, including the single empty
             // token from an empty stored string.
-            channelLevels[i] = ushort.Parse(key);
-            presetLabel.Text += StringTable.Get(-1425708438) + KeyName(channelLevels[i]) + StringTable.Get(-1425709651);
-            if (++i >= channelLevels.Length) break;
+            shaderMapKeys[i] = ushort.Parse(key);
+            presetLabel.Text += StringTable.Get(-1425708438) + KeyName(shaderMapKeys[i]) + StringTable.Get(-1425709651);
+            if (++i >= shaderMapKeys.Length) break;
         }
         customConfigCheck.Checked = global::BelnoTro.Properties.Settings.Default.reshadeCustomPreset;
         intensityTrackBar.Value = global::BelnoTro.Properties.Settings.Default.dynamicVignette;
         mouseButtonToggleKey = global::BelnoTro.Properties.Settings.Default.mouseButtonToggleKey;
         logHintLabel.Text = "Left Mouse Button Key [" + KeyName(mouseButtonToggleKey) + "]";
         altModeCheck.Checked = global::BelnoTro.Properties.Settings.Default.mouseInvertY;
-        // frameLimit carries the cursor view key; SaveSettings writes it back to cursorViewKey, so
+        // The field carries the cursor view key; SaveSettings writes it back to cursorViewKey, so
         // both directions must stay paired.
-        frameLimit = global::BelnoTro.Properties.Settings.Default.cursorViewKey;
-        supportHintLabel.Text = "Mouse Cursor View Key [" + KeyName(frameLimit) + "]";
+        cursorViewKey = global::BelnoTro.Properties.Settings.Default.cursorViewKey;
+        supportHintLabel.Text = "Mouse Cursor View Key [" + KeyName(cursorViewKey) + "]";
         disableEffectsCheck.Checked = global::BelnoTro.Properties.Settings.Default.generateSBS;
         extraOptionCheck.Checked = global::BelnoTro.Properties.Settings.Default.autoStartProgram;
         delayCheck.Checked = global::BelnoTro.Properties.Settings.Default.freePieOutput;
@@ -262,14 +262,14 @@ public sealed partial class MainForm : Form
         global::BelnoTro.Properties.Settings.Default.reshadeGamePathToPresetMap = mapping;
         global::BelnoTro.Properties.Settings.Default.reshadeMaxPerformance = logCheckBox.Checked;
         global::BelnoTro.Properties.Settings.Default.reshadeKeepPresets = hookCheckBox.Checked;
-        // Always writes exactly four keys, so channelLevels must hold at least four entries or
+        // Always writes exactly four keys, so shaderMapKeys must hold at least four entries or
         // this throws.
-        global::BelnoTro.Properties.Settings.Default.reshadeShaderMapKeys = channelLevels[0] + "," + channelLevels[1] + "," + channelLevels[2] + "," + channelLevels[3];
+        global::BelnoTro.Properties.Settings.Default.reshadeShaderMapKeys = shaderMapKeys[0] + "," + shaderMapKeys[1] + "," + shaderMapKeys[2] + "," + shaderMapKeys[3];
         global::BelnoTro.Properties.Settings.Default.reshadeCustomPreset = customConfigCheck.Checked;
         global::BelnoTro.Properties.Settings.Default.dynamicVignette = intensityTrackBar.Value;
         global::BelnoTro.Properties.Settings.Default.mouseButtonToggleKey = mouseButtonToggleKey;
         global::BelnoTro.Properties.Settings.Default.mouseInvertY = altModeCheck.Checked;
-        global::BelnoTro.Properties.Settings.Default.cursorViewKey = frameLimit;
+        global::BelnoTro.Properties.Settings.Default.cursorViewKey = cursorViewKey;
         global::BelnoTro.Properties.Settings.Default.generateSBS = disableEffectsCheck.Checked;
         global::BelnoTro.Properties.Settings.Default.autoStartProgram = extraOptionCheck.Checked;
         global::BelnoTro.Properties.Settings.Default.freePieOutput = delayCheck.Checked;

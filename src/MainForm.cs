@@ -849,7 +849,7 @@ public sealed partial class MainForm : Form
                         this.controllerInput.ToggleCalibration();
                     }
 
-                    if (!this.isRunning || this.frameLimit <= 0 || (int) input.keyboard.VKey != this.frameLimit)
+                    if (!this.isRunning || this.cursorViewKey <= 0 || (int) input.keyboard.VKey != this.cursorViewKey)
                     {
                         break;
                     }
@@ -889,35 +889,35 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.ShowAbout:
                 case MainForm.FormAction.BindComboFirst:
                     this.presetLabel.Text = "Button 1: " + this.KeyName(input.keyboard.VKey) + " + ";
-                    this.channelLevels[0] = input.keyboard.VKey;
+                    this.shaderMapKeys[0] = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.BindComboSecond;
                     MainForm.ShowMessage("Hold " + this.KeyName(input.keyboard.VKey) + " and press another key", false);
                     break;
                 case MainForm.FormAction.BindComboSecond:
-                    if (input.keyboard.VKey != this.channelLevels[0])
+                    if (input.keyboard.VKey != this.shaderMapKeys[0])
                     {
                         this.presetLabel.Text = this.presetLabel.Text + "/" + this.KeyName(input.keyboard.VKey) + " + ";
-                        this.channelLevels[1] = input.keyboard.VKey;
+                        this.shaderMapKeys[1] = input.keyboard.VKey;
                         this.pendingAction = MainForm.FormAction.BindComboThird;
                         MainForm.ShowMessage("Now press " + this.KeyName(input.keyboard.VKey) + " again (or another)", false);
                     }
 
                     break;
                 case MainForm.FormAction.BindComboThird:
-                    if (input.keyboard.VKey != this.channelLevels[1])
+                    if (input.keyboard.VKey != this.shaderMapKeys[1])
                     {
                         this.presetLabel.Text = this.presetLabel.Text + "/" + this.KeyName(input.keyboard.VKey) + " + ";
-                        this.channelLevels[2] = input.keyboard.VKey;
+                        this.shaderMapKeys[2] = input.keyboard.VKey;
                         this.pendingAction = MainForm.FormAction.BindComboFourth;
                         MainForm.ShowMessage("Now press " + this.KeyName(input.keyboard.VKey) + " again (or another)", false);
                     }
 
                     break;
                 case MainForm.FormAction.BindComboFourth:
-                    if (input.keyboard.VKey != this.channelLevels[2])
+                    if (input.keyboard.VKey != this.shaderMapKeys[2])
                     {
                         this.presetLabel.Text = this.presetLabel.Text + "/" + this.KeyName(input.keyboard.VKey) + " + ";
-                        this.channelLevels[3] = input.keyboard.VKey;
+                        this.shaderMapKeys[3] = input.keyboard.VKey;
                         this.pendingAction = MainForm.FormAction.None;
                         MainForm.ShowMessage("Done! Test if it works and adjust as necessary", false);
                     }
@@ -933,7 +933,7 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.OpenSupport:
                 case MainForm.FormAction.BindResetKey:
                     this.supportHintLabel.Text = "Reset orientation key: " + this.KeyName(input.keyboard.VKey) + "";
-                    this.frameLimit = (int) input.keyboard.VKey;
+                    this.cursorViewKey = (int) input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage("Reset orientation key set to " + this.KeyName(input.keyboard.VKey), false);
                     break;
@@ -1134,7 +1134,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private Process FindProcessByName()
+    private Process FindOpenTrackProcess()
     {
         Process result = null;
         Process[] processes = Process.GetProcesses();
@@ -1225,16 +1225,16 @@ public sealed partial class MainForm : Form
     {
         if (string.IsNullOrEmpty(BelnoTro.Properties.Settings.Default.steamVRFolder))
         {
-            this.BrowseSteamVrFolder(null, null);
+            this.InstallSteamVrDriver(null, null);
             this.steamVrButton.Text = "Remove SteamVR driver";
             return;
         }
 
-        this.BrowseFolder(null, null);
+        this.RemoveSteamVrDriver(null, null);
         this.steamVrButton.Text = "Set SteamVR driver";
     }
 
-    private void BrowseSteamVrFolder(object sender, EventArgs e)
+    private void InstallSteamVrDriver(object sender, EventArgs e)
     {
         string text = string.Empty;
         bool flag = AppPaths.SetupDriver(ref text, false, false);
@@ -1247,7 +1247,7 @@ public sealed partial class MainForm : Form
         MainForm.ShowError(text, false);
     }
 
-    private void BrowseFolder(object sender, EventArgs e)
+    private void RemoveSteamVrDriver(object sender, EventArgs e)
     {
         string text = string.Empty;
         bool flag = AppPaths.SetupDriver(ref text, true, false);
@@ -1275,7 +1275,7 @@ public sealed partial class MainForm : Form
         }
 
         this.injector.Shutdown(this.hookCheckBox.Checked);
-        this.BrowseFolder(null, null);
+        this.RemoveSteamVrDriver(null, null);
     }
 
     /// <summary>

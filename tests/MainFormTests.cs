@@ -54,7 +54,7 @@ public class MainFormTests
         Ctl<ComboBox>(f, "delayCombo").SelectedIndex = 2;
         Ctl<CheckBox>(f, "altModeCheck").Checked = true;
         Set(f, "resetKey", 65);
-        Set(f, "frameLimit", 66);
+        Set(f, "cursorViewKey", 66);
         Call(f, "SaveSettings");
         f.Dispose();
 
@@ -71,7 +71,7 @@ public class MainFormTests
         Assert.True((bool) Get(g, "altModeEnabled"));
         // The hotkeys ProcessRawInput checks are the stored ones.
         Assert.Equal(65, (int) Get(g, "resetKey"));
-        Assert.Equal(66, (int) Get(g, "frameLimit"));
+        Assert.Equal(66, (int) Get(g, "cursorViewKey"));
         Assert.Equal("0,0,0,0", Settings.Default.reshadeShaderMapKeys);
 
         Ctl<TrackBar>(g, "scaleTrackBar").Value = 45;
@@ -79,7 +79,7 @@ public class MainFormTests
         Ctl<ComboBox>(g, "delayCombo").SelectedIndex = 0;
         Ctl<CheckBox>(g, "altModeCheck").Checked = false;
         Set(g, "resetKey", 666);
-        Set(g, "frameLimit", 666);
+        Set(g, "cursorViewKey", 666);
         Call(g, "SaveSettings");
         g.Dispose();
     }
