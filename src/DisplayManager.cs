@@ -164,19 +164,19 @@ public sealed partial class DisplayManager
         }
     }
 
-    public static string DescribeDisplay(uint id)
+    public static string ForceNinetyHertz(uint id)
     {
         DisplayDevice d = new DisplayDevice();
         d.Size = Marshal.SizeOf(d);
         EnumDisplayDevices(null, id, ref d, 0);
-        return DescribeDisplay(d.DeviceName);
+        return ForceNinetyHertz(d.DeviceName);
     }
 
     /// <summary>
     /// Forces 90 Hz on the named display (its caller warns before the change) and describes the
     /// outcome: the result code, the current frequency before and the requested one.
     /// </summary>
-    public static string DescribeDisplay(string screenName)
+    public static string ForceNinetyHertz(string screenName)
     {
         DisplayDevice d = new DisplayDevice();
         DeviceMode devScr = new DeviceMode();
@@ -189,8 +189,8 @@ public sealed partial class DisplayManager
         // Requests 90 Hz and persists it to the registry; the returned string holds the result
         // code, the old frequency and the requested one.
         devScr.DisplayFrequency = 90;
-        ChangeResult t = ChangeDisplaySettingsEx(d.DeviceName, ref devScr, IntPtr.Zero, DisplayChangeFlags.UpdateRegistry, IntPtr.Zero);
-        return String.Concat(t, "  from ", oldFrequency, " Hz to ", devScr.DisplayFrequency, " Hz");
+        ChangeResult result = ChangeDisplaySettingsEx(d.DeviceName, ref devScr, IntPtr.Zero, DisplayChangeFlags.UpdateRegistry, IntPtr.Zero);
+        return String.Concat(result, "  from ", oldFrequency, " Hz to ", devScr.DisplayFrequency, " Hz");
 
     }
 

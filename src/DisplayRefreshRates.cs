@@ -94,18 +94,18 @@ public sealed class DisplayRefreshRates
         // being passed.
         CapturedMode.size = (ushort)Marshal.SizeOf(CapturedMode);
 
-        int maxFreq = 0;
+        int frequency = 0;
         // Mode -1 asks for the current settings, not an entry from the mode list.
         if(EnumDisplaySettings(DeviceName, -1, ref CapturedMode))
         {
-            maxFreq = (int)CapturedMode.refreshRate;
+            frequency = (int)CapturedMode.refreshRate;
         }
 
-        return maxFreq;
+        return frequency;
     }
 
 
-    public static void SetRefreshRate(string DeviceName, int userSetResolutionHz)
+    public static void SetRefreshRate(string DeviceName, int refreshRate)
     {
         var CapturedMode = new DisplayDeviceMode();
         CapturedMode.size = (ushort)Marshal.SizeOf(CapturedMode);
@@ -115,18 +115,18 @@ public sealed class DisplayRefreshRates
 
             // This flag marks only the refresh-rate field as changed, and the last call argument
             // resets the mode, with no changes written to the registry.
-            CapturedMode.fields = (0x400000);
-            CapturedMode.refreshRate = (uint)userSetResolutionHz;
-            int result = ChangeDisplaySettingsEx(DeviceName, ref CapturedMode, IntPtr.Zero, (uint)(0x40000000), IntPtr.Zero);
+            CapturedMode.fields = (uint)DisplayManager.PrinterFieldSet.DisplayFrequency;
+            CapturedMode.refreshRate = (uint)refreshRate;
+            int result = ChangeDisplaySettingsEx(DeviceName, ref CapturedMode, IntPtr.Zero, (uint)DisplayManager.DisplayChangeFlags.Reset, IntPtr.Zero);
 
             // The rate is read back afterwards; a mismatch is reported as error 5 even if the call
             // succeeded.
-            if (userSetResolutionHz != GetRefreshRate(DeviceName))
+            if (refreshRate != GetRefreshRate(DeviceName))
                 result = 5;
 
             if (result == 0)
             {
-                MainForm.ShowMessage(DeviceName + " resolution set to " + userSetResolutionHz, false);
+                MainForm.ShowMessage(DeviceName + " resolution set to " + refreshRate, false);
             }
             else
             {

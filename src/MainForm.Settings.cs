@@ -470,7 +470,7 @@ public sealed partial class MainForm : Form
     private void OnShowScreenInfoClick(object sender, EventArgs e)
     {
         MessageBox.Show(StringLookup.Lookup("Are you sure you want to force the change?\nThis may crash the main SteamVR application", true));
-        ShowMessage("Displaying active" + DisplayManager.DescribeDisplay(screenCombo.SelectedItem.ToString()), false);
+        ShowMessage("Displaying active" + DisplayManager.ForceNinetyHertz(screenCombo.SelectedItem.ToString()), false);
     }
 
     private void OnSbsSizeChanged(object sender, EventArgs e)

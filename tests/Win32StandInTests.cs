@@ -31,11 +31,11 @@ public class Win32StandInTests
     }
 
     [Fact]
-    public void DescribeDisplayForcesNinetyHertzOnTheNamedDisplayFromItsCurrentRate()
+    public void ForceNinetyHertzChangesTheNamedDisplayFromItsCurrentRate()
     {
         string name = Screen.AllScreens[0].DeviceName;
         DisplayRefreshRates.SetRefreshRate(name, 120);
-        Assert.Equal("Successful  from 120 Hz to 90 Hz", DisplayManager.DescribeDisplay(name));
+        Assert.Equal("Successful  from 120 Hz to 90 Hz", DisplayManager.ForceNinetyHertz(name));
         Assert.Equal(90, DisplayRefreshRates.GetRefreshRate(name));
     }
 }
