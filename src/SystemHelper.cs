@@ -81,15 +81,15 @@ public sealed class SystemHelper
     /// matches. Because the match includes "=", the key "ab" does not match a line "abc=1". A
     /// missing file throws to the caller.
     /// </summary>
-    public static string ReadConfigValue(string include, string str)
+    public static string ReadConfigValue(string path, string key)
     {
-        var contents = System.IO.File.ReadAllLines(include);
+        var contents = System.IO.File.ReadAllLines(path);
 
-        foreach (var l in contents)
+        foreach (var line in contents)
         {
-            if (l.StartsWith(str + "="))
+            if (line.StartsWith(key + "="))
             {
-                return l.Substring(str.Length + 1);
+                return line.Substring(key.Length + 1);
             }
         }
 
@@ -768,7 +768,7 @@ public sealed class SystemHelper
     /// Returns true only if a video controller's name contains one of the two strings. Any WMI
     /// failure gives false.
     /// </summary>
-    public static bool IsVirtualMachine()
+    public static bool HasRadeonFuryOrNano()
     {
         bool v = false;
         try
@@ -823,30 +823,23 @@ public sealed class SystemHelper
     }
 
     /// <summary>
-    /// Runs only if curDisplay has exactly one '='. The first entry starting with the key and '='
-    /// is replaced at the same index. With no match the list is left unchanged.
+    /// Runs only if entry has exactly one '='. The first line starting with the key and '=' is
+    /// replaced at the same index. With no match the list is left unchanged.
     /// </summary>
-    public static void ReplaceListEntry(List<string> desiredModes, string curDisplay)
+    public static void ReplaceListEntry(List<string> lines, string entry)
     {
-        string str = curDisplay;
-        char[] separator = new char[]
-        {
-            '='
-        };
-        string[] array = str.Split(separator);
-        bool flag = array.Length == 2;
-        if (flag)
+        string[] array = entry.Split('=');
+        if (array.Length == 2)
         {
             string key = array[0];
             int num = 0;
-            foreach (string text in desiredModes)
+            foreach (string text in lines)
             {
                 num++;
-                bool flag2 = text.StartsWith(key + "=");
-                if (flag2)
+                if (text.StartsWith(key + "="))
                 {
-                    desiredModes.Remove(text);
-                    desiredModes.Insert(num - 1, curDisplay);
+                    lines.Remove(text);
+                    lines.Insert(num - 1, entry);
                     // The list is changed inside foreach, so the loop has to end here. Another
                     // iteration would throw.
                     break;
