@@ -35,16 +35,16 @@ public sealed class InputBindings
 					switch (action)
 					{
 					case InputBindings.BindingProfile.SteamVRAction.touchLeft:
-						AxisX = (float)((!Pressed) ? 0 : -1);
+						AxisX = (!Pressed) ? 0 : -1;
 						break;
 					case InputBindings.BindingProfile.SteamVRAction.touchRight:
-						AxisX = (float)((!Pressed) ? 0 : 1);
+						AxisX = (!Pressed) ? 0 : 1;
 						break;
 					case InputBindings.BindingProfile.SteamVRAction.touchUp:
-						AxisY = (float)((!Pressed) ? 0 : 1);
+						AxisY = (!Pressed) ? 0 : 1;
 						break;
 					case InputBindings.BindingProfile.SteamVRAction.touchDown:
-						AxisY = (float)((!Pressed) ? 0 : -1);
+						AxisY = (!Pressed) ? 0 : -1;
 						break;
 					}
 				}
@@ -104,7 +104,7 @@ public sealed class InputBindings
 
 		public int SecondaryIndex = -1;
 
-		public float DeadZone = 0.1f;
+		public float PositionScale = 0.1f;
 
 		public bool IsEnabled = true;
 
@@ -125,21 +125,21 @@ public sealed class InputBindings
 			this.events.Clear();
 			// The float is cast to byte, which truncates any fraction. Only whole values from 0 to
 			// 255 carry meaningful bits.
-			byte b = (byte)buttons;
+			byte bits = (byte)buttons;
 			for (int i = 0; i < InputBindings.BindingProfile.buttonOrder.Length; i++)
 			{
-				InputBindings.BindingProfile.PSMoveAction pSMoveAction = InputBindings.BindingProfile.buttonOrder[i];
-				int num = b & (int)pSMoveAction;
-				int num2 = this.lastButtons & (int)pSMoveAction;
-				if (num != num2 && this.ButtonMap.ContainsKey(pSMoveAction))
+				InputBindings.BindingProfile.PSMoveAction button = InputBindings.BindingProfile.buttonOrder[i];
+				int now = bits & (int)button;
+				int before = this.lastButtons & (int)button;
+				if (now != before && this.ButtonMap.ContainsKey(button))
 				{
-					InputBindings.BindingProfile.SteamVRAction s = this.ButtonMap[pSMoveAction];
-					this.events.Add(new InputBindings.BindingProfile.ActionEvent(s, num > 0));
+					InputBindings.BindingProfile.SteamVRAction action = this.ButtonMap[button];
+					this.events.Add(new InputBindings.BindingProfile.ActionEvent(action, now > 0));
 				}
 			}
 			// Stored even for buttons with no mapping, so that adding a mapping later does not
 			// report a stale change.
-			this.lastButtons = b;
+			this.lastButtons = bits;
 			return this.events;
 		}
 

@@ -170,10 +170,10 @@ public sealed partial class MainForm : Form
                     if (this.inputBindings.Primary.PrimaryIndex >= 0 && this.inputBindings.Primary.PrimaryIndex < t.Length)
                     {
                         // X and Z are negated and Y is kept, so the tracker's axes match the
-                        // driver's. All three are scaled by the profile's DeadZone factor.
-                        this.hmdPose.X = -t[this.inputBindings.Primary.PrimaryIndex].X * this.inputBindings.Primary.DeadZone;
-                        this.hmdPose.Y = t[this.inputBindings.Primary.PrimaryIndex].Y * this.inputBindings.Primary.DeadZone;
-                        this.hmdPose.Z = -t[this.inputBindings.Primary.PrimaryIndex].Z * this.inputBindings.Primary.DeadZone;
+                        // driver's. All three are scaled by the profile's PositionScale factor.
+                        this.hmdPose.X = -t[this.inputBindings.Primary.PrimaryIndex].X * this.inputBindings.Primary.PositionScale;
+                        this.hmdPose.Y = t[this.inputBindings.Primary.PrimaryIndex].Y * this.inputBindings.Primary.PositionScale;
+                        this.hmdPose.Z = -t[this.inputBindings.Primary.PrimaryIndex].Z * this.inputBindings.Primary.PositionScale;
                     }
                     else
                     {
@@ -204,9 +204,9 @@ public sealed partial class MainForm : Form
                 {
                     if (this.inputBindings.Secondary.PrimaryIndex >= 0 && this.inputBindings.Secondary.PrimaryIndex < t.Length)
                     {
-                        this.leftPose.X = -t[this.inputBindings.Secondary.PrimaryIndex].X * this.inputBindings.Secondary.DeadZone;
-                        this.leftPose.Y = t[this.inputBindings.Secondary.PrimaryIndex].Y * this.inputBindings.Secondary.DeadZone;
-                        this.leftPose.Z = -t[this.inputBindings.Secondary.PrimaryIndex].Z * this.inputBindings.Secondary.DeadZone;
+                        this.leftPose.X = -t[this.inputBindings.Secondary.PrimaryIndex].X * this.inputBindings.Secondary.PositionScale;
+                        this.leftPose.Y = t[this.inputBindings.Secondary.PrimaryIndex].Y * this.inputBindings.Secondary.PositionScale;
+                        this.leftPose.Z = -t[this.inputBindings.Secondary.PrimaryIndex].Z * this.inputBindings.Secondary.PositionScale;
                     }
 
                     if (this.inputBindings.Secondary.SecondaryIndex >= 0 && this.inputBindings.Secondary.SecondaryIndex < t.Length)
@@ -247,9 +247,9 @@ public sealed partial class MainForm : Form
                 {
                     if (this.inputBindings.Tertiary.PrimaryIndex >= 0 && this.inputBindings.Tertiary.PrimaryIndex < t.Length)
                     {
-                        this.rightPose.X = -t[this.inputBindings.Tertiary.PrimaryIndex].X * this.inputBindings.Tertiary.DeadZone;
-                        this.rightPose.Y = t[this.inputBindings.Tertiary.PrimaryIndex].Y * this.inputBindings.Tertiary.DeadZone;
-                        this.rightPose.Z = -t[this.inputBindings.Tertiary.PrimaryIndex].Z * this.inputBindings.Tertiary.DeadZone;
+                        this.rightPose.X = -t[this.inputBindings.Tertiary.PrimaryIndex].X * this.inputBindings.Tertiary.PositionScale;
+                        this.rightPose.Y = t[this.inputBindings.Tertiary.PrimaryIndex].Y * this.inputBindings.Tertiary.PositionScale;
+                        this.rightPose.Z = -t[this.inputBindings.Tertiary.PrimaryIndex].Z * this.inputBindings.Tertiary.PositionScale;
                     }
 
                     if (this.inputBindings.Tertiary.SecondaryIndex >= 0 && this.inputBindings.Tertiary.SecondaryIndex < t.Length)

@@ -673,7 +673,7 @@ public sealed class SystemHelper
                 fo.Primary.SecondaryIndex = (int)o["extendedScreen"]["width"];
                 fo.Primary.PrimaryIndex = (int)o["extendedScreen"]["height"];
                 fo.Primary.IsEnabled = (bool)o["extendedScreen"]["toTheLeft"];
-                fo.Primary.DeadZone = (float)o["extendedScreen"]["distance"];
+                fo.Primary.PositionScale = (float)o["extendedScreen"]["distance"];
                 msg += "extendedScreen toTheLeft = " + fo.Primary.IsEnabled;
             }
 
@@ -687,11 +687,11 @@ public sealed class SystemHelper
                     {
                         // A missing distance defaults to 1.0 instead of failing the whole
                         // controller block.
-                        fo.Secondary.DeadZone = (float)o["leftController"]["distance"];
+                        fo.Secondary.PositionScale = (float)o["leftController"]["distance"];
                     }
                     catch
                     {
-                        fo.Secondary.DeadZone = 1.0f;
+                        fo.Secondary.PositionScale = 1.0f;
                     }
                     fo.Secondary.IsEnabled = (bool)o["leftController"]["toTheLeft"];
                     fo.Secondary.AddMapping("square", (string)o["leftController"]["topLeft"]);
@@ -721,11 +721,11 @@ public sealed class SystemHelper
                     fo.Tertiary.PrimaryIndex = (int)o["rightController"]["height"];
                     try
                     {
-                        fo.Tertiary.DeadZone = (float)o["rightController"]["distance"];
+                        fo.Tertiary.PositionScale = (float)o["rightController"]["distance"];
                     }
                     catch
                     {
-                        fo.Tertiary.DeadZone = 1.0f;
+                        fo.Tertiary.PositionScale = 1.0f;
                     }
                     fo.Tertiary.IsEnabled = (bool)o["rightController"]["toTheLeft"];
                     fo.Tertiary.AddMapping("square", (string)o["rightController"]["topLeft"]);

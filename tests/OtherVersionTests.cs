@@ -73,7 +73,7 @@ public class OtherVersionTests
 
             Assert.Null(Field<ControllerTracker>(form, "controllerTracker"));
             Assert.False(thread.IsAlive);
-            // Position: X and Z negated, all scaled by DeadZone (0.1); the headset has no rotation
+            // Position: X and Z negated, all scaled by PositionScale (0.1); the headset has no rotation
             // slot in the default bindings, so it keeps the default pose's.
             Assert.Equal(new[] { -0.1, 0.2, -0.3, 0 }, new[] { s.hmdPose.X, s.hmdPose.Y, s.hmdPose.Z, s.hmdPose.Yaw }.Select(v => Math.Round(v, 5)));
             Assert.Equal(new[] { -0.4, 0.5, -0.6, 11, 12, 13 }, new[] { s.bog.pose.X, s.bog.pose.Y, s.bog.pose.Z, s.bog.pose.Yaw, s.bog.pose.Pitch, s.bog.pose.Roll }.Select(v => Math.Round(v, 5)));
@@ -121,8 +121,8 @@ public class OtherVersionTests
             + " rightController: { width: 4, height: 5, toTheLeft: false, distance: 0.5 } }", ref msg);
 
         Assert.Equal(new[] { 1, 0, 2, 3, 4, 5 }, new[] { b.Primary.SecondaryIndex, b.Primary.PrimaryIndex, b.Secondary.SecondaryIndex, b.Secondary.PrimaryIndex, b.Tertiary.SecondaryIndex, b.Tertiary.PrimaryIndex });
-        Assert.Equal(2.5f, b.Primary.DeadZone);
-        Assert.Equal(1.0f, b.Secondary.DeadZone);
+        Assert.Equal(2.5f, b.Primary.PositionScale);
+        Assert.Equal(1.0f, b.Secondary.PositionScale);
         Assert.False(b.Tertiary.IsEnabled);
         Assert.Equal(InputBindings.BindingProfile.SteamVRAction.grip, b.Secondary.ButtonMap[InputBindings.BindingProfile.PSMoveAction.square]);
         Assert.Equal(InputBindings.BindingProfile.SteamVRAction.touchUp, b.Secondary.ButtonMap[InputBindings.BindingProfile.PSMoveAction.PsButton]);
