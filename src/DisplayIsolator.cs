@@ -18,10 +18,10 @@ public sealed class DisplayIsolator
         DisplayRefreshRates.DisplayDeviceMode config = new DisplayRefreshRates.DisplayDeviceMode();
         // Mode -1 reads the current settings, including the desktop position.
         DisplayNative.EnumDisplaySettings(device.DeviceName, -1, ref config);
-        int offsetX = config.unionFields.X;
-        int offsetY = config.unionFields.Y;
-        config.unionFields.X = 0;
-        config.unionFields.Y = 0;
+        int offsetX = config.position.X;
+        int offsetY = config.position.Y;
+        config.position.X = 0;
+        config.position.Y = 0;
         // NoReset stages the change in the registry without applying it, so all displays can be
         // repositioned before one combined apply.
         DisplayNative.ChangeDisplaySettingsEx(device.DeviceName, ref config, IntPtr.Zero, DisplayManager.DisplayChangeFlags.UpdateRegistry | DisplayManager.DisplayChangeFlags.SetPrimary | DisplayManager.DisplayChangeFlags.NoReset, IntPtr.Zero);
@@ -37,8 +37,8 @@ public sealed class DisplayIsolator
                 DisplayNative.EnumDisplaySettings(device.DeviceName, -1, ref other);
                 // Example: if the chosen display was at (1920,0), a display at (0,0) moves to
                 // (-1920,0).
-                other.unionFields.X -= offsetX;
-                other.unionFields.Y -= offsetY;
+                other.position.X -= offsetX;
+                other.position.Y -= offsetY;
                 DisplayNative.ChangeDisplaySettingsEx(device.DeviceName, ref other, IntPtr.Zero, DisplayManager.DisplayChangeFlags.UpdateRegistry | DisplayManager.DisplayChangeFlags.NoReset, IntPtr.Zero);
             }
             // The size must be reset because each EnumDisplayDevices call overwrites the struct.

@@ -24,11 +24,11 @@ public sealed class DisplayRefreshRates
         [MarshalAs(UnmanagedType.U4)]
         public uint fields;
 
-        public DisplayManager.PointL unionFields;
+        public DisplayManager.PointL position;
         [MarshalAs(UnmanagedType.U4)]
-        public uint paperSize;
+        public uint displayOrientation;
         [MarshalAs(UnmanagedType.U4)]
-        public uint displayFlags;
+        public uint displayFixedOutput;
 
         [MarshalAs(UnmanagedType.I2)]
         public short color;
