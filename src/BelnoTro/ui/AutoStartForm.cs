@@ -37,12 +37,12 @@ namespace BelnoTro.ui
 
         public delegate void notifyReadyDelegate(String programPath);
 
-        public AutoStartForm(notifyReadyDelegate del, String pp, int delayedSeconds)
+        public AutoStartForm(notifyReadyDelegate onReady, String path, int delayedSeconds)
         {
             InitializeComponent();
 
-            notifyReady = del;
-            programPath = pp;
+            notifyReady = onReady;
+            programPath = path;
             // Each countdown pass sleeps INITIAL_DELAY ms, so this is the number of passes. For
             // example, 5 seconds gives five passes, about 5 s in total.
             delayedLoopCount = (delayedSeconds * INITIAL_DELAY) / INITIAL_DELAY;

@@ -139,14 +139,14 @@ namespace BelnoTro.ui
 
 			public static void setSelection(ComboBox cc, string value)
 			{
-				HeadsetType PSVR = HeadsetType.PSVR;
+				HeadsetType selected = HeadsetType.PSVR;
 				try
 				{
 					// Enum.Parse throws on null or unknown names, and the catch only logs, leaving
 					// the current selection unchanged. It also accepts numeric strings, so "1"
 					// selects WMR.
-					PSVR = (HeadsetType) Enum.Parse(PSVR.GetType(), value);
-					cc.SelectedValue = PSVR;
+					selected = (HeadsetType) Enum.Parse(selected.GetType(), value);
+					cc.SelectedValue = selected;
 				}
 				catch (Exception e)
 				{
@@ -191,13 +191,13 @@ namespace BelnoTro.ui
 
 			public static void setSelection(ComboBox cc, string value)
 			{
-				SbsModeType NONE = SbsModeType.NONE;
+				SbsModeType selected = SbsModeType.NONE;
 				try
 				{
 					// On a value that cannot be parsed the selection falls back to NONE as well as
 					// being logged.
-					NONE = (SbsModeType) Enum.Parse(NONE.GetType(), value);
-					cc.SelectedValue = NONE;
+					selected = (SbsModeType) Enum.Parse(selected.GetType(), value);
+					cc.SelectedValue = selected;
 				}
 				catch (Exception e)
 				{
@@ -211,10 +211,10 @@ namespace BelnoTro.ui
 		{
 			public const string NONE = "---";
 
-			public ScreenSelect(int v, string l)
+			public ScreenSelect(int value, string label)
 			{
-				this.value = v;
-				this.label = l;
+				this.value = value;
+				this.label = label;
 			}
 
 			public string label { get; set; }
@@ -293,11 +293,11 @@ namespace BelnoTro.ui
 
 			public static void setSelection(ComboBox cc, string value)
 			{
-				SensorType NONE = SensorType.NONE;
+				SensorType selected = SensorType.NONE;
 				try
 				{
-					NONE = (SensorType) Enum.Parse(NONE.GetType(), value);
-					cc.SelectedValue = NONE;
+					selected = (SensorType) Enum.Parse(selected.GetType(), value);
+					cc.SelectedValue = selected;
 				}
 				catch (Exception e)
 				{
@@ -350,11 +350,11 @@ namespace BelnoTro.ui
 
 			public static void setSelection(ComboBox cc, string value)
 			{
-				VrModeType VR = VrModeType.VR;
+				VrModeType selected = VrModeType.VR;
 				try
 				{
-					VR = (VrModeType) Enum.Parse(VR.GetType(), value);
-					cc.SelectedValue = VR;
+					selected = (VrModeType) Enum.Parse(selected.GetType(), value);
+					cc.SelectedValue = selected;
 				}
 				catch (Exception e)
 				{
