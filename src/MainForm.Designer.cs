@@ -726,9 +726,9 @@ public sealed partial class MainForm
                 this.qualityFactor = this.qualityTrackBar.Value * 2;
             }
             this.qualityValueLabel.Text = StringTable.ht(-1425709031) + this.qualityFactor;
-            if (this.renderer != null)
+            if (this.headTracker != null)
             {
-                this.renderer.SetInvertYaw(this.rendererOptionCheck.Checked);
+                this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
             }
         });
         // 

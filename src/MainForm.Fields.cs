@@ -280,5 +280,4 @@ public sealed partial class MainForm
     // The designer's names for state the code-behind keeps under another name (one field each).
     private int qualityFactor = 1;
     private bool altModeEnabled;
-    private HeadPoseTracker renderer { get { return this.headTracker; } }
 }
