@@ -97,23 +97,23 @@ public sealed partial class MainForm : Form
         // Cinematic mode turns off pose forwarding in ProcessRawInput, even while the tracker is
         // running.
         this.cinematicMode = this.currentVrMode == ComboBoxManager.VRMode.VrModeType.CINEMATIC;
-        string str = string.Empty;
-        bool flag = false;
+        string error = string.Empty;
+        bool started = false;
         // currentHeadset was set to PSVR just above, so only the PSVR branch runs here.
         switch (this.currentHeadset)
         {
             case ComboBoxManager.HeadsetSelect.HeadsetType.PSVR:
-                flag = this.StartPsvrTracking(ref str);
+                started = this.StartPsvrTracking(ref error);
                 break;
             case ComboBoxManager.HeadsetSelect.HeadsetType.WMR:
-                flag = this.StartWmrTracking();
+                started = this.StartWmrTracking();
                 break;
         }
 
-        // On failure, str is shown, and StopCapture undoes the control lock and the tracker state.
-        if (!flag)
+        // On failure, error is shown, and StopCapture undoes the control lock and the tracker state.
+        if (!started)
         {
-            MainForm.ShowError(StringLookup.Lookup(str, true), false);
+            MainForm.ShowError(StringLookup.Lookup(error, true), false);
             this.StopCapture();
             return;
         }
@@ -344,14 +344,14 @@ public sealed partial class MainForm : Form
         SystemHelper.RunProcess(end < 0 ? programPath : programPath.Substring(0, end + 4), arguments, null, true);
     }
 
-    private bool StartPsvrTracking(ref string empty)
+    private bool StartPsvrTracking(ref string error)
     {
-        int num = this.GetLedsOn();
+        int leds = this.GetLedsOn();
         // The flag passed to Open is false for both cinematic modes. The error text from the
-        // native call lands in empty, which StartCapture shows on failure.
-        bool flag = TrackerNative.Open(this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC && (this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC_TRACK),
-            num, ref empty);
-        if (flag)
+        // native call lands in error, which StartCapture shows on failure.
+        bool opened = TrackerNative.Open(this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC && (this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC_TRACK),
+            leds, ref error);
+        if (opened)
         {
             // The smoothing slider runs from 0 to 100 and is passed as a 0..1 fraction. For
             // example, 35 becomes 0.35.
@@ -360,15 +360,14 @@ public sealed partial class MainForm : Form
             this.awaitingTracking = this.headTracker.InitializeDevice();
             // A HID registration failure is only reported. The method still returns the result of
             // Open.
-            bool flag2 = this.RegisterHidDevice();
-            if (!flag2)
+            if (!this.RegisterHidDevice())
             {
                 MainForm.ShowError(StringLookup.Lookup("Unable to connect to PSVR. Is PSVR or another game already connected (PS button + X on Gamepad)." ??
                                "", true), false);
             }
         }
 
-        return flag;
+        return opened;
     }
 
     /// <summary>
@@ -448,11 +447,10 @@ public sealed partial class MainForm : Form
         // The HID registration is removed before the native tracker is closed, so no further
         // reports reach ProcessRawInput for a closed device.
         this.UnregisterHidDevice();
-        string str = string.Empty;
-        bool flag = TrackerNative.Close(ref str);
-        if (!flag)
+        string error = string.Empty;
+        if (!TrackerNative.Close(ref error))
         {
-            MainForm.ShowError(StringLookup.Lookup(str, true), false);
+            MainForm.ShowError(StringLookup.Lookup(error, true), false);
         }
 
         if (this.sbsWindow != null)
@@ -1047,20 +1045,20 @@ public sealed partial class MainForm : Form
 
     private unsafe void ReportTrackingStats()
     {
-        int num = 0;
-        int num2 = 0;
-        int num3 = 0;
+        int x = 0;
+        int y = 0;
+        int z = 0;
         // Reads the calibration (1500 is passed as the last argument), shows it, and then clears
         // it.
-        this.driverLink.GetCalibration(ref num, ref num2, ref num3, 1500);
+        this.driverLink.GetCalibration(ref x, ref y, ref z, 1500);
         MainForm.ShowMessage(string.Concat(new object[]
         {
             "PPFlux: x°=",
-            num,
+            x,
             " y°=",
-            num2,
+            y,
             " z°=",
-            num3
+            z
         }), false);
         this.driverLink.ClearCalibration();
     }
@@ -1091,18 +1089,18 @@ public sealed partial class MainForm : Form
                 else
                 {
                     this.hmdPose.X = 0.0;
-                    this.hmdPose.Y = (double) (this.trackerSettings.headYOffset / 5f);
-                    this.hmdPose.Z = (double) (this.trackerSettings.headZOffset / 5f);
+                    this.hmdPose.Y = this.trackerSettings.headYOffset / 5f;
+                    this.hmdPose.Z = this.trackerSettings.headZOffset / 5f;
                 }
 
                 this.hmdPosition.X = this.hmdPose.X;
                 this.hmdPosition.Y = this.hmdPose.Y;
                 this.hmdPosition.Z = this.hmdPose.Z;
-                bool flag = false;
-                ControllerBase.ControllerStatus status = this.controllerInput.UpdatePose(ref this.hmdPose, ref this.hmdPosition, ref flag);
+                bool positionChanged = false;
+                ControllerBase.ControllerStatus status = this.controllerInput.UpdatePose(ref this.hmdPose, ref this.hmdPosition, ref positionChanged);
                 // When the controller input reports a changed position and is not lost, only the
                 // position is sent. Otherwise the full pose is sent.
-                if (flag && status != ControllerBase.ControllerStatus.Lost)
+                if (positionChanged && status != ControllerBase.ControllerStatus.Lost)
                 {
                     this.driverLink.SendPosition(this.hmdPosition);
                 }
@@ -1138,8 +1136,7 @@ public sealed partial class MainForm : Form
     {
         Process result = null;
         Process[] processes = Process.GetProcesses();
-        Process[] array = processes;
-        foreach (Process process in array)
+        foreach (Process process in processes)
         {
             try
             {
@@ -1237,8 +1234,7 @@ public sealed partial class MainForm : Form
     private void InstallSteamVrDriver(object sender, EventArgs e)
     {
         string text = string.Empty;
-        bool flag = AppPaths.SetupDriver(ref text, false, false);
-        if (flag)
+        if (AppPaths.SetupDriver(ref text, false, false))
         {
             MainForm.ShowMessage(StringLookup.Lookup("Driver installation successful", true), false);
             return;
@@ -1250,8 +1246,7 @@ public sealed partial class MainForm : Form
     private void RemoveSteamVrDriver(object sender, EventArgs e)
     {
         string text = string.Empty;
-        bool flag = AppPaths.SetupDriver(ref text, true, false);
-        if (flag)
+        if (AppPaths.SetupDriver(ref text, true, false))
         {
             MainForm.ShowMessage(StringLookup.Lookup("Driver removed, make sure to also remove the PSVR ClearView registry keys" ?? "", true) + "" + text, false);
             return;
