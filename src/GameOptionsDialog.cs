@@ -66,7 +66,7 @@ public class GameOptionsDialog : Form
     /// <summary>
     /// The chosen preset's index in the preset list, or -1 when there is none.
     /// </summary>
-    public int GetSelectedEngineShaderModel()
+    public int GetSelectedPresetIndex()
     {
         return this.presetBox.SelectedIndex;
     }

@@ -73,9 +73,9 @@ public sealed partial class MainForm : Form
 
             // A negative value from the dialog means nothing was chosen, so the preset stays as it
             // was.
-            if (detectGameRenderEngineDialog.GetSelectedEngineShaderModel() >= 0)
+            if (detectGameRenderEngineDialog.GetSelectedPresetIndex() >= 0)
             {
-                this.presetCombo.SelectedIndex = detectGameRenderEngineDialog.GetSelectedEngineShaderModel();
+                this.presetCombo.SelectedIndex = detectGameRenderEngineDialog.GetSelectedPresetIndex();
             }
             detectGameRenderEngineDialog.Dispose();
             string shaderModel = this.presetCombo.SelectedItem?.ToString();
@@ -234,9 +234,9 @@ public sealed partial class MainForm : Form
         {
             // A false result from the prompt means the user cancelled. Then the controls are left
             // untouched and false is returned.
-            bool loopAgain = !PromptRetryUntilReleased(previousSelectedGame,
+            bool cancelled = !PromptRetryUntilReleased(previousSelectedGame,
                 "You previously selected a game, lets continue with that: \n\nDo you want to retry?");
-            if (loopAgain)
+            if (cancelled)
             {
                 return false;
             }
@@ -265,7 +265,7 @@ public sealed partial class MainForm : Form
         return previousGameSelectedOk;
     }
 
-    private void WriteConfigAndLaunch(ShaderCache.RenderApi pVersion, string pEngineshadeInfo, string pGamePath)
+    private void WriteConfigAndLaunch(ShaderCache.RenderApi pVersion, string presetName, string pGamePath)
     {
         bool hasPreviousGame = this.injector.GetValidCachePath() != null;
         // The extra text is added only when a cached game path exists.
@@ -282,7 +282,7 @@ public sealed partial class MainForm : Form
             return;
         }
 
-        string presetFolder = System.AppDomain.CurrentDomain.BaseDirectory + "injection\\" + pEngineshadeInfo;
+        string presetFolder = System.AppDomain.CurrentDomain.BaseDirectory + "injection\\" + presetName;
         bool effectsEnabled = !this.disableEffectsCheck.Checked;
 
         Dictionary<string, string> replacements = new Dictionary<string, string>();
@@ -302,8 +302,8 @@ public sealed partial class MainForm : Form
         // and with effects off the second header set is chosen.
         int profileIndex = this.logCheckBox.Checked ? -1 : 0;
         // Without a preset there is no source.json to read.
-        string presetProfile = string.IsNullOrWhiteSpace(pEngineshadeInfo) ? null : SystemHelper.ReadConfigValue(
-            Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "injection\\" + pEngineshadeInfo + "\\source.json"),
+        string presetProfile = string.IsNullOrWhiteSpace(presetName) ? null : SystemHelper.ReadConfigValue(
+            Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "injection\\" + presetName + "\\source.json"),
             StringTable.ht(-1425706576));
         if (profileIndex >= 0 && !string.IsNullOrWhiteSpace(presetProfile))
         {
@@ -349,10 +349,10 @@ public sealed partial class MainForm : Form
             }
         }
 
-        string presetSource = System.AppDomain.CurrentDomain.BaseDirectory + "injection\\" + pEngineshadeInfo + "\\source.json";
+        string presetSource = System.AppDomain.CurrentDomain.BaseDirectory + "injection\\" + presetName + "\\source.json";
         // The preset's source.json lines are appended after the config lines, so they come last in
         // the list.
-        if (!string.IsNullOrWhiteSpace(pEngineshadeInfo) && File.Exists(presetSource))
+        if (!string.IsNullOrWhiteSpace(presetName) && File.Exists(presetSource))
         {
             preparedReShadeIni.AddRange(File.ReadAllLines(presetSource));
         }

@@ -221,7 +221,7 @@ public class ReShadeDialogTests
         using (GameOptionsDialog dialog = new GameOptionsDialog("game", -1, "Preset", ShaderCache.RenderApi.OGL))
         {
             Assert.Equal(DialogResult.No, ((Button)dialog.AcceptButton).DialogResult);
-            Assert.Equal(0, dialog.GetSelectedEngineShaderModel());
+            Assert.Equal(0, dialog.GetSelectedPresetIndex());
         }
     }
 }
