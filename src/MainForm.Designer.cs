@@ -1481,7 +1481,7 @@ public sealed partial class MainForm
         this.trackingResetButton.TabIndex = 49;
         this.trackingResetButton.Text = StringTable.ht(-1425717837);
         this.trackingResetButton.UseVisualStyleBackColor = true;
-        this.trackingResetButton.Click += new System.EventHandler(this.OnTrackingFailed);
+        this.trackingResetButton.Click += new System.EventHandler(this.OnTrackingResetClick);
         // 
         // controllerSourceLabel
         // 
@@ -1686,7 +1686,7 @@ public sealed partial class MainForm
         this.leftHandCombo.Name = StringTable.ht(-1425716896);
         this.leftHandCombo.Size = new System.Drawing.Size(150, 21);
         this.leftHandCombo.TabIndex = 29;
-        this.leftHandCombo.SelectedIndexChanged += new System.EventHandler(this.OnBlankEventFired);
+        this.leftHandCombo.SelectedIndexChanged += new System.EventHandler(this.OnHandComboSelectionChanged);
         this.leftHandCombo.Click += new System.EventHandler(this.OnLeftHandReset);
         // 
         // handOffsetZTrackBar
@@ -1710,7 +1710,7 @@ public sealed partial class MainForm
         this.rightHandCombo.Name = StringTable.ht(-1425716931);
         this.rightHandCombo.Size = new System.Drawing.Size(150, 21);
         this.rightHandCombo.TabIndex = 28;
-        this.rightHandCombo.SelectedIndexChanged += new System.EventHandler(this.OnBlankEventFired);
+        this.rightHandCombo.SelectedIndexChanged += new System.EventHandler(this.OnHandComboSelectionChanged);
         this.rightHandCombo.Click += new System.EventHandler((sender, e) =>
         {
             this.BindControllerCombo(this.rightHandCombo, ControllerBase.Side.RIGHT_HAND, null);
@@ -2162,7 +2162,7 @@ public sealed partial class MainForm
         this.helpImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
         this.helpImage.TabIndex = 0;
         this.helpImage.TabStop = false;
-        this.helpImage.VisibleChanged += new System.EventHandler(this.OnStatusLogVisibleChanged);
+        this.helpImage.VisibleChanged += new System.EventHandler(this.OnHelpImageVisibleChanged);
         // 
         // steamVrPage
         // 

@@ -754,7 +754,7 @@ public sealed partial class MainForm : Form
         driftValueLabel.Text = HeadTracker.GetDrift().ToString();
     }
 
-    private void OnStatusLogVisibleChanged(object sender, EventArgs e)
+    private void OnHelpImageVisibleChanged(object sender, EventArgs e)
     {
         if (helpImage.Visible) ShowTooltip("Blue light being used");
     }
@@ -769,27 +769,27 @@ public sealed partial class MainForm : Form
         {
             ShaderCache.RenderApi api = injector.DetectRenderer(finfo.FullName);
             string[] preset = gameConfigs[global::BelnoTro.Properties.Settings.Default.reshadeLastGamePath];
-            string p = preset[0];
+            string presetName = preset[0];
             // A stored API name overrides the detected renderer; if parsing fails, TryParse sets
             // api to the enum's default value, not the detected one.
             if (preset.Length > 1) Enum.TryParse<ShaderCache.RenderApi>(preset[1], out api);
             if (launch)
             {
-                WriteConfigAndLaunch(api, p, finfo.Directory.ToString());
+                WriteConfigAndLaunch(api, presetName, finfo.Directory.ToString());
             }
             // The preset combo follows the stored preset whether or not the game is launched.
-            presetCombo.SelectedIndex = global::BelnoTro.ui.ComboBoxManager.findIndex(presetCombo, p);
+            presetCombo.SelectedIndex = global::BelnoTro.ui.ComboBoxManager.findIndex(presetCombo, presetName);
             RefreshGameInfo(finfo);
         }
     }
 
-    private void OnTrackingFailed(object sender, EventArgs e)
+    private void OnTrackingResetClick(object sender, EventArgs e)
     {
         ShowMessage(StringLookup.Lookup("Are you sure you want to reset all shaders and textures?", true), false);
         pendingAction = FormAction.ResetShaders;
     }
 
-    private void OnBlankEventFired(object sender, EventArgs e)
+    private void OnHandComboSelectionChanged(object sender, EventArgs e)
     {
 
     }
