@@ -828,7 +828,7 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.None:
                     if (this.isRunning && this.resetKey > 0 && (int) input.keyboard.VKey == this.resetKey && (input.keyboard.Flags & 1) == 1)
                     {
-                        UiThread.Invoke(this.rendererOptionCheck, new Action(this.ToggleTrackingEnabled));
+                        UiThread.Invoke(this.rendererOptionCheck, new Action(this.RecenterOnConnectKey));
                     }
 
                     if (this.isRunning && this.mouseButtonToggleKey > 0 && (int) input.keyboard.VKey == this.mouseButtonToggleKey && (input.keyboard.Flags & 1) == 1)
@@ -1016,7 +1016,7 @@ public sealed partial class MainForm : Form
         this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
     }
 
-    private void EnableTrackingCheck()
+    private void CalibrateView()
     {
         this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
     }
@@ -1024,7 +1024,7 @@ public sealed partial class MainForm : Form
     /// <summary>
     /// The connect key recentres the view like the Reset button.
     /// </summary>
-    private void ToggleTrackingEnabled()
+    private void RecenterOnConnectKey()
     {
         this.headTracker.SetInvertYaw(this.rendererOptionCheck.Checked);
     }
@@ -1204,7 +1204,7 @@ public sealed partial class MainForm : Form
     {
         if (!this.headTracker.IsSensorStale())
         {
-            UiThread.Invoke(this.rendererOptionCheck, new Action(this.EnableTrackingCheck));
+            UiThread.Invoke(this.rendererOptionCheck, new Action(this.CalibrateView));
         }
     }
 
