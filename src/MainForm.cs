@@ -800,7 +800,7 @@ public sealed partial class MainForm : Form
                 }
                 else
                 {
-                    this.ShowPose((float) this.orientation.X, (float) this.orientation.Y, (float) this.orientation.Z);
+                    this.ShowPose(this.orientation.X, this.orientation.Y, this.orientation.Z);
                 }
             }
         }
