@@ -185,8 +185,7 @@ public sealed class SystemHelper
                 }
                 else
                 {
-                    ThreadStart tStart = new ThreadStart(StartReading);
-                    var thread = new Thread(tStart);
+                    var thread = new Thread(StartReading);
                     thread.Start();
                     // Runs on its own thread so the caller can give up after a bounded wait and
                     // kill the process.
