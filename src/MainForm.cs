@@ -18,14 +18,14 @@ public sealed partial class MainForm : Form
     /// controls are locked, then tracking starts, and the timers are enabled only after the render
     /// thread has been launched. A failed tracker start unwinds everything through StopCapture.
     /// </summary>
-    private void StartCapture(string a)
+    private void StartCapture(string targetName)
     {
         this.currentVrMode = ((ComboBoxManager.VRMode)this.vrModeCombo.SelectedItem).value;
         this.currentHeadset = ComboBoxManager.HeadsetSelect.HeadsetType.PSVR;
         // With the target-window option unchecked, the render thread gets a null target name.
         if (!extraOutputCheck.Checked)
         {
-            a = null;
+            targetName = null;
         }
 
         // The first 2000 raw-input messages are dropped before HID reports go to the head tracker.
@@ -97,23 +97,23 @@ public sealed partial class MainForm : Form
         // Cinematic mode turns off pose forwarding in ProcessRawInput, even while the tracker is
         // running.
         this.cinematicMode = this.currentVrMode == ComboBoxManager.VRMode.VrModeType.CINEMATIC;
-        string str = string.Empty;
-        bool flag = false;
+        string error = string.Empty;
+        bool started = false;
         // currentHeadset was set to PSVR just above, so only the PSVR branch runs here.
         switch (this.currentHeadset)
         {
             case ComboBoxManager.HeadsetSelect.HeadsetType.PSVR:
-                flag = this.StartPsvrTracking(ref str);
+                started = this.StartPsvrTracking(ref error);
                 break;
             case ComboBoxManager.HeadsetSelect.HeadsetType.WMR:
-                flag = this.StartWmrTracking();
+                started = this.StartWmrTracking();
                 break;
         }
 
-        // On failure, str is shown, and StopCapture undoes the control lock and the tracker state.
-        if (!flag)
+        // On failure, error is shown, and StopCapture undoes the control lock and the tracker state.
+        if (!started)
         {
-            MainForm.ShowError(StringLookup.Lookup(str, true), false);
+            MainForm.ShowError(StringLookup.Lookup(error, true), false);
             this.StopCapture();
             return;
         }
@@ -170,10 +170,10 @@ public sealed partial class MainForm : Form
                     if (this.inputBindings.Primary.PrimaryIndex >= 0 && this.inputBindings.Primary.PrimaryIndex < t.Length)
                     {
                         // X and Z are negated and Y is kept, so the tracker's axes match the
-                        // driver's. All three are scaled by the profile's DeadZone factor.
-                        this.hmdPose.X = -t[this.inputBindings.Primary.PrimaryIndex].X * this.inputBindings.Primary.DeadZone;
-                        this.hmdPose.Y = t[this.inputBindings.Primary.PrimaryIndex].Y * this.inputBindings.Primary.DeadZone;
-                        this.hmdPose.Z = -t[this.inputBindings.Primary.PrimaryIndex].Z * this.inputBindings.Primary.DeadZone;
+                        // driver's. All three are scaled by the profile's PositionScale factor.
+                        this.hmdPose.X = -t[this.inputBindings.Primary.PrimaryIndex].X * this.inputBindings.Primary.PositionScale;
+                        this.hmdPose.Y = t[this.inputBindings.Primary.PrimaryIndex].Y * this.inputBindings.Primary.PositionScale;
+                        this.hmdPose.Z = -t[this.inputBindings.Primary.PrimaryIndex].Z * this.inputBindings.Primary.PositionScale;
                     }
                     else
                     {
@@ -204,9 +204,9 @@ public sealed partial class MainForm : Form
                 {
                     if (this.inputBindings.Secondary.PrimaryIndex >= 0 && this.inputBindings.Secondary.PrimaryIndex < t.Length)
                     {
-                        this.leftPose.X = -t[this.inputBindings.Secondary.PrimaryIndex].X * this.inputBindings.Secondary.DeadZone;
-                        this.leftPose.Y = t[this.inputBindings.Secondary.PrimaryIndex].Y * this.inputBindings.Secondary.DeadZone;
-                        this.leftPose.Z = -t[this.inputBindings.Secondary.PrimaryIndex].Z * this.inputBindings.Secondary.DeadZone;
+                        this.leftPose.X = -t[this.inputBindings.Secondary.PrimaryIndex].X * this.inputBindings.Secondary.PositionScale;
+                        this.leftPose.Y = t[this.inputBindings.Secondary.PrimaryIndex].Y * this.inputBindings.Secondary.PositionScale;
+                        this.leftPose.Z = -t[this.inputBindings.Secondary.PrimaryIndex].Z * this.inputBindings.Secondary.PositionScale;
                     }
 
                     if (this.inputBindings.Secondary.SecondaryIndex >= 0 && this.inputBindings.Secondary.SecondaryIndex < t.Length)
@@ -247,9 +247,9 @@ public sealed partial class MainForm : Form
                 {
                     if (this.inputBindings.Tertiary.PrimaryIndex >= 0 && this.inputBindings.Tertiary.PrimaryIndex < t.Length)
                     {
-                        this.rightPose.X = -t[this.inputBindings.Tertiary.PrimaryIndex].X * this.inputBindings.Tertiary.DeadZone;
-                        this.rightPose.Y = t[this.inputBindings.Tertiary.PrimaryIndex].Y * this.inputBindings.Tertiary.DeadZone;
-                        this.rightPose.Z = -t[this.inputBindings.Tertiary.PrimaryIndex].Z * this.inputBindings.Tertiary.DeadZone;
+                        this.rightPose.X = -t[this.inputBindings.Tertiary.PrimaryIndex].X * this.inputBindings.Tertiary.PositionScale;
+                        this.rightPose.Y = t[this.inputBindings.Tertiary.PrimaryIndex].Y * this.inputBindings.Tertiary.PositionScale;
+                        this.rightPose.Z = -t[this.inputBindings.Tertiary.PrimaryIndex].Z * this.inputBindings.Tertiary.PositionScale;
                     }
 
                     if (this.inputBindings.Tertiary.SecondaryIndex >= 0 && this.inputBindings.Tertiary.SecondaryIndex < t.Length)
@@ -310,7 +310,7 @@ public sealed partial class MainForm : Form
         }
 
         // The screen index is shifted by one, so combo entry 0 maps to -1.
-        this.LaunchRenderThread(a, this.extendedScreenCheck.Checked, this.currentVrMode == ComboBoxManager.VRMode.VrModeType.VR, this.screenCombo.SelectedIndex - 1);
+        this.LaunchRenderThread(targetName, this.extendedScreenCheck.Checked, this.currentVrMode == ComboBoxManager.VRMode.VrModeType.VR, this.screenCombo.SelectedIndex - 1);
         // Timers are enabled only at the very end, so an early return never leaves a timer
         // running.
         if (!this.isLicensed && this.sessionTimer != null)
@@ -344,14 +344,14 @@ public sealed partial class MainForm : Form
         SystemHelper.RunProcess(end < 0 ? programPath : programPath.Substring(0, end + 4), arguments, null, true);
     }
 
-    private bool StartPsvrTracking(ref string empty)
+    private bool StartPsvrTracking(ref string error)
     {
-        int num = this.GetLedsOn();
+        int leds = this.GetLedsOn();
         // The flag passed to Open is false for both cinematic modes. The error text from the
-        // native call lands in empty, which StartCapture shows on failure.
-        bool flag = TrackerNative.Open(this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC && (this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC_TRACK),
-            num, ref empty);
-        if (flag)
+        // native call lands in error, which StartCapture shows on failure.
+        bool opened = TrackerNative.Open(this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC && (this.currentVrMode != ComboBoxManager.VRMode.VrModeType.CINEMATIC_TRACK),
+            leds, ref error);
+        if (opened)
         {
             // The smoothing slider runs from 0 to 100 and is passed as a 0..1 fraction. For
             // example, 35 becomes 0.35.
@@ -360,27 +360,26 @@ public sealed partial class MainForm : Form
             this.awaitingTracking = this.headTracker.InitializeDevice();
             // A HID registration failure is only reported. The method still returns the result of
             // Open.
-            bool flag2 = this.RegisterHidDevice();
-            if (!flag2)
+            if (!this.RegisterHidDevice())
             {
                 MainForm.ShowError(StringLookup.Lookup("Unable to connect to PSVR. Is PSVR or another game already connected (PS button + X on Gamepad)." ??
                                "", true), false);
             }
         }
 
-        return flag;
+        return opened;
     }
 
     /// <summary>
     /// Rendering runs on a new foreground thread, so it must end before the process can exit.
     /// </summary>
-    private void LaunchRenderThread(string a, bool h, bool l, int n)
+    private void LaunchRenderThread(string targetName, bool isolate, bool isVr, int screenIndex)
     {
         MainForm.RenderWorker worker = new MainForm.RenderWorker();
-        worker.TargetName = a;
-        worker.Isolate = h;
-        worker.IsVr = l;
-        worker.ScreenIndex = n;
+        worker.TargetName = targetName;
+        worker.Isolate = isolate;
+        worker.IsVr = isVr;
+        worker.ScreenIndex = screenIndex;
         worker.Owner = this;
         new Thread(new ThreadStart(worker.Run)).Start();
     }
@@ -389,13 +388,13 @@ public sealed partial class MainForm : Form
     /// Returns the working area of the screen whose device name matches. If none matches, it
     /// returns an empty rectangle at 0,0.
     /// </summary>
-    private Rectangle FindScreenBounds(string a)
+    private Rectangle FindScreenBounds(string deviceName)
     {
         Rectangle result = default(Rectangle);
         Screen[] allScreens = Screen.AllScreens;
         foreach (Screen screen in allScreens)
         {
-            if (screen.DeviceName == a)
+            if (screen.DeviceName == deviceName)
             {
                 result = screen.WorkingArea;
                 break;
@@ -448,11 +447,10 @@ public sealed partial class MainForm : Form
         // The HID registration is removed before the native tracker is closed, so no further
         // reports reach ProcessRawInput for a closed device.
         this.UnregisterHidDevice();
-        string str = string.Empty;
-        bool flag = TrackerNative.Close(ref str);
-        if (!flag)
+        string error = string.Empty;
+        if (!TrackerNative.Close(ref error))
         {
-            MainForm.ShowError(StringLookup.Lookup(str, true), false);
+            MainForm.ShowError(StringLookup.Lookup(error, true), false);
         }
 
         if (this.sbsWindow != null)
@@ -549,9 +547,9 @@ public sealed partial class MainForm : Form
         this.advancedOptionCheck.Enabled = true;
     }
 
-    public void SetRunning(bool a)
+    public void SetRunning(bool running)
     {
-        this.isRunning = a;
+        this.isRunning = running;
         if (this.isRunning)
         {
             this.sideActionButton.Text = StringLookup.Lookup("Stop tracking", true);
@@ -625,10 +623,10 @@ public sealed partial class MainForm : Form
     /// Handles one WM_INPUT message. The first GetRawInputData call, with a null buffer, only
     /// returns the required size. 0x10000003 is RID_INPUT.
     /// </summary>
-    private void ProcessRawInput(ref Message a)
+    private void ProcessRawInput(ref Message m)
     {
         uint num = 0u;
-        RawInputNative.GetRawInputData(a.LParam, 268435459u, IntPtr.Zero, ref num, (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)));
+        RawInputNative.GetRawInputData(m.LParam, 268435459u, IntPtr.Zero, ref num, (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)));
         IntPtr intPtr = Marshal.AllocHGlobal((int) num);
         try
         {
@@ -638,7 +636,7 @@ public sealed partial class MainForm : Form
             }
 
             // A short read means the data could not be fetched, and this message is skipped.
-            if (RawInputNative.GetRawInputData(a.LParam, 268435459u, intPtr, ref num,
+            if (RawInputNative.GetRawInputData(m.LParam, 268435459u, intPtr, ref num,
                     (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER))) != num)
             {
                 Marshal.FreeHGlobal(intPtr);
@@ -802,7 +800,7 @@ public sealed partial class MainForm : Form
                 }
                 else
                 {
-                    this.ShowPose((float) this.orientation.X, (float) this.orientation.Y, (float) this.orientation.Z);
+                    this.ShowPose(this.orientation.X, this.orientation.Y, this.orientation.Z);
                 }
             }
         }
@@ -830,7 +828,7 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.None:
                     if (this.isRunning && this.resetKey > 0 && (int) input.keyboard.VKey == this.resetKey && (input.keyboard.Flags & 1) == 1)
                     {
-                        UiThread.Invoke(this.rendererOptionCheck, new Action(this.ToggleTrackingEnabled));
+                        UiThread.Invoke(this.rendererOptionCheck, new Action(this.RecenterOnConnectKey));
                     }
 
                     if (this.isRunning && this.mouseButtonToggleKey > 0 && (int) input.keyboard.VKey == this.mouseButtonToggleKey && (input.keyboard.Flags & 1) == 1)
@@ -849,7 +847,7 @@ public sealed partial class MainForm : Form
                         this.controllerInput.ToggleCalibration();
                     }
 
-                    if (!this.isRunning || this.frameLimit <= 0 || (int) input.keyboard.VKey != this.frameLimit)
+                    if (!this.isRunning || this.cursorViewKey <= 0 || (int) input.keyboard.VKey != this.cursorViewKey)
                     {
                         break;
                     }
@@ -889,35 +887,35 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.ShowAbout:
                 case MainForm.FormAction.BindComboFirst:
                     this.presetLabel.Text = "Button 1: " + this.KeyName(input.keyboard.VKey) + " + ";
-                    this.channelLevels[0] = input.keyboard.VKey;
+                    this.shaderMapKeys[0] = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.BindComboSecond;
                     MainForm.ShowMessage("Hold " + this.KeyName(input.keyboard.VKey) + " and press another key", false);
                     break;
                 case MainForm.FormAction.BindComboSecond:
-                    if (input.keyboard.VKey != this.channelLevels[0])
+                    if (input.keyboard.VKey != this.shaderMapKeys[0])
                     {
                         this.presetLabel.Text = this.presetLabel.Text + "/" + this.KeyName(input.keyboard.VKey) + " + ";
-                        this.channelLevels[1] = input.keyboard.VKey;
+                        this.shaderMapKeys[1] = input.keyboard.VKey;
                         this.pendingAction = MainForm.FormAction.BindComboThird;
                         MainForm.ShowMessage("Now press " + this.KeyName(input.keyboard.VKey) + " again (or another)", false);
                     }
 
                     break;
                 case MainForm.FormAction.BindComboThird:
-                    if (input.keyboard.VKey != this.channelLevels[1])
+                    if (input.keyboard.VKey != this.shaderMapKeys[1])
                     {
                         this.presetLabel.Text = this.presetLabel.Text + "/" + this.KeyName(input.keyboard.VKey) + " + ";
-                        this.channelLevels[2] = input.keyboard.VKey;
+                        this.shaderMapKeys[2] = input.keyboard.VKey;
                         this.pendingAction = MainForm.FormAction.BindComboFourth;
                         MainForm.ShowMessage("Now press " + this.KeyName(input.keyboard.VKey) + " again (or another)", false);
                     }
 
                     break;
                 case MainForm.FormAction.BindComboFourth:
-                    if (input.keyboard.VKey != this.channelLevels[2])
+                    if (input.keyboard.VKey != this.shaderMapKeys[2])
                     {
                         this.presetLabel.Text = this.presetLabel.Text + "/" + this.KeyName(input.keyboard.VKey) + " + ";
-                        this.channelLevels[3] = input.keyboard.VKey;
+                        this.shaderMapKeys[3] = input.keyboard.VKey;
                         this.pendingAction = MainForm.FormAction.None;
                         MainForm.ShowMessage("Done! Test if it works and adjust as necessary", false);
                     }
@@ -933,7 +931,7 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.OpenSupport:
                 case MainForm.FormAction.BindResetKey:
                     this.supportHintLabel.Text = "Reset orientation key: " + this.KeyName(input.keyboard.VKey) + "";
-                    this.frameLimit = (int) input.keyboard.VKey;
+                    this.cursorViewKey = (int) input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage("Reset orientation key set to " + this.KeyName(input.keyboard.VKey), false);
                     break;
@@ -947,36 +945,36 @@ public sealed partial class MainForm : Form
     /// 666 is shown as "Not specified". Other keys are mapped to characters with MapVirtualKey type
     /// 2 (virtual key to char), and a result of 0 falls back to the numeric code.
     /// </summary>
-    private string KeyName(ushort a)
+    private string KeyName(ushort virtualKey)
     {
-        if (a == 666)
+        if (virtualKey == 666)
         {
             return "Not specified";
         }
 
-        int num = this.MapVirtualKey(a, 2u);
+        int num = this.MapVirtualKey(virtualKey, 2u);
         char c = (char) num;
         if (num != 0)
         {
             return string.Concat(c);
         }
 
-        return "Unknown (" + a + ")";
+        return "Unknown (" + virtualKey + ")";
     }
 
-    protected override void WndProc(ref Message a)
+    protected override void WndProc(ref Message m)
     {
         // 255 is WM_INPUT. The message is still passed to base.WndProc afterwards, as raw input
         // requires for cleanup.
-        if (a.Msg == 255)
+        if (m.Msg == 255)
         {
-            this.ProcessRawInput(ref a);
+            this.ProcessRawInput(ref m);
         }
 
-        base.WndProc(ref a);
+        base.WndProc(ref m);
     }
 
-    private void ForwardPose(Vector32 a)
+    private void ForwardPose(Vector32 pose)
     {
         // The emulator is created lazily on the first pose, and only while running.
         if (this.poseEmulator == null && this.isRunning)
@@ -988,18 +986,18 @@ public sealed partial class MainForm : Form
         // Updates are held back while autoRestartEnabled is set.
         if (!this.autoRestartEnabled && this.poseEmulator != null)
         {
-            this.poseEmulator.Update(a.X, this.altModeEnabled ? -a.Y : a.Y, this.qualityFactor);
+            this.poseEmulator.Update(pose.X, this.altModeEnabled ? -pose.Y : pose.Y, this.qualityFactor);
         }
     }
 
-    public void SetPendingFlag(TrackerEvent a)
+    public void SetPendingFlag(TrackerEvent trackerEvent)
     {
-        if (a == TrackerEvent.Calibrate)
+        if (trackerEvent == TrackerEvent.Calibrate)
         {
             this.calibrateRequested = true;
         }
 
-        if (a == TrackerEvent.Recenter)
+        if (trackerEvent == TrackerEvent.Recenter)
         {
             this.recenterRequested = true;
         }
@@ -1018,7 +1016,7 @@ public sealed partial class MainForm : Form
         this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
 
-    private void EnableTrackingCheck()
+    private void CalibrateView()
     {
         this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
@@ -1026,7 +1024,7 @@ public sealed partial class MainForm : Form
     /// <summary>
     /// The connect key recentres the view like the Reset button.
     /// </summary>
-    private void ToggleTrackingEnabled()
+    private void RecenterOnConnectKey()
     {
         this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
@@ -1047,20 +1045,20 @@ public sealed partial class MainForm : Form
 
     private unsafe void ReportTrackingStats()
     {
-        int num = 0;
-        int num2 = 0;
-        int num3 = 0;
+        int x = 0;
+        int y = 0;
+        int z = 0;
         // Reads the calibration (1500 is passed as the last argument), shows it, and then clears
         // it.
-        this.driverLink.GetCalibration(ref num, ref num2, ref num3, 1500);
+        this.driverLink.GetCalibration(ref x, ref y, ref z, 1500);
         MainForm.ShowMessage(string.Concat(new object[]
         {
             "PPFlux: x°=",
-            num,
+            x,
             " y°=",
-            num2,
+            y,
             " z°=",
-            num3
+            z
         }), false);
         this.driverLink.ClearCalibration();
     }
@@ -1069,16 +1067,16 @@ public sealed partial class MainForm : Form
     /// Pitch is negated to match the driver's convention. Any exception drops driverLink and
     /// restarts reconnectWatch, so no more poses are sent until a new link exists.
     /// </summary>
-    private void SendPoseToVirtualDevice(Vector32 a)
+    private void SendPoseToVirtualDevice(Vector32 pose)
     {
         if (this.driverLink != null)
         {
             try
             {
                 this.hmdPose.Time = 0.0;
-                this.hmdPose.Yaw = (double) a.X;
-                this.hmdPose.Pitch = (double) (-(double) a.Y);
-                this.hmdPose.Roll = (double) a.Z;
+                this.hmdPose.Yaw = pose.X;
+                this.hmdPose.Pitch = -pose.Y;
+                this.hmdPose.Roll = pose.Z;
                 if (this.positionTracker != null && this.positionTracker.IsActive())
                 {
                     double[] array = this.positionTracker.GetOutput();
@@ -1091,18 +1089,18 @@ public sealed partial class MainForm : Form
                 else
                 {
                     this.hmdPose.X = 0.0;
-                    this.hmdPose.Y = (double) (this.trackerSettings.headYOffset / 5f);
-                    this.hmdPose.Z = (double) (this.trackerSettings.headZOffset / 5f);
+                    this.hmdPose.Y = this.trackerSettings.headYOffset / 5f;
+                    this.hmdPose.Z = this.trackerSettings.headZOffset / 5f;
                 }
 
                 this.hmdPosition.X = this.hmdPose.X;
                 this.hmdPosition.Y = this.hmdPose.Y;
                 this.hmdPosition.Z = this.hmdPose.Z;
-                bool flag = false;
-                ControllerBase.ControllerStatus status = this.controllerInput.UpdatePose(ref this.hmdPose, ref this.hmdPosition, ref flag);
+                bool positionChanged = false;
+                ControllerBase.ControllerStatus status = this.controllerInput.UpdatePose(ref this.hmdPose, ref this.hmdPosition, ref positionChanged);
                 // When the controller input reports a changed position and is not lost, only the
                 // position is sent. Otherwise the full pose is sent.
-                if (flag && status != ControllerBase.ControllerStatus.Lost)
+                if (positionChanged && status != ControllerBase.ControllerStatus.Lost)
                 {
                     this.driverLink.SendPosition(this.hmdPosition);
                 }
@@ -1124,22 +1122,21 @@ public sealed partial class MainForm : Form
     /// The static helpers do nothing until the form instance exists. They marshal to the UI thread,
     /// so they can be called from any thread.
     /// </summary>
-    public static void ShowStatus(string a)
+    public static void ShowStatus(string text)
     {
         MainForm.StatusUpdater updater = new MainForm.StatusUpdater();
-        updater.Text = a;
+        updater.Text = text;
         if (MainForm.instance != null)
         {
             UiThread.Invoke(MainForm.instance.statusBarLabel, new Action(updater.Apply));
         }
     }
 
-    private Process FindProcessByName()
+    private Process FindOpenTrackProcess()
     {
         Process result = null;
         Process[] processes = Process.GetProcesses();
-        Process[] array = processes;
-        foreach (Process process in array)
+        foreach (Process process in processes)
         {
             try
             {
@@ -1163,55 +1160,55 @@ public sealed partial class MainForm : Form
     {
     }
 
-    public static void ShowError(string a, bool h)
+    public static void ShowError(string text, bool isWarning)
     {
         MainForm.ErrorNotifier notifier = new MainForm.ErrorNotifier();
-        notifier.Text = a;
+        notifier.Text = text;
         if (MainForm.instance != null)
         {
             UiThread.Invoke(MainForm.instance.statusBarLabel, new Action(notifier.Show));
         }
     }
 
-    public static void ShowMessage(string a, bool h)
+    public static void ShowMessage(string text, bool isWarning)
     {
         MainForm.MessageNotifier notifier = new MainForm.MessageNotifier();
-        notifier.Text = a;
-        notifier.IsWarning = h;
+        notifier.Text = text;
+        notifier.IsWarning = isWarning;
         if (MainForm.instance != null)
         {
             UiThread.Invoke(MainForm.instance.statusBarLabel, new Action(notifier.Show));
         }
     }
 
-    private void LogStatus(string a, string h)
+    private void LogStatus(string title, string text)
     {
         MainForm.StatusLogger logger = new MainForm.StatusLogger();
-        logger.Title = a;
-        logger.Text = h;
+        logger.Title = title;
+        logger.Text = text;
         UiThread.Invoke(this, new Action(logger.Apply));
     }
 
-    private void ShowPose(float a, float h, float l)
+    private void ShowPose(float yaw, float pitch, float roll)
     {
-        this.headerLabel.Text = string.Format("Yaw: {0:+000;-000}\nPitch: {1:+000;-000}\nRoll: {2:+000;-000}", a, h,
-            l);
+        this.headerLabel.Text = string.Format("Yaw: {0:+000;-000}\nPitch: {1:+000;-000}\nRoll: {2:+000;-000}", yaw, pitch,
+            roll);
     }
 
-    private void ShowPoseText(string a)
+    private void ShowPoseText(string text)
     {
-        this.headerLabel.Text = a;
+        this.headerLabel.Text = text;
     }
 
-    private void OnPendingCheck(object a, EventArgs h)
+    private void OnPendingCheck(object sender, EventArgs e)
     {
         if (!this.headTracker.IsCalibrating())
         {
-            UiThread.Invoke(this.rendererOptionCheck, new Action(this.EnableTrackingCheck));
+            UiThread.Invoke(this.rendererOptionCheck, new Action(this.CalibrateView));
         }
     }
 
-    private void OnBindKeyClick(object a, EventArgs h)
+    private void OnBindKeyClick(object sender, EventArgs e)
     {
         MainForm.ShowMessage(StringLookup.Lookup("Press the key you want to use", true), false);
         this.pendingAction = MainForm.FormAction.BindConnectKey;
@@ -1221,24 +1218,23 @@ public sealed partial class MainForm : Form
     /// With no SteamVR folder stored, the driver is installed. Otherwise it is removed. The button
     /// text then offers the opposite action.
     /// </summary>
-    private void OnSteamVrClick(object a, EventArgs h)
+    private void OnSteamVrClick(object sender, EventArgs e)
     {
         if (string.IsNullOrEmpty(BelnoTro.Properties.Settings.Default.steamVRFolder))
         {
-            this.BrowseSteamVrFolder(null, null);
+            this.InstallSteamVrDriver(null, null);
             this.steamVrButton.Text = "Remove SteamVR driver";
             return;
         }
 
-        this.BrowseFolder(null, null);
+        this.RemoveSteamVrDriver(null, null);
         this.steamVrButton.Text = "Set SteamVR driver";
     }
 
-    private void BrowseSteamVrFolder(object a, EventArgs h)
+    private void InstallSteamVrDriver(object sender, EventArgs e)
     {
         string text = string.Empty;
-        bool flag = AppPaths.SetupDriver(ref text, false, false);
-        if (flag)
+        if (AppPaths.SetupDriver(ref text, false, false))
         {
             MainForm.ShowMessage(StringLookup.Lookup("Driver installation successful", true), false);
             return;
@@ -1247,11 +1243,10 @@ public sealed partial class MainForm : Form
         MainForm.ShowError(text, false);
     }
 
-    private void BrowseFolder(object a, EventArgs h)
+    private void RemoveSteamVrDriver(object sender, EventArgs e)
     {
         string text = string.Empty;
-        bool flag = AppPaths.SetupDriver(ref text, true, false);
-        if (flag)
+        if (AppPaths.SetupDriver(ref text, true, false))
         {
             MainForm.ShowMessage(StringLookup.Lookup("Driver removed, make sure to also remove the PSVR ClearView registry keys" ?? "", true) + "" + text, false);
             return;
@@ -1264,7 +1259,7 @@ public sealed partial class MainForm : Form
     /// On close, capture is stopped before raw input is unregistered and settings are saved. The
     /// driver-removal step runs last.
     /// </summary>
-    private void OnFormClosing(object a, FormClosingEventArgs h)
+    private void OnFormClosing(object sender, FormClosingEventArgs e)
     {
         this.StopCapture();
         this.UnregisterRawInputDevices();
@@ -1275,15 +1270,15 @@ public sealed partial class MainForm : Form
         }
 
         this.injector.Shutdown(this.hookCheckBox.Checked);
-        this.BrowseFolder(null, null);
+        this.RemoveSteamVrDriver(null, null);
     }
 
     /// <summary>
     /// Hover handlers are attached recursively, so nested controls also show their help text.
     /// </summary>
-    private void HookHoverEvents(Control a)
+    private void HookHoverEvents(Control parent)
     {
-        foreach (Control control in a.Controls.Cast<Control>())
+        foreach (Control control in parent.Controls.Cast<Control>())
         {
             control.MouseEnter += this.OnControlMouseEnter;
             control.MouseLeave += this.OnControlMouseLeave;
@@ -1294,21 +1289,21 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void ShowTooltip(string a)
+    private void ShowTooltip(string text)
     {
         MainForm.TextUpdater updater = new MainForm.TextUpdater();
         updater.Owner = this;
-        updater.Text = StringLookup.Lookup(a, false);
+        updater.Text = StringLookup.Lookup(text, false);
         if (updater.Text != null)
         {
             UiThread.Invoke(this, new Action(updater.Apply));
         }
     }
 
-    private void OnControlMouseEnter(object a, EventArgs h)
+    private void OnControlMouseEnter(object sender, EventArgs e)
     {
         MainForm.HoverHandler handler = new MainForm.HoverHandler();
-        handler.Sender = a;
+        handler.Sender = sender;
         handler.Owner = this;
         // The help text key is "help" plus the control name. A null lookup leaves the label
         // unchanged.
@@ -1319,7 +1314,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void OnControlMouseLeave(object a, EventArgs h)
+    private void OnControlMouseLeave(object sender, EventArgs e)
     {
         UiThread.Invoke(this, delegate { this.infoTextBox.Text = string.Empty; });
     }

@@ -81,15 +81,15 @@ public sealed class SystemHelper
     /// matches. Because the match includes "=", the key "ab" does not match a line "abc=1". A
     /// missing file throws to the caller.
     /// </summary>
-    public static string ReadConfigValue(string include, string str)
+    public static string ReadConfigValue(string path, string key)
     {
-        var contents = System.IO.File.ReadAllLines(include);
+        var contents = System.IO.File.ReadAllLines(path);
 
-        foreach (var l in contents)
+        foreach (var line in contents)
         {
-            if (l.StartsWith(str + "="))
+            if (line.StartsWith(key + "="))
             {
-                return l.Substring(str.Length + 1);
+                return line.Substring(key.Length + 1);
             }
         }
 
@@ -185,8 +185,7 @@ public sealed class SystemHelper
                 }
                 else
                 {
-                    ThreadStart tStart = new ThreadStart(StartReading);
-                    var thread = new Thread(tStart);
+                    var thread = new Thread(StartReading);
                     thread.Start();
                     // Runs on its own thread so the caller can give up after a bounded wait and
                     // kill the process.
@@ -673,7 +672,7 @@ public sealed class SystemHelper
                 fo.Primary.SecondaryIndex = (int)o["extendedScreen"]["width"];
                 fo.Primary.PrimaryIndex = (int)o["extendedScreen"]["height"];
                 fo.Primary.IsEnabled = (bool)o["extendedScreen"]["toTheLeft"];
-                fo.Primary.DeadZone = (float)o["extendedScreen"]["distance"];
+                fo.Primary.PositionScale = (float)o["extendedScreen"]["distance"];
                 msg += "extendedScreen toTheLeft = " + fo.Primary.IsEnabled;
             }
 
@@ -687,11 +686,11 @@ public sealed class SystemHelper
                     {
                         // A missing distance defaults to 1.0 instead of failing the whole
                         // controller block.
-                        fo.Secondary.DeadZone = (float)o["leftController"]["distance"];
+                        fo.Secondary.PositionScale = (float)o["leftController"]["distance"];
                     }
                     catch
                     {
-                        fo.Secondary.DeadZone = 1.0f;
+                        fo.Secondary.PositionScale = 1.0f;
                     }
                     fo.Secondary.IsEnabled = (bool)o["leftController"]["toTheLeft"];
                     fo.Secondary.AddMapping("square", (string)o["leftController"]["topLeft"]);
@@ -721,11 +720,11 @@ public sealed class SystemHelper
                     fo.Tertiary.PrimaryIndex = (int)o["rightController"]["height"];
                     try
                     {
-                        fo.Tertiary.DeadZone = (float)o["rightController"]["distance"];
+                        fo.Tertiary.PositionScale = (float)o["rightController"]["distance"];
                     }
                     catch
                     {
-                        fo.Tertiary.DeadZone = 1.0f;
+                        fo.Tertiary.PositionScale = 1.0f;
                     }
                     fo.Tertiary.IsEnabled = (bool)o["rightController"]["toTheLeft"];
                     fo.Tertiary.AddMapping("square", (string)o["rightController"]["topLeft"]);
@@ -768,7 +767,7 @@ public sealed class SystemHelper
     /// Returns true only if a video controller's name contains one of the two strings. Any WMI
     /// failure gives false.
     /// </summary>
-    public static bool IsVirtualMachine()
+    public static bool HasRadeonFuryOrNano()
     {
         bool v = false;
         try
@@ -823,30 +822,23 @@ public sealed class SystemHelper
     }
 
     /// <summary>
-    /// Runs only if curDisplay has exactly one '='. The first entry starting with the key and '='
-    /// is replaced at the same index. With no match the list is left unchanged.
+    /// Runs only if entry has exactly one '='. The first line starting with the key and '=' is
+    /// replaced at the same index. With no match the list is left unchanged.
     /// </summary>
-    public static void ReplaceListEntry(List<string> desiredModes, string curDisplay)
+    public static void ReplaceListEntry(List<string> lines, string entry)
     {
-        string str = curDisplay;
-        char[] separator = new char[]
-        {
-            '='
-        };
-        string[] array = str.Split(separator);
-        bool flag = array.Length == 2;
-        if (flag)
+        string[] array = entry.Split('=');
+        if (array.Length == 2)
         {
             string key = array[0];
             int num = 0;
-            foreach (string text in desiredModes)
+            foreach (string text in lines)
             {
                 num++;
-                bool flag2 = text.StartsWith(key + "=");
-                if (flag2)
+                if (text.StartsWith(key + "="))
                 {
-                    desiredModes.Remove(text);
-                    desiredModes.Insert(num - 1, curDisplay);
+                    lines.Remove(text);
+                    lines.Insert(num - 1, entry);
                     // The list is changed inside foreach, so the loop has to end here. Another
                     // iteration would throw.
                     break;

@@ -73,9 +73,9 @@ public sealed partial class MainForm : Form
 
             // A negative value from the dialog means nothing was chosen, so the preset stays as it
             // was.
-            if (detectGameRenderEngineDialog.GetSelectedEngineShaderModel() >= 0)
+            if (detectGameRenderEngineDialog.GetSelectedPresetIndex() >= 0)
             {
-                this.presetCombo.SelectedIndex = detectGameRenderEngineDialog.GetSelectedEngineShaderModel();
+                this.presetCombo.SelectedIndex = detectGameRenderEngineDialog.GetSelectedPresetIndex();
             }
             detectGameRenderEngineDialog.Dispose();
             string shaderModel = this.presetCombo.SelectedItem?.ToString();
@@ -234,9 +234,9 @@ public sealed partial class MainForm : Form
         {
             // A false result from the prompt means the user cancelled. Then the controls are left
             // untouched and false is returned.
-            bool loopAgain = !PromptRetryUntilReleased(previousSelectedGame,
+            bool cancelled = !PromptRetryUntilReleased(previousSelectedGame,
                 "You previously selected a game, lets continue with that: \n\nDo you want to retry?");
-            if (loopAgain)
+            if (cancelled)
             {
                 return false;
             }
@@ -265,7 +265,7 @@ public sealed partial class MainForm : Form
         return previousGameSelectedOk;
     }
 
-    private void WriteConfigAndLaunch(ShaderCache.RenderApi pVersion, string pEngineshadeInfo, string pGamePath)
+    private void WriteConfigAndLaunch(ShaderCache.RenderApi pVersion, string presetName, string pGamePath)
     {
         bool hasPreviousGame = this.injector.GetValidCachePath() != null;
         // The extra text is added only when a cached game path exists.
@@ -282,28 +282,28 @@ public sealed partial class MainForm : Form
             return;
         }
 
-        string presetFolder = System.AppDomain.CurrentDomain.BaseDirectory + "injection\\" + pEngineshadeInfo;
+        string presetFolder = System.AppDomain.CurrentDomain.BaseDirectory + "injection\\" + presetName;
         bool effectsEnabled = !this.disableEffectsCheck.Checked;
 
         Dictionary<string, string> replacements = new Dictionary<string, string>();
-        // A level of 0 is written as fixed text instead of a formatted number. The same rule
-        // applies to the next three channels.
-        replacements.Add(StringTable.ht(-1425706874), StringTable.ht(-1425706638) + (this.channelLevels[0] == 0 ? StringTable.ht(-1425706655) : this.channelLevels[0].ToString(StringTable.ht(-1425706631))));
-        replacements.Add(StringTable.ht(-1425706648), StringTable.ht(-1425706638) + (this.channelLevels[1] == 0 ? StringTable.ht(-1425706684) : this.channelLevels[1].ToString(StringTable.ht(-1425706631))));
-        replacements.Add(StringTable.ht(-1425706677), StringTable.ht(-1425706638) + (this.channelLevels[2] == 0 ? StringTable.ht(-1425706713) : this.channelLevels[2].ToString(StringTable.ht(-1425706631))));
-        replacements.Add(StringTable.ht(-1425706706), StringTable.ht(-1425706638) + (this.channelLevels[3] == 0 ? StringTable.ht(-1425706726) : this.channelLevels[3].ToString(StringTable.ht(-1425706631))));
+        // A key of 0 is written as fixed text instead of a formatted number. The same rule
+        // applies to the next three keys.
+        replacements.Add(StringTable.ht(-1425706874), StringTable.ht(-1425706638) + (this.shaderMapKeys[0] == 0 ? StringTable.ht(-1425706655) : this.shaderMapKeys[0].ToString(StringTable.ht(-1425706631))));
+        replacements.Add(StringTable.ht(-1425706648), StringTable.ht(-1425706638) + (this.shaderMapKeys[1] == 0 ? StringTable.ht(-1425706684) : this.shaderMapKeys[1].ToString(StringTable.ht(-1425706631))));
+        replacements.Add(StringTable.ht(-1425706677), StringTable.ht(-1425706638) + (this.shaderMapKeys[2] == 0 ? StringTable.ht(-1425706713) : this.shaderMapKeys[2].ToString(StringTable.ht(-1425706631))));
+        replacements.Add(StringTable.ht(-1425706706), StringTable.ht(-1425706638) + (this.shaderMapKeys[3] == 0 ? StringTable.ht(-1425706726) : this.shaderMapKeys[3].ToString(StringTable.ht(-1425706631))));
         replacements.Add(StringTable.ht(-1425706751), effectsEnabled ? StringTable.ht(-1425706522) : StringTable.ht(-1425706510));
         // The track bar value is divided by 10000, so 7500 becomes 0.75. ToString uses the current
         // culture, so the decimal separator can differ between machines.
         replacements.Add(StringTable.ht(-1425706517), (this.intensityTrackBar.Value / 10000f).ToString());
-        replacements.Add(StringTable.ht(-1425706557), StringTable.ht(-1425706638) + this.frameLimit.ToString(StringTable.ht(-1425706631)));
+        replacements.Add(StringTable.ht(-1425706557), StringTable.ht(-1425706638) + this.cursorViewKey.ToString(StringTable.ht(-1425706631)));
 
         // Ticking the log box forces -1. The profile value from source.json is then never read,
         // and with effects off the second header set is chosen.
         int profileIndex = this.logCheckBox.Checked ? -1 : 0;
         // Without a preset there is no source.json to read.
-        string presetProfile = string.IsNullOrWhiteSpace(pEngineshadeInfo) ? null : SystemHelper.ReadConfigValue(
-            Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "injection\\" + pEngineshadeInfo + "\\source.json"),
+        string presetProfile = string.IsNullOrWhiteSpace(presetName) ? null : SystemHelper.ReadConfigValue(
+            Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "injection\\" + presetName + "\\source.json"),
             StringTable.ht(-1425706576));
         if (profileIndex >= 0 && !string.IsNullOrWhiteSpace(presetProfile))
         {
@@ -349,10 +349,10 @@ public sealed partial class MainForm : Form
             }
         }
 
-        string presetSource = System.AppDomain.CurrentDomain.BaseDirectory + "injection\\" + pEngineshadeInfo + "\\source.json";
+        string presetSource = System.AppDomain.CurrentDomain.BaseDirectory + "injection\\" + presetName + "\\source.json";
         // The preset's source.json lines are appended after the config lines, so they come last in
         // the list.
-        if (!string.IsNullOrWhiteSpace(pEngineshadeInfo) && File.Exists(presetSource))
+        if (!string.IsNullOrWhiteSpace(presetName) && File.Exists(presetSource))
         {
             preparedReShadeIni.AddRange(File.ReadAllLines(presetSource));
         }
