@@ -11,7 +11,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
 
     private InTheHand.Net.Sockets.BluetoothClient client;
     private bool running;
-    private string mstrParseAddress;
+    private string hostName;
 
     /// <summary>
     /// Returns the service GUID of the device
@@ -63,7 +63,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
     public void Connect(string hostName)
     {
         // Kept so ReceiveLoop can reconnect to the same host after the stream closes.
-        mstrParseAddress = hostName;
+        this.hostName = hostName;
         // Set here, before the thread starts, so a Disconnect after this call is not undone.
         running = true;
         // Connecting and reading both block, so they run on a new thread. A reconnect from
@@ -137,7 +137,7 @@ internal abstract class BluetoothPeripheral : ControllerBase
                     client.Dispose();
                     if (running == true)
                     {
-                        this.Connect(mstrParseAddress); // Reopen until process closes
+                        this.Connect(hostName); // Reopen until process closes
                     }
                     break;
                 }
