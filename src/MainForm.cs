@@ -844,7 +844,7 @@ public sealed partial class MainForm : Form
 
                     if (this.isRunning && this.mouseLockToggleKey > 0 && (int) input.keyboard.VKey == this.mouseLockToggleKey && (input.keyboard.Flags & 1) == 1)
                     {
-                        this.controllerInput.ToggleCalibration();
+                        this.controllerInput.ToggleMouseLock();
                     }
 
                     if (!this.isRunning || this.cursorViewKey <= 0 || (int) input.keyboard.VKey != this.cursorViewKey)

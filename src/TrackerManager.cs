@@ -29,7 +29,7 @@ public sealed class TrackerManager
     private ControllerBase leftController;
     private ControllerBase rightController;
     private bool running;
-    private bool calibrationToggle = true;
+    private bool mouseLockState = true;
     private Pose lastHeadPose; //last head position;
     /// <summary>
     /// Builds the choices for one side. The first entry is always a NONE descriptor with a null
@@ -446,9 +446,9 @@ public sealed class TrackerManager
     /// Each call passes the current value and then flips it, so successive calls alternate true,
     /// false, true.
     /// </summary>
-    internal void ToggleCalibration()
+    internal void ToggleMouseLock()
     {
-        InterceptMouse.hook(calibrationToggle);
-        calibrationToggle = !calibrationToggle;
+        InterceptMouse.hook(mouseLockState);
+        mouseLockState = !mouseLockState;
     }
 }
