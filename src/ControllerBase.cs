@@ -93,7 +93,7 @@ public abstract partial class ControllerBase
 			{
 				// Buttons is a bitmask. Button n tests bit n, so button 2 checks the value 4.
 				// Values of 8 or more are beyond the byte and always read false.
-				return primary ? ((int)this.Buttons & 1 << button) > 0 : this.Next != null && ((int)this.Next.Buttons & 1 << button) > 0;
+				return primary ? (this.Buttons & 1 << button) > 0 : this.Next != null && (this.Next.Buttons & 1 << button) > 0;
 			}
 		}
 

@@ -99,7 +99,7 @@ public class ControllersTests
             Assert.Equal(0.9, r.motion.RotW, 4);
             Assert.Equal(0.5, r.motion.X, 4);
             Assert.Equal(-1.0, r.motion.Z, 4);
-            // NOLO 0x08 -> button 0, 0x10 -> button 2; the touch bit 0x02 is the axis.
+            // NOLO 0x08 -> button 0, 0x10 -> button 2; the bit 0x02 is the trigger.
             Assert.Equal(1UL | 4UL, r.pressedButtons);
             Assert.Equal(0.5f, r.axis[0]);
             Assert.Equal(-0.25f, r.axis[1]);
