@@ -46,7 +46,7 @@ public sealed class ColorBlobTracker
     private float[] origRotation = new float[3];
     private float[] radiusRange = new float[2];
 
-    private float trackedW = -1, trackedH = -1;
+    private float samplePointX = -1, samplePointY = -1;
 
     private bool showMaskPreview = false;
     private string calibrationTable = null;
@@ -197,8 +197,8 @@ public sealed class ColorBlobTracker
     internal void SetSamplePoint(float x, float y)
     {
         // y is set first: the loop starts on a new x and must not pair it with an old y.
-        trackedH = y;
-        trackedW = x;
+        samplePointY = y;
+        samplePointX = x;
     }
 
     internal void SetSmoothingFactor(float val)
@@ -280,7 +280,7 @@ public sealed class ColorBlobTracker
                 // makes them apply once without losing a table set meanwhile.
                 if (!string.IsNullOrWhiteSpace(calibrationTable))
                 {
-                    ConfigureCaptureProperities(loadedProps, Interlocked.Exchange(ref calibrationTable, null), cap);
+                    ConfigureCaptureProperties(loadedProps, Interlocked.Exchange(ref calibrationTable, null), cap);
                 }
 
                 Point currentLoc = Point.Empty;
@@ -299,12 +299,12 @@ public sealed class ColorBlobTracker
                 CvInvoke.CvtColor(raw, hsv, ColorConversion.Bgr2Hsv, 0);
 
 
-                if (trackedW != -1)
+                if (samplePointX != -1)
                 {
-                    // trackedW and trackedH are fractions of the frame (0..1), so 0.5, 0.5 on a
+                    // samplePointX and samplePointY are fractions of the frame (0..1), so 0.5, 0.5 on a
                     // 640x480 frame samples row 240, column 320.
-                    byte[] tracking = hsv.GetData(new int[] { (int)(hsv.Height * trackedH), (int)(hsv.Width * trackedW) });
-                    trackedColor = raw.GetData(new int[] { (int)(hsv.Height * trackedH), (int)(hsv.Width * trackedW) });
+                    byte[] tracking = hsv.GetData(new int[] { (int)(hsv.Height * samplePointY), (int)(hsv.Width * samplePointX) });
+                    trackedColor = raw.GetData(new int[] { (int)(hsv.Height * samplePointY), (int)(hsv.Width * samplePointX) });
                     // Each click adds one sample; the second one fixes the range from the
                     // per-channel min and max of the pair, then both samples are cleared.
                     trackingColorPoints.Add(tracking);
@@ -323,7 +323,7 @@ public sealed class ColorBlobTracker
                     }
                     // -1 marks "no pending sample"; resetting it makes each SetSamplePoint call
                     // take exactly one pixel.
-                    trackedW = -1;
+                    samplePointX = -1;
                 }
 
                 // Pixels inside [trackerL, trackerH] become 255 and all others 0; hsv is
@@ -355,11 +355,11 @@ public sealed class ColorBlobTracker
             }
             else
             {
-                using (Mat hierachy = new Mat())
+                using (Mat hierarchy = new Mat())
                 {
                     using (VectorOfVectorOfPoint cnts = new VectorOfVectorOfPoint())
                     {
-                        CvInvoke.FindContours(hsv, cnts, hierachy, Emgu.CV.CvEnum.RetrType.External, Emgu.CV.CvEnum.ChainApproxMethod.ChainApproxSimple);
+                        CvInvoke.FindContours(hsv, cnts, hierarchy, Emgu.CV.CvEnum.RetrType.External, Emgu.CV.CvEnum.ChainApproxMethod.ChainApproxSimple);
 
                         for (int i = 0; i < cnts.Size; i++)
                         {
@@ -492,7 +492,7 @@ public sealed class ColorBlobTracker
 
         // Reapplies the values that were last loaded before the capture is released; this step is
         // skipped if the loop throws.
-        ResetCaptureProperities(loadedProps, cap);
+        ResetCaptureProperties(loadedProps, cap);
         }
         finally
         {
@@ -508,7 +508,7 @@ public sealed class ColorBlobTracker
     /// Parses entries such as "Exposure=-5" separated by newlines or commas, with '=' or ':'
     /// between name and value. Unknown names or values that are not numbers are ignored.
     /// </summary>
-    private static void ConfigureCaptureProperities(Dictionary<CapProp, double> props, string cameraCalibrationTable, VideoCapture cap)
+    private static void ConfigureCaptureProperties(Dictionary<CapProp, double> props, string cameraCalibrationTable, VideoCapture cap)
     {
         string[] lines = cameraCalibrationTable.Split(new char[] { '\r', '\n', ',' }, StringSplitOptions.RemoveEmptyEntries);
         foreach (string line in lines)
@@ -535,7 +535,7 @@ public sealed class ColorBlobTracker
         }
     }
 
-    private static void ResetCaptureProperities(Dictionary<CapProp, double> props, VideoCapture cap)
+    private static void ResetCaptureProperties(Dictionary<CapProp, double> props, VideoCapture cap)
     {
         foreach (CapProp prop in props.Keys)
         {

@@ -213,7 +213,7 @@ public class WebcamTests : IDisposable
                 for (int i = 0; i < 2; i++)
                 {
                     Call(form, "OnPreviewMouseDown", preview, new MouseEventArgs(MouseButtons.Left, 1, preview.Width / 2, preview.Height / 2, 0));
-                    WaitFor(() => Field<float>(tracker, "trackedW") == -1);
+                    WaitFor(() => Field<float>(tracker, "samplePointX") == -1);
                 }
                 Call(form, "SaveSettings");
                 Assert.Equal("60,255,255,60,255,255", BelnoTro.Properties.Settings.Default.lowHighHsv);
