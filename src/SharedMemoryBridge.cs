@@ -273,7 +273,7 @@ public partial class SharedMemoryBridge
         catch (Exception) { }
     }
 
-    public void SetBits(Channel channel, ulong bits)
+    public void SetSupportedButtons(Channel channel, ulong bits)
     {
         if (channel == default(Channel))
             bitsChannel0 = bits;
@@ -283,7 +283,7 @@ public partial class SharedMemoryBridge
     }
 
     // Each slot holds a 4-bit code
-    public void SetCodes(Channel channel, int slot, ChannelCode code)
+    public void SetAxisType(Channel channel, int slot, ChannelCode code)
     {
         if (channel == default(Channel))
         {

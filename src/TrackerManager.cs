@@ -204,17 +204,17 @@ public sealed class TrackerManager
         if (rightController != null)
         {
             device.SetFlag(StatusFlags.RIGHT_HAND, true);
-            device.SetCodes(Channel.Right, 1, ChannelCode.TRIGGER);
-            device.SetCodes(Channel.Right, 0, ChannelCode.TRACKPAD);
-            device.SetBits(Channel.Right, 12885000447u);
+            device.SetAxisType(Channel.Right, 1, ChannelCode.TRIGGER);
+            device.SetAxisType(Channel.Right, 0, ChannelCode.TRACKPAD);
+            device.SetSupportedButtons(Channel.Right, 12885000447u);
             created = true;
         }
         if (leftController != null)
         {
             device.SetFlag(StatusFlags.LEFT_HAND, true);
-            device.SetCodes(Channel.Left, 1, ChannelCode.TRIGGER);
-            device.SetCodes(Channel.Left, 0, ChannelCode.TRACKPAD);
-            device.SetBits(Channel.Left, 12885000447u);
+            device.SetAxisType(Channel.Left, 1, ChannelCode.TRIGGER);
+            device.SetAxisType(Channel.Left, 0, ChannelCode.TRACKPAD);
+            device.SetSupportedButtons(Channel.Left, 12885000447u);
             created = true;
         }
         return created;
