@@ -15,7 +15,7 @@ public static class HeadTracker {
     private static QuaternionFilter filter;
     private static QuaternionFilter right_filter;
 
-    private static Quaternion rotofs = Quaternion.Identity;
+    private static Quaternion lastRotation = Quaternion.Identity;
 
     /** Waits once before resuming the filter */
     private static bool calibrated;
@@ -196,20 +196,20 @@ public static class HeadTracker {
 
         filt_left = Quaternion.Normalize(filt_left);
 
-        // rotofs holds the previous frame's output. A multiplier of 0 skips this blend, and 1
+        // lastRotation holds the previous frame's output. A multiplier of 0 skips this blend, and 1
         // returns the previous output unchanged.
         if (magCalMultiplier > 0f) {
-            filt_left = Quaternion.Slerp(filt_left, rotofs, magCalMultiplier);
+            filt_left = Quaternion.Slerp(filt_left, lastRotation, magCalMultiplier);
         }
 
         // Degrees are converted to radians and the result is quartered, so a multiplier of 4 adds
         // 1 degree.
         filt_left = filt_left * Quaternion.CreateFromYawPitchRoll(yawMultiplier * 0.017453292f / 4f, pitchMultiplier * 0.017453292f / 4f, rollMultiplier * 0.017453292f / 4f);
         // The output is stored for the next frame's blend.
-        rotofs.X = filt_left.X;
-        rotofs.Y = filt_left.Y;
-        rotofs.Z = filt_left.Z;
-        rotofs.W = filt_left.W;
+        lastRotation.X = filt_left.X;
+        lastRotation.Y = filt_left.Y;
+        lastRotation.Z = filt_left.Z;
+        lastRotation.W = filt_left.W;
 
         packet.rotationEuler = SystemHelper.QuaternionToPitchYawRoll(filt_left);
 
@@ -352,10 +352,10 @@ public static class HeadTracker {
         // A positive mask captures the current pose as the zero point. Mask 1 keeps only its
         // pitch, and mask 2 keeps pitch, yaw and roll.
         if(mask > 0) {
-            rotofs.X = fin_quat.X;
-            rotofs.Y = fin_quat.Y;
-            rotofs.Z = fin_quat.Z;
-            rotofs.W = fin_quat.W;
+            lastRotation.X = fin_quat.X;
+            lastRotation.Y = fin_quat.Y;
+            lastRotation.Z = fin_quat.Z;
+            lastRotation.W = fin_quat.W;
             if(mask == 1) {
                 calRot = new Vector3(SystemHelper.QuaternionToPitchYawRoll(fin_quat).X, 0f, 0f);
             }
@@ -368,14 +368,14 @@ public static class HeadTracker {
         }
 
         if(magCalMultiplier > 0f) {
-            fin_quat = Quaternion.Slerp(fin_quat, rotofs, magCalMultiplier);
+            fin_quat = Quaternion.Slerp(fin_quat, lastRotation, magCalMultiplier);
         }
 
         fin_quat = fin_quat * Quaternion.CreateFromYawPitchRoll(yawMultiplier * 0.017453292f / 4f, pitchMultiplier * 0.017453292f / 4f, rollMultiplier * 0.017453292f / 4f);
-        rotofs.X = fin_quat.X;
-        rotofs.Y = fin_quat.Y;
-        rotofs.Z = fin_quat.Z;
-        rotofs.W = fin_quat.W;
+        lastRotation.X = fin_quat.X;
+        lastRotation.Y = fin_quat.Y;
+        lastRotation.Z = fin_quat.Z;
+        lastRotation.W = fin_quat.W;
         // The result is reported relative to the pose captured by the last positive mask.
         result = SystemHelper.QuaternionToPitchYawRoll(fin_quat) - calRot;
 
