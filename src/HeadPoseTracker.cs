@@ -2,8 +2,8 @@ using System;
 using System.Numerics;
 
 public sealed class FrameSample {
-    public int FrameIndex;
-    public int FrameDelta;
+    public int Volume;
+    public int VolumeDelta;
     public bool LastState;
     public bool StateChanged;
     public bool IsActive;
@@ -88,13 +88,13 @@ public sealed class HeadPoseTracker {
 
         if (sample == null) {
             sample = new FrameSample();
-            sample.FrameIndex = lDataPacket.frame.volume;
+            sample.Volume = lDataPacket.frame.volume;
             sample.LastState = lDataPacket.frame.muteHeld;
         }
-        // FrameDelta is previous index minus new index, so it is negative when frames advance; on
-        // the first sample it is zero.
-        sample.FrameDelta = sample.FrameIndex - lDataPacket.frame.volume;
-        sample.FrameIndex = lDataPacket.frame.volume;
+        // VolumeDelta is previous volume minus new volume, so it is negative when the volume rises;
+        // on the first sample it is zero.
+        sample.VolumeDelta = sample.Volume - lDataPacket.frame.volume;
+        sample.Volume = lDataPacket.frame.volume;
         // StateChanged is true only on the frame where the state flag flips.
         sample.StateChanged = sample.LastState ^ lDataPacket.frame.muteHeld;
         sample.LastState = lDataPacket.frame.muteHeld;
@@ -172,11 +172,11 @@ public sealed class HeadPoseTracker {
 
         if (sample == null) {
             sample = new FrameSample();
-            sample.FrameIndex = lDataPacket.frame.volume;
+            sample.Volume = lDataPacket.frame.volume;
             sample.LastState = lDataPacket.frame.muteHeld;
         }
-        sample.FrameDelta = sample.FrameIndex - lDataPacket.frame.volume;
-        sample.FrameIndex = lDataPacket.frame.volume;
+        sample.VolumeDelta = sample.Volume - lDataPacket.frame.volume;
+        sample.Volume = lDataPacket.frame.volume;
         sample.StateChanged = sample.LastState ^ lDataPacket.frame.muteHeld;
         sample.LastState = lDataPacket.frame.muteHeld;
         sample.IsActive = lDataPacket.frame.worn;

@@ -705,10 +705,10 @@ public sealed partial class MainForm : Form
             {
                 // Distance is changed only when the result stays within the slider's range.
                 // Otherwise the delta is dropped.
-                int num3 = this.headZOffsetTrackBar.Value + sample.FrameDelta;
+                int num3 = this.headZOffsetTrackBar.Value + sample.VolumeDelta;
                 if (num3 <= this.headZOffsetTrackBar.Maximum && num3 >= this.headZOffsetTrackBar.Minimum)
                 {
-                    this.headZOffsetTrackBar.Value += sample.FrameDelta;
+                    this.headZOffsetTrackBar.Value += sample.VolumeDelta;
                 }
 
                 if (sample.StateChanged)
