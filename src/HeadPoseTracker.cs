@@ -4,9 +4,9 @@ using System.Numerics;
 public sealed class FrameSample {
     public int Volume;
     public int VolumeDelta;
-    public bool LastState;
-    public bool StateChanged;
-    public bool IsActive;
+    public bool MuteHeld;
+    public bool MuteToggled;
+    public bool Worn;
 }
 
 /// <summary>
@@ -89,16 +89,16 @@ public sealed class HeadPoseTracker {
         if (sample == null) {
             sample = new FrameSample();
             sample.Volume = lDataPacket.frame.volume;
-            sample.LastState = lDataPacket.frame.muteHeld;
+            sample.MuteHeld = lDataPacket.frame.muteHeld;
         }
         // VolumeDelta is previous volume minus new volume, so it is negative when the volume rises;
         // on the first sample it is zero.
         sample.VolumeDelta = sample.Volume - lDataPacket.frame.volume;
         sample.Volume = lDataPacket.frame.volume;
-        // StateChanged is true only on the frame where the state flag flips.
-        sample.StateChanged = sample.LastState ^ lDataPacket.frame.muteHeld;
-        sample.LastState = lDataPacket.frame.muteHeld;
-        sample.IsActive = lDataPacket.frame.worn;
+        // MuteToggled is true only on the frame where the mute flag flips.
+        sample.MuteToggled = sample.MuteHeld ^ lDataPacket.frame.muteHeld;
+        sample.MuteHeld = lDataPacket.frame.muteHeld;
+        sample.Worn = lDataPacket.frame.worn;
 
         return sample;
     }
@@ -173,13 +173,13 @@ public sealed class HeadPoseTracker {
         if (sample == null) {
             sample = new FrameSample();
             sample.Volume = lDataPacket.frame.volume;
-            sample.LastState = lDataPacket.frame.muteHeld;
+            sample.MuteHeld = lDataPacket.frame.muteHeld;
         }
         sample.VolumeDelta = sample.Volume - lDataPacket.frame.volume;
         sample.Volume = lDataPacket.frame.volume;
-        sample.StateChanged = sample.LastState ^ lDataPacket.frame.muteHeld;
-        sample.LastState = lDataPacket.frame.muteHeld;
-        sample.IsActive = lDataPacket.frame.worn;
+        sample.MuteToggled = sample.MuteHeld ^ lDataPacket.frame.muteHeld;
+        sample.MuteHeld = lDataPacket.frame.muteHeld;
+        sample.Worn = lDataPacket.frame.worn;
 
         return sample;
     }

@@ -711,7 +711,7 @@ public sealed partial class MainForm : Form
                     this.headZOffsetTrackBar.Value += sample.VolumeDelta;
                 }
 
-                if (sample.StateChanged)
+                if (sample.MuteToggled)
                 {
                     this.OnPendingCheck(null, null);
                 }
