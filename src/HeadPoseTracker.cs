@@ -15,7 +15,7 @@ public sealed class FrameSample {
 /// </summary>
 public sealed class HeadPoseTracker {
 
-    SensorReport lDataPacket = null;
+    SensorReport lastReport = null;
 
     private bool recenterPending = true;
     private bool recenterAllAxes;
@@ -51,17 +51,17 @@ public sealed class HeadPoseTracker {
     }
 
     internal FrameSample ReadPose(byte[] data, ref Vector32 result, int mode, float prediction, float threshold) {
-        lDataPacket = SensorReportParser.Parse(data);
+        lastReport = SensorReportParser.Parse(data);
 
         // Recentre mode passed on is 0 for none, 1 for yaw only, 2 for all axes; the request is
         // consumed after this one frame. The yaw offset also includes externalYaw.
-        HeadTracker.ProcessFrame(ref lDataPacket.frame, this.recenterPending ? (this.recenterAllAxes ? 2 : 1) : 0, prediction, -yawOffset - externalYaw, -pitchOffset, -rollOffset);
+        HeadTracker.ProcessFrame(ref lastReport.frame, this.recenterPending ? (this.recenterAllAxes ? 2 : 1) : 0, prediction, -yawOffset - externalYaw, -pitchOffset, -rollOffset);
         this.recenterPending = false;
 
         // Radians to degrees, e.g. pi/2 becomes 90.
-        angles.X = (float)(lDataPacket.frame.rotationEuler.X * 180.0f / Math.PI);
-        angles.Z = (float)(lDataPacket.frame.rotationEuler.Z * 180.0f / Math.PI);
-        angles.Y = (float)(lDataPacket.frame.rotationEuler.Y * 180.0f / Math.PI);
+        angles.X = (float)(lastReport.frame.rotationEuler.X * 180.0f / Math.PI);
+        angles.Z = (float)(lastReport.frame.rotationEuler.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lastReport.frame.rotationEuler.Y * 180.0f / Math.PI);
 
         if (!this.IsCalibrating()) {
 
@@ -88,29 +88,29 @@ public sealed class HeadPoseTracker {
 
         if (sample == null) {
             sample = new FrameSample();
-            sample.Volume = lDataPacket.frame.volume;
-            sample.MuteHeld = lDataPacket.frame.muteHeld;
+            sample.Volume = lastReport.frame.volume;
+            sample.MuteHeld = lastReport.frame.muteHeld;
         }
         // VolumeDelta is previous volume minus new volume, so it is negative when the volume rises;
         // on the first sample it is zero.
-        sample.VolumeDelta = sample.Volume - lDataPacket.frame.volume;
-        sample.Volume = lDataPacket.frame.volume;
+        sample.VolumeDelta = sample.Volume - lastReport.frame.volume;
+        sample.Volume = lastReport.frame.volume;
         // MuteToggled is true only on the frame where the mute flag flips.
-        sample.MuteToggled = sample.MuteHeld ^ lDataPacket.frame.muteHeld;
-        sample.MuteHeld = lDataPacket.frame.muteHeld;
-        sample.Worn = lDataPacket.frame.worn;
+        sample.MuteToggled = sample.MuteHeld ^ lastReport.frame.muteHeld;
+        sample.MuteHeld = lastReport.frame.muteHeld;
+        sample.Worn = lastReport.frame.worn;
 
         return sample;
     }
 
     internal FrameSample ReadPoseWrapped(byte[] data, ref Vector32 result, int mode, float prediction, float threshold) {
-        lDataPacket = SensorReportParser.Parse(data);
+        lastReport = SensorReportParser.Parse(data);
 
-        HeadTracker.UpdateFrame(ref lDataPacket.frame, prediction, -yawOffset - externalYaw, -pitchOffset, -rollOffset);
+        HeadTracker.UpdateFrame(ref lastReport.frame, prediction, -yawOffset - externalYaw, -pitchOffset, -rollOffset);
 
-        angles.X = (float)(lDataPacket.frame.rotationEuler.X * 180.0f / Math.PI);
-        angles.Z = (float)(lDataPacket.frame.rotationEuler.Z * 180.0f / Math.PI);
-        angles.Y = (float)(lDataPacket.frame.rotationEuler.Y * 180.0f / Math.PI);
+        angles.X = (float)(lastReport.frame.rotationEuler.X * 180.0f / Math.PI);
+        angles.Z = (float)(lastReport.frame.rotationEuler.Z * 180.0f / Math.PI);
+        angles.Y = (float)(lastReport.frame.rotationEuler.Y * 180.0f / Math.PI);
 
 
         // Apply Smoothing Filter
@@ -172,14 +172,14 @@ public sealed class HeadPoseTracker {
 
         if (sample == null) {
             sample = new FrameSample();
-            sample.Volume = lDataPacket.frame.volume;
-            sample.MuteHeld = lDataPacket.frame.muteHeld;
+            sample.Volume = lastReport.frame.volume;
+            sample.MuteHeld = lastReport.frame.muteHeld;
         }
-        sample.VolumeDelta = sample.Volume - lDataPacket.frame.volume;
-        sample.Volume = lDataPacket.frame.volume;
-        sample.MuteToggled = sample.MuteHeld ^ lDataPacket.frame.muteHeld;
-        sample.MuteHeld = lDataPacket.frame.muteHeld;
-        sample.Worn = lDataPacket.frame.worn;
+        sample.VolumeDelta = sample.Volume - lastReport.frame.volume;
+        sample.Volume = lastReport.frame.volume;
+        sample.MuteToggled = sample.MuteHeld ^ lastReport.frame.muteHeld;
+        sample.MuteHeld = lastReport.frame.muteHeld;
+        sample.Worn = lastReport.frame.worn;
 
         return sample;
     }
