@@ -6,8 +6,8 @@ using System.Numerics;
 
 public static class HeadTracker {
     /** Global time/pos vars. These are set in the usb handler */
-    private static ulong timer_base;
-    private static ulong timer_right;
+    private static ulong lastLeftTime;
+    private static ulong lastRightTime;
     private static Vector3 lastRotationEuler;
     private static Vector3 accelBias;
     private static Vector3 gyroBias;
@@ -67,8 +67,8 @@ public static class HeadTracker {
             accelBias = Vector3.Zero;
             gyroBias = Vector3.Zero;
         }
-        timer_base = 0;
-        timer_right = 0;
+        lastLeftTime = 0;
+        lastRightTime = 0;
         predictedPitchOffset = 0.0f;
         calRot = Vector3.Zero;
     }
@@ -120,22 +120,22 @@ public static class HeadTracker {
     public static void UpdateFrame(ref TrackingFrame packet, float magCalMultiplier, float pitchMultiplier, float yawMultiplier, float rollMultiplier) {
         // If the clock went backwards, the code resyncs the timer and repeats the last pose
         // instead of integrating a negative time gap.
-        if (timer_base > packet.absoluteTime) {
-            timer_base = packet.absoluteTime;
+        if (lastLeftTime > packet.absoluteTime) {
+            lastLeftTime = packet.absoluteTime;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
 
-        if (timer_right > packet.absoluteTimeRight) {
-            timer_right = packet.absoluteTimeRight;
+        if (lastRightTime > packet.absoluteTimeRight) {
+            lastRightTime = packet.absoluteTimeRight;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
 
         // Stop updating the orientation if the gap between samples is too large
-        if (packet.absoluteTime - timer_base > 1050ul || packet.absoluteTimeRight - timer_right > 1050ul) {
-            timer_base = packet.absoluteTime;
-            timer_right = packet.absoluteTimeRight;
+        if (packet.absoluteTime - lastLeftTime > 1050ul || packet.absoluteTimeRight - lastRightTime > 1050ul) {
+            lastLeftTime = packet.absoluteTime;
+            lastRightTime = packet.absoluteTimeRight;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
@@ -179,7 +179,7 @@ public static class HeadTracker {
         Quaternion filt_left = GenAverage(
             packet.gravVector,
             packet.rawGyroVecLeft,
-            timer_base,
+            lastLeftTime,
             packet.absoluteTime,
             filter
         );
@@ -189,7 +189,7 @@ public static class HeadTracker {
         GenAverage(
             packet.gravVectorRight,
             packet.rawGyroVecRight,
-            timer_right,
+            lastRightTime,
             packet.absoluteTimeRight,
             right_filter
         );
@@ -217,14 +217,14 @@ public static class HeadTracker {
         if (breakStrength != 0.0f) {
             // The pitch offset accumulates every frame that advances the clock and is never
             // decayed, except by SetDrift or Reset.
-            if (packet.absoluteTime != timer_base)
-                predictedPitchOffset += breakStrength / (float) (10ul * (packet.absoluteTime - timer_base));
+            if (packet.absoluteTime != lastLeftTime)
+                predictedPitchOffset += breakStrength / (float) (10ul * (packet.absoluteTime - lastLeftTime));
             packet.rotationEuler.X -= predictedPitchOffset;
         }
 
         // Update timers
-        timer_base = packet.absoluteTime;
-        timer_right = packet.absoluteTimeRight;
+        lastLeftTime = packet.absoluteTime;
+        lastRightTime = packet.absoluteTimeRight;
         lastRotationEuler = packet.rotationEuler;
     }
 
@@ -237,23 +237,23 @@ public static class HeadTracker {
         float rollMultiplier
     ) {
         // Rewind time
-        if (timer_base > packet.absoluteTime) {
-            timer_base = packet.absoluteTime;
+        if (lastLeftTime > packet.absoluteTime) {
+            lastLeftTime = packet.absoluteTime;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
 
         // Rewind time
-        if (timer_right > packet.absoluteTimeRight) {
-            timer_right = packet.absoluteTimeRight;
+        if (lastRightTime > packet.absoluteTimeRight) {
+            lastRightTime = packet.absoluteTimeRight;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
 
         // Stop updating the orientation if the gap between samples is too large
-        if (packet.absoluteTime - timer_base > 1050ul || packet.absoluteTimeRight - timer_right > 1050ul) {
-            timer_base = packet.absoluteTime;
-            timer_right = packet.absoluteTimeRight;
+        if (packet.absoluteTime - lastLeftTime > 1050ul || packet.absoluteTimeRight - lastRightTime > 1050ul) {
+            lastLeftTime = packet.absoluteTime;
+            lastRightTime = packet.absoluteTimeRight;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
@@ -330,7 +330,7 @@ public static class HeadTracker {
         Quaternion filt_left = GenAverage(
             leftAccel,
             leftGyro,
-            timer_base,
+            lastLeftTime,
             leftTime,
             filter
         );
@@ -338,7 +338,7 @@ public static class HeadTracker {
         Quaternion filt_right = GenAverage(
             rightAccel,
             rightGyro,
-            timer_right,
+            lastRightTime,
             rightTime,
             right_filter
         );
@@ -381,14 +381,14 @@ public static class HeadTracker {
 
         // Drift our view (healing the pitch)
         if (breakStrength != 0.0f) {
-            if (leftTime != timer_base)
-                predictedPitchOffset += breakStrength / (float) (10ul * (leftTime - timer_base));
+            if (leftTime != lastLeftTime)
+                predictedPitchOffset += breakStrength / (float) (10ul * (leftTime - lastLeftTime));
             result.X -= predictedPitchOffset;
         }
 
         // Update timers
-        timer_base = leftTime;
-        timer_right = rightTime;
+        lastLeftTime = leftTime;
+        lastRightTime = rightTime;
 
         return result;
     }
