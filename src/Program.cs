@@ -6,8 +6,8 @@ using System.Numerics;
 
 public static class HeadTracker {
     /** Global time/pos vars. These are set in the usb handler */
-    private static ulong timer_base;
-    private static ulong timer_right;
+    private static ulong lastLeftTime;
+    private static ulong lastRightTime;
     private static Vector3 lastRotationEuler;
     private static Vector3 accelBias;
     private static Vector3 gyroBias;
@@ -15,7 +15,7 @@ public static class HeadTracker {
     private static QuaternionFilter filter;
     private static QuaternionFilter right_filter;
 
-    private static Quaternion rotofs = Quaternion.Identity;
+    private static Quaternion lastRotation = Quaternion.Identity;
 
     /** Waits once before resuming the filter */
     private static bool calibrated;
@@ -67,8 +67,8 @@ public static class HeadTracker {
             accelBias = Vector3.Zero;
             gyroBias = Vector3.Zero;
         }
-        timer_base = 0;
-        timer_right = 0;
+        lastLeftTime = 0;
+        lastRightTime = 0;
         predictedPitchOffset = 0.0f;
         calRot = Vector3.Zero;
     }
@@ -120,22 +120,22 @@ public static class HeadTracker {
     public static void UpdateFrame(ref TrackingFrame packet, float magCalMultiplier, float pitchMultiplier, float yawMultiplier, float rollMultiplier) {
         // If the clock went backwards, the code resyncs the timer and repeats the last pose
         // instead of integrating a negative time gap.
-        if (timer_base > packet.absoluteTime) {
-            timer_base = packet.absoluteTime;
+        if (lastLeftTime > packet.absoluteTime) {
+            lastLeftTime = packet.absoluteTime;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
 
-        if (timer_right > packet.absoluteTimeRight) {
-            timer_right = packet.absoluteTimeRight;
+        if (lastRightTime > packet.absoluteTimeRight) {
+            lastRightTime = packet.absoluteTimeRight;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
 
         // Stop updating the orientation if the gap between samples is too large
-        if (packet.absoluteTime - timer_base > 1050ul || packet.absoluteTimeRight - timer_right > 1050ul) {
-            timer_base = packet.absoluteTime;
-            timer_right = packet.absoluteTimeRight;
+        if (packet.absoluteTime - lastLeftTime > 1050ul || packet.absoluteTimeRight - lastRightTime > 1050ul) {
+            lastLeftTime = packet.absoluteTime;
+            lastRightTime = packet.absoluteTimeRight;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
@@ -179,7 +179,7 @@ public static class HeadTracker {
         Quaternion filt_left = GenAverage(
             packet.gravVector,
             packet.rawGyroVecLeft,
-            timer_base,
+            lastLeftTime,
             packet.absoluteTime,
             filter
         );
@@ -189,27 +189,27 @@ public static class HeadTracker {
         GenAverage(
             packet.gravVectorRight,
             packet.rawGyroVecRight,
-            timer_right,
+            lastRightTime,
             packet.absoluteTimeRight,
             right_filter
         );
 
         filt_left = Quaternion.Normalize(filt_left);
 
-        // rotofs holds the previous frame's output. A multiplier of 0 skips this blend, and 1
+        // lastRotation holds the previous frame's output. A multiplier of 0 skips this blend, and 1
         // returns the previous output unchanged.
         if (magCalMultiplier > 0f) {
-            filt_left = Quaternion.Slerp(filt_left, rotofs, magCalMultiplier);
+            filt_left = Quaternion.Slerp(filt_left, lastRotation, magCalMultiplier);
         }
 
         // Degrees are converted to radians and the result is quartered, so a multiplier of 4 adds
         // 1 degree.
         filt_left = filt_left * Quaternion.CreateFromYawPitchRoll(yawMultiplier * 0.017453292f / 4f, pitchMultiplier * 0.017453292f / 4f, rollMultiplier * 0.017453292f / 4f);
         // The output is stored for the next frame's blend.
-        rotofs.X = filt_left.X;
-        rotofs.Y = filt_left.Y;
-        rotofs.Z = filt_left.Z;
-        rotofs.W = filt_left.W;
+        lastRotation.X = filt_left.X;
+        lastRotation.Y = filt_left.Y;
+        lastRotation.Z = filt_left.Z;
+        lastRotation.W = filt_left.W;
 
         packet.rotationEuler = SystemHelper.QuaternionToPitchYawRoll(filt_left);
 
@@ -217,14 +217,14 @@ public static class HeadTracker {
         if (breakStrength != 0.0f) {
             // The pitch offset accumulates every frame that advances the clock and is never
             // decayed, except by SetDrift or Reset.
-            if (packet.absoluteTime != timer_base)
-                predictedPitchOffset += breakStrength / (float) (10ul * (packet.absoluteTime - timer_base));
+            if (packet.absoluteTime != lastLeftTime)
+                predictedPitchOffset += breakStrength / (float) (10ul * (packet.absoluteTime - lastLeftTime));
             packet.rotationEuler.X -= predictedPitchOffset;
         }
 
         // Update timers
-        timer_base = packet.absoluteTime;
-        timer_right = packet.absoluteTimeRight;
+        lastLeftTime = packet.absoluteTime;
+        lastRightTime = packet.absoluteTimeRight;
         lastRotationEuler = packet.rotationEuler;
     }
 
@@ -237,23 +237,23 @@ public static class HeadTracker {
         float rollMultiplier
     ) {
         // Rewind time
-        if (timer_base > packet.absoluteTime) {
-            timer_base = packet.absoluteTime;
+        if (lastLeftTime > packet.absoluteTime) {
+            lastLeftTime = packet.absoluteTime;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
 
         // Rewind time
-        if (timer_right > packet.absoluteTimeRight) {
-            timer_right = packet.absoluteTimeRight;
+        if (lastRightTime > packet.absoluteTimeRight) {
+            lastRightTime = packet.absoluteTimeRight;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
 
         // Stop updating the orientation if the gap between samples is too large
-        if (packet.absoluteTime - timer_base > 1050ul || packet.absoluteTimeRight - timer_right > 1050ul) {
-            timer_base = packet.absoluteTime;
-            timer_right = packet.absoluteTimeRight;
+        if (packet.absoluteTime - lastLeftTime > 1050ul || packet.absoluteTimeRight - lastRightTime > 1050ul) {
+            lastLeftTime = packet.absoluteTime;
+            lastRightTime = packet.absoluteTimeRight;
             packet.rotationEuler = lastRotationEuler;
             return;
         }
@@ -330,7 +330,7 @@ public static class HeadTracker {
         Quaternion filt_left = GenAverage(
             leftAccel,
             leftGyro,
-            timer_base,
+            lastLeftTime,
             leftTime,
             filter
         );
@@ -338,7 +338,7 @@ public static class HeadTracker {
         Quaternion filt_right = GenAverage(
             rightAccel,
             rightGyro,
-            timer_right,
+            lastRightTime,
             rightTime,
             right_filter
         );
@@ -352,10 +352,10 @@ public static class HeadTracker {
         // A positive mask captures the current pose as the zero point. Mask 1 keeps only its
         // pitch, and mask 2 keeps pitch, yaw and roll.
         if(mask > 0) {
-            rotofs.X = fin_quat.X;
-            rotofs.Y = fin_quat.Y;
-            rotofs.Z = fin_quat.Z;
-            rotofs.W = fin_quat.W;
+            lastRotation.X = fin_quat.X;
+            lastRotation.Y = fin_quat.Y;
+            lastRotation.Z = fin_quat.Z;
+            lastRotation.W = fin_quat.W;
             if(mask == 1) {
                 calRot = new Vector3(SystemHelper.QuaternionToPitchYawRoll(fin_quat).X, 0f, 0f);
             }
@@ -368,27 +368,27 @@ public static class HeadTracker {
         }
 
         if(magCalMultiplier > 0f) {
-            fin_quat = Quaternion.Slerp(fin_quat, rotofs, magCalMultiplier);
+            fin_quat = Quaternion.Slerp(fin_quat, lastRotation, magCalMultiplier);
         }
 
         fin_quat = fin_quat * Quaternion.CreateFromYawPitchRoll(yawMultiplier * 0.017453292f / 4f, pitchMultiplier * 0.017453292f / 4f, rollMultiplier * 0.017453292f / 4f);
-        rotofs.X = fin_quat.X;
-        rotofs.Y = fin_quat.Y;
-        rotofs.Z = fin_quat.Z;
-        rotofs.W = fin_quat.W;
+        lastRotation.X = fin_quat.X;
+        lastRotation.Y = fin_quat.Y;
+        lastRotation.Z = fin_quat.Z;
+        lastRotation.W = fin_quat.W;
         // The result is reported relative to the pose captured by the last positive mask.
         result = SystemHelper.QuaternionToPitchYawRoll(fin_quat) - calRot;
 
         // Drift our view (healing the pitch)
         if (breakStrength != 0.0f) {
-            if (leftTime != timer_base)
-                predictedPitchOffset += breakStrength / (float) (10ul * (leftTime - timer_base));
+            if (leftTime != lastLeftTime)
+                predictedPitchOffset += breakStrength / (float) (10ul * (leftTime - lastLeftTime));
             result.X -= predictedPitchOffset;
         }
 
         // Update timers
-        timer_base = leftTime;
-        timer_right = rightTime;
+        lastLeftTime = leftTime;
+        lastRightTime = rightTime;
 
         return result;
     }
