@@ -1016,7 +1016,7 @@ public sealed partial class MainForm : Form
         this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
 
-    private void CalibrateView()
+    private void RecenterOnResetButton()
     {
         this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
@@ -1204,7 +1204,7 @@ public sealed partial class MainForm : Form
     {
         if (!this.headTracker.IsCalibrating())
         {
-            UiThread.Invoke(this.rendererOptionCheck, new Action(this.CalibrateView));
+            UiThread.Invoke(this.rendererOptionCheck, new Action(this.RecenterOnResetButton));
         }
     }
 
