@@ -625,9 +625,9 @@ public sealed partial class MainForm : Form
     /// </summary>
     private void ProcessRawInput(ref Message m)
     {
-        uint num = 0u;
-        RawInputNative.GetRawInputData(m.LParam, 268435459u, IntPtr.Zero, ref num, (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)));
-        IntPtr intPtr = Marshal.AllocHGlobal((int) num);
+        uint size = 0u;
+        RawInputNative.GetRawInputData(m.LParam, 268435459u, IntPtr.Zero, ref size, (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)));
+        IntPtr intPtr = Marshal.AllocHGlobal((int) size);
         try
         {
             if (intPtr == IntPtr.Zero)
@@ -636,8 +636,8 @@ public sealed partial class MainForm : Form
             }
 
             // A short read means the data could not be fetched, and this message is skipped.
-            if (RawInputNative.GetRawInputData(m.LParam, 268435459u, intPtr, ref num,
-                    (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER))) != num)
+            if (RawInputNative.GetRawInputData(m.LParam, 268435459u, intPtr, ref size,
+                    (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER))) != size)
             {
                 Marshal.FreeHGlobal(intPtr);
                 return;
@@ -650,14 +650,14 @@ public sealed partial class MainForm : Form
         }
 
         RawInputNative.RAWINPUT input = (RawInputNative.RAWINPUT) Marshal.PtrToStructure(intPtr, typeof(RawInputNative.RAWINPUT));
-        int num2 = 0;
+        int reportOffset = 0;
         // dwType 0 is mouse input. The controller handler gets the first chance at it. If it does
         // not consume the event, a wheel event (flag 0x400) moves the FOV by one step, within the
         // slider's range.
         if (input.header.dwType == 0 && this.isRunning)
         {
-            bool flag = this.controllerInput.ForwardRawMouse(input.header.hDevice, input.mouse, this.offsetOptionCheck.Checked);
-            if (!flag && this.offsetOptionCheck.Checked && (int) input.mouse.buttonsStr.usButtonFlags == 1024)
+            bool consumed = this.controllerInput.ForwardRawMouse(input.header.hDevice, input.mouse, this.offsetOptionCheck.Checked);
+            if (!consumed && this.offsetOptionCheck.Checked && (int) input.mouse.buttonsStr.usButtonFlags == 1024)
             {
                 // usButtonData holds the signed wheel delta. A positive value means the wheel
                 // rolled forward.
@@ -684,29 +684,29 @@ public sealed partial class MainForm : Form
         // and reports shorter than 49 bytes are rejected.
         if (input.header.dwType == 2 && this.warmupFrames <= 0)
         {
-            num2 = Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)) + Marshal.SizeOf(typeof(RawInputNative.RAWHID));
-            byte[] array = new byte[num2 + input.hid.dwSizeHid];
-            Marshal.Copy(intPtr, array, 0, array.Length);
-            byte[] array2 = new byte[input.hid.dwSizeHid];
-            Array.Copy(array, num2, array2, 0, array2.Length);
+            reportOffset = Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)) + Marshal.SizeOf(typeof(RawInputNative.RAWHID));
+            byte[] data = new byte[reportOffset + input.hid.dwSizeHid];
+            Marshal.Copy(intPtr, data, 0, data.Length);
+            byte[] report = new byte[input.hid.dwSizeHid];
+            Array.Copy(data, reportOffset, report, 0, report.Length);
             FrameSample sample = null;
-            if (array2.Length < 49)
+            if (report.Length < 49)
             {
-                MainForm.ShowMessage("(E) GamepadByteLength: " + array2.Length, false);
+                MainForm.ShowMessage("(E) GamepadByteLength: " + report.Length, false);
             }
             else
             {
                 // The filter slider is divided by 1000 and the drift slider by 5000. For example,
                 // 250 becomes 0.25 and 100 becomes 0.02.
-                sample = this.headTracker.ReadPoseWrapped(array2, ref this.orientation, this.sensorPredictionTrackBar.Value, (float) this.sensorSmoothingTrackBar.Value / 1000f, (float) this.driftCorrectionTrackBar.Value / 5000f);
+                sample = this.headTracker.ReadPoseWrapped(report, ref this.orientation, this.sensorPredictionTrackBar.Value, (float) this.sensorSmoothingTrackBar.Value / 1000f, (float) this.driftCorrectionTrackBar.Value / 5000f);
             }
 
             if (sample != null)
             {
                 // Distance is changed only when the result stays within the slider's range.
                 // Otherwise the delta is dropped.
-                int num3 = this.headZOffsetTrackBar.Value + sample.FrameDelta;
-                if (num3 <= this.headZOffsetTrackBar.Maximum && num3 >= this.headZOffsetTrackBar.Minimum)
+                int zOffset = this.headZOffsetTrackBar.Value + sample.FrameDelta;
+                if (zOffset <= this.headZOffsetTrackBar.Maximum && zOffset >= this.headZOffsetTrackBar.Minimum)
                 {
                     this.headZOffsetTrackBar.Value += sample.FrameDelta;
                 }
@@ -782,7 +782,7 @@ public sealed partial class MainForm : Form
                         args[1] = "";
                         args[2] = this.headTracker.GetCalibrationPercent();
                         args[3] = "";
-                        args[4] = ((array2 != null) ? array2.Length.ToString() : "null");
+                        args[4] = ((report != null) ? report.Length.ToString() : "null");
                         this.ShowPoseText(string.Concat(args));
                         MainForm.ShowMessage(StringLookup.Lookup("Tracking accuracy bad, turn on PSVR! (See log tab for more)", true), true);
                     }
