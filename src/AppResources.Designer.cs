@@ -31,19 +31,19 @@ internal sealed class AppResources
         resourceCulture = value;
     }
 
-    internal static System.Drawing.Bitmap GetFirstBitmap()
+    internal static System.Drawing.Bitmap GetShapeBitmap()
     {
         object obj = GetResourceManager().GetObject("shape", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
 
-    internal static System.Drawing.Bitmap GetSecondBitmap()
+    internal static System.Drawing.Bitmap GetHelpImageBitmap()
     {
         object obj = GetResourceManager().GetObject("shape_43", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
 
-    internal static System.Drawing.Bitmap GetThirdBitmap()
+    internal static System.Drawing.Bitmap GetAboutImageBitmap()
     {
         object obj = GetResourceManager().GetObject("shape_45", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));

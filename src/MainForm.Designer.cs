@@ -2155,7 +2155,7 @@ public sealed partial class MainForm
         // 
         // helpImage
         // 
-        this.helpImage.Image = AppResources.GetSecondBitmap();
+        this.helpImage.Image = AppResources.GetHelpImageBitmap();
         this.helpImage.Location = new System.Drawing.Point(0, 0);
         this.helpImage.Name = StringTable.ht(-1425714559);
         this.helpImage.Size = new System.Drawing.Size(515, 293);
@@ -2332,7 +2332,7 @@ public sealed partial class MainForm
         // aboutImage
         // 
         this.aboutImage.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-        this.aboutImage.Image = AppResources.GetThirdBitmap();
+        this.aboutImage.Image = AppResources.GetAboutImageBitmap();
         this.aboutImage.Location = new System.Drawing.Point(28, 55);
         this.aboutImage.Name = StringTable.ht(-1425714866);
         this.aboutImage.Size = new System.Drawing.Size(100, 100);
