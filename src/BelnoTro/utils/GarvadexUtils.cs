@@ -666,15 +666,15 @@ namespace BelnoTro.utils
 
             // roll (x-axis rotation)
             double sqw = q.W * q.W;
-            double sqz = q.Y * q.Y;
-            double sqy = q.Z * q.Z;
-            angles.X = -(float)Math.Atan2(2f * q.X * q.W + 2f * q.Y * q.Z, 1 - 2f * (sqy + sqw));
+            double sqy = q.Y * q.Y;
+            double sqz = q.Z * q.Z;
+            angles.X = -(float)Math.Atan2(2f * q.X * q.W + 2f * q.Y * q.Z, 1 - 2f * (sqz + sqw));
 
             // pitch (y-axis rotation)
             angles.Y = -(float)Math.Asin(2f * (q.X * q.Z - q.W * q.Y));
 
             // yaw (z-axis rotation)
-            angles.Z = (float)Math.Atan2(2f * q.X * q.Y + 2f * q.Z * q.W, 1 - 2f * (sqz + sqy));
+            angles.Z = (float)Math.Atan2(2f * q.X * q.Y + 2f * q.Z * q.W, 1 - 2f * (sqy + sqz));
 
             return angles;
         }
