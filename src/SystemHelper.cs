@@ -769,17 +769,17 @@ public sealed class SystemHelper
     /// </summary>
     public static bool HasRadeonFuryOrNano()
     {
-        bool v = false;
+        bool found = false;
         try
         {
             ManagementObjectSearcher moSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_VideoController");
 
             foreach (ManagementObject mo in moSearcher.Get())
             {
-                string name2 = mo["Name"].ToString().ToUpperInvariant();
-                if (name2.Contains("RADEON R9 FURY") || name2.Contains("RADEON R9 NANO"))
+                string name = mo["Name"].ToString().ToUpperInvariant();
+                if (name.Contains("RADEON R9 FURY") || name.Contains("RADEON R9 NANO"))
                 {
-                    v = true;
+                    found = true;
                     break;
                 }
             }
@@ -788,7 +788,7 @@ public sealed class SystemHelper
         {
             WriteLog("Unable to get info about GPU", null);
         }
-        return v;
+        return found;
     }
 
 
@@ -827,18 +827,18 @@ public sealed class SystemHelper
     /// </summary>
     public static void ReplaceListEntry(List<string> lines, string entry)
     {
-        string[] array = entry.Split('=');
-        if (array.Length == 2)
+        string[] parts = entry.Split('=');
+        if (parts.Length == 2)
         {
-            string key = array[0];
-            int num = 0;
-            foreach (string text in lines)
+            string key = parts[0];
+            int index = 0;
+            foreach (string line in lines)
             {
-                num++;
-                if (text.StartsWith(key + "="))
+                index++;
+                if (line.StartsWith(key + "="))
                 {
-                    lines.Remove(text);
-                    lines.Insert(num - 1, entry);
+                    lines.Remove(line);
+                    lines.Insert(index - 1, entry);
                     // The list is changed inside foreach, so the loop has to end here. Another
                     // iteration would throw.
                     break;
