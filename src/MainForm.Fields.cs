@@ -244,7 +244,7 @@ public sealed partial class MainForm
     private bool cinematicMode;
     private bool awaitingTracking;
     private bool isRunning;
-    private bool autoRestartEnabled;
+    private bool emulatorPaused;
     private bool overlayStarted;
     private bool recenterRequested;
     private bool calibrateRequested;

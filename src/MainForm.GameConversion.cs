@@ -404,7 +404,7 @@ public sealed partial class MainForm : Form
 
     private void OnAutoRestartChanged(object sender, EventArgs e)
     {
-        this.autoRestartEnabled = this.autoRestartCheck.Checked;
+        this.emulatorPaused = this.autoRestartCheck.Checked;
     }
 
     private void OnShowLog(object sender, EventArgs e)

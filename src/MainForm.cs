@@ -852,11 +852,11 @@ public sealed partial class MainForm : Form
                         break;
                     }
 
-                    // For the reset key, a press (Flags == 0) sets autoRestartEnabled, and the
+                    // For the reset key, a press (Flags == 0) sets emulatorPaused, and the
                     // release toggles auto-restart on the UI thread.
                     if (input.keyboard.Flags == 0)
                     {
-                        this.autoRestartEnabled = true;
+                        this.emulatorPaused = true;
                         break;
                     }
 
@@ -983,8 +983,8 @@ public sealed partial class MainForm : Form
             this.poseEmulator.Start();
         }
 
-        // Updates are held back while autoRestartEnabled is set.
-        if (!this.autoRestartEnabled && this.poseEmulator != null)
+        // Updates are held back while emulatorPaused is set.
+        if (!this.emulatorPaused && this.poseEmulator != null)
         {
             this.poseEmulator.Update(pose.X, this.altModeEnabled ? -pose.Y : pose.Y, this.qualityFactor);
         }
