@@ -1079,12 +1079,12 @@ public sealed partial class MainForm : Form
                 this.hmdPose.Roll = pose.Z;
                 if (this.positionTracker != null && this.positionTracker.IsActive())
                 {
-                    double[] array = this.positionTracker.GetOutput();
+                    double[] position = this.positionTracker.GetOutput();
                     // The position is divided by 50 and then multiplied by Scale. The offsets are
                     // divided by 20 while tracking and by 5 without tracking.
-                    this.hmdPose.X = (float) array[0] * (this.trackerSettings.positionSensitivity / 50f) * (float) (this.trackerSettings.invertX ? -1 : 1);
-                    this.hmdPose.Y = (float) (array[1] * this.trackerSettings.positionSensitivity / 50.0) + this.trackerSettings.headYOffset / 20f;
-                    this.hmdPose.Z = (float) (array[2] * this.trackerSettings.positionSensitivity / 50.0) - this.trackerSettings.headZOffset / 20f;
+                    this.hmdPose.X = (float) position[0] * (this.trackerSettings.positionSensitivity / 50f) * (this.trackerSettings.invertX ? -1 : 1);
+                    this.hmdPose.Y = (float) (position[1] * this.trackerSettings.positionSensitivity / 50.0) + this.trackerSettings.headYOffset / 20f;
+                    this.hmdPose.Z = (float) (position[2] * this.trackerSettings.positionSensitivity / 50.0) - this.trackerSettings.headZOffset / 20f;
                 }
                 else
                 {
