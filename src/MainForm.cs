@@ -355,7 +355,7 @@ public sealed partial class MainForm : Form
         {
             // The smoothing slider runs from 0 to 100 and is passed as a 0..1 fraction. For
             // example, 35 becomes 0.35.
-            TrackerNative.Configure((float) this.cinemaDistanceTrackBar.Value / 100f, (byte) this.cinemaSizeTrackBar.Value);
+            TrackerNative.Configure(this.cinemaDistanceTrackBar.Value / 100f, (byte) this.cinemaSizeTrackBar.Value);
             HeadTracker.Reset(true, true);
             this.awaitingTracking = this.headTracker.InitializeDevice();
             // A HID registration failure is only reported. The method still returns the result of
@@ -657,7 +657,7 @@ public sealed partial class MainForm : Form
         if (input.header.dwType == 0 && this.isRunning)
         {
             bool consumed = this.controllerInput.ForwardRawMouse(input.header.hDevice, input.mouse, this.offsetOptionCheck.Checked);
-            if (!consumed && this.offsetOptionCheck.Checked && (int) input.mouse.buttonsStr.usButtonFlags == 1024)
+            if (!consumed && this.offsetOptionCheck.Checked && input.mouse.buttonsStr.usButtonFlags == 1024)
             {
                 // usButtonData holds the signed wheel delta. A positive value means the wheel
                 // rolled forward.
@@ -698,7 +698,7 @@ public sealed partial class MainForm : Form
             {
                 // The filter slider is divided by 1000 and the drift slider by 5000. For example,
                 // 250 becomes 0.25 and 100 becomes 0.02.
-                sample = this.headTracker.ReadPoseWrapped(report, ref this.orientation, this.sensorPredictionTrackBar.Value, (float) this.sensorSmoothingTrackBar.Value / 1000f, (float) this.driftCorrectionTrackBar.Value / 5000f);
+                sample = this.headTracker.ReadPoseWrapped(report, ref this.orientation, this.sensorPredictionTrackBar.Value, this.sensorSmoothingTrackBar.Value / 1000f, this.driftCorrectionTrackBar.Value / 5000f);
             }
 
             if (sample != null)
@@ -826,12 +826,12 @@ public sealed partial class MainForm : Form
             switch (this.pendingAction)
             {
                 case MainForm.FormAction.None:
-                    if (this.isRunning && this.resetKey > 0 && (int) input.keyboard.VKey == this.resetKey && (input.keyboard.Flags & 1) == 1)
+                    if (this.isRunning && this.resetKey > 0 && input.keyboard.VKey == this.resetKey && (input.keyboard.Flags & 1) == 1)
                     {
                         UiThread.Invoke(this.rendererOptionCheck, new Action(this.RecenterOnConnectKey));
                     }
 
-                    if (this.isRunning && this.mouseButtonToggleKey > 0 && (int) input.keyboard.VKey == this.mouseButtonToggleKey && (input.keyboard.Flags & 1) == 1)
+                    if (this.isRunning && this.mouseButtonToggleKey > 0 && input.keyboard.VKey == this.mouseButtonToggleKey && (input.keyboard.Flags & 1) == 1)
                     {
                         UiThread.Invoke(this.launchOptionRadio1, delegate
                         {
@@ -842,12 +842,12 @@ public sealed partial class MainForm : Form
                         });
                     }
 
-                    if (this.isRunning && this.mouseLockToggleKey > 0 && (int) input.keyboard.VKey == this.mouseLockToggleKey && (input.keyboard.Flags & 1) == 1)
+                    if (this.isRunning && this.mouseLockToggleKey > 0 && input.keyboard.VKey == this.mouseLockToggleKey && (input.keyboard.Flags & 1) == 1)
                     {
                         this.controllerInput.ToggleCalibration();
                     }
 
-                    if (!this.isRunning || this.cursorViewKey <= 0 || (int) input.keyboard.VKey != this.cursorViewKey)
+                    if (!this.isRunning || this.cursorViewKey <= 0 || input.keyboard.VKey != this.cursorViewKey)
                     {
                         break;
                     }
@@ -869,7 +869,7 @@ public sealed partial class MainForm : Form
                     break;
                 case MainForm.FormAction.BindConnectKey:
                     this.pendingStatusLabel.Text = StringLookup.Lookup("Connect/disconnect VR key: ", true) + "" + this.KeyName(input.keyboard.VKey);
-                    this.resetKey = (int) input.keyboard.VKey;
+                    this.resetKey = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage(string.Empty, false);
                     break;
@@ -878,7 +878,7 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.ResetShaders:
                 case MainForm.FormAction.BindOpenTrackResetKey:
                     this.controllerStatusLabel.Text = StringLookup.Lookup("OpenTrack reset key: ", true) + "" + this.KeyName(input.keyboard.VKey);
-                    this.mouseLockToggleKey = (int) input.keyboard.VKey;
+                    this.mouseLockToggleKey = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage(string.Empty, false);
                     break;
@@ -924,14 +924,14 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.ShowLog:
                 case MainForm.FormAction.BindToggleKey:
                     this.logHintLabel.Text = "Toggle tracking key: " + this.KeyName(input.keyboard.VKey) + "";
-                    this.mouseButtonToggleKey = (int) input.keyboard.VKey;
+                    this.mouseButtonToggleKey = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage("Toggle tracking key set to " + this.KeyName(input.keyboard.VKey) + " ", false);
                     break;
                 case MainForm.FormAction.OpenSupport:
                 case MainForm.FormAction.BindResetKey:
                     this.supportHintLabel.Text = "Reset orientation key: " + this.KeyName(input.keyboard.VKey) + "";
-                    this.cursorViewKey = (int) input.keyboard.VKey;
+                    this.cursorViewKey = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage("Reset orientation key set to " + this.KeyName(input.keyboard.VKey), false);
                     break;
