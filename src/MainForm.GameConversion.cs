@@ -265,18 +265,18 @@ public sealed partial class MainForm : Form
         return previousGameSelectedOk;
     }
 
-    private void WriteConfigAndLaunch(ShaderCache.RenderApi pVersion, string presetName, string pGamePath)
+    private void WriteConfigAndLaunch(ShaderCache.RenderApi api, string presetName, string gameDir)
     {
         bool hasPreviousGame = this.injector.GetValidCachePath() != null;
         // The extra text is added only when a cached game path exists.
-        string retryMessage = StringTable.ht(-1425706071) + pGamePath + " , Is that correct?";
+        string retryMessage = StringTable.ht(-1425706071) + gameDir + " , Is that correct?";
         if (hasPreviousGame)
         {
             retryMessage += StringTable.ht(-1425707008);
         }
 
         // Check First
-        bool canContinue = PromptRetryUntilReleased(pGamePath, retryMessage);
+        bool canContinue = PromptRetryUntilReleased(gameDir, retryMessage);
         if (!canContinue)
         {
             return;
@@ -357,8 +357,8 @@ public sealed partial class MainForm : Form
             preparedReShadeIni.AddRange(File.ReadAllLines(presetSource));
         }
 
-        this.injector.Initialize(pVersion, pGamePath, preparedReShadeIni, this.hookCheckBox.Checked, replacements, presetFolder, !this.noHookCheck.Checked);
-        ShowMessage(StringTable.ht(-1425705618) + pVersion + StringTable.ht(-1425705640) + pGamePath, false);
+        this.injector.Initialize(api, gameDir, preparedReShadeIni, this.hookCheckBox.Checked, replacements, presetFolder, !this.noHookCheck.Checked);
+        ShowMessage(StringTable.ht(-1425705618) + api + StringTable.ht(-1425705640) + gameDir, false);
 
         // These controls stay locked until EnableControls re-enables them on the next browse.
         this.launchButton.Text = "Redo select game!";
