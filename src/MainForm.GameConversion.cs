@@ -78,41 +78,41 @@ public sealed partial class MainForm : Form
                 this.presetCombo.SelectedIndex = detectGameRenderEngineDialog.GetSelectedPresetIndex();
             }
             detectGameRenderEngineDialog.Dispose();
-            string shaderModel = this.presetCombo.SelectedItem?.ToString();
+            string presetName = this.presetCombo.SelectedItem?.ToString();
             // A negative index empties the preset name. Then no game config is stored, no
             // source.json is read, and the preset folder path leads to the bare "injection" folder.
             if (this.presetCombo.SelectedIndex < 0)
             {
                 ShowMessage("Game not found directly in injection- system", false);
-                shaderModel = String.Empty;
+                presetName = String.Empty;
             }
             else
             {
-                ShowMessage("Found in injection-system : " + shaderModel + " - Is that correct?", false);
+                ShowMessage("Found in injection-system : " + presetName + " - Is that correct?", false);
             }
 
             // OK keeps DX9, Yes selects DX11 and No selects OGL.
-            ShaderCache.RenderApi shaderVersion = ShaderCache.RenderApi.DX9;
+            ShaderCache.RenderApi api = ShaderCache.RenderApi.DX9;
             if (diagResult == DialogResult.Yes)
             {
-                shaderVersion = ShaderCache.RenderApi.DX11;
+                api = ShaderCache.RenderApi.DX11;
             }
             if (diagResult == DialogResult.No)
             {
-                shaderVersion = ShaderCache.RenderApi.OGL;
+                api = ShaderCache.RenderApi.OGL;
             }
 
             // Each entry is { preset, api }. Index 0 is what the lookup above reads back when the
             // same exe is picked again.
-            if (!string.IsNullOrWhiteSpace(shaderModel))
+            if (!string.IsNullOrWhiteSpace(presetName))
             {
                 if (this.gameConfigs.ContainsKey(game.FullName))
                 {
-                    this.gameConfigs[game.FullName] = new string[] { shaderModel, shaderVersion.ToString() };
+                    this.gameConfigs[game.FullName] = new string[] { presetName, api.ToString() };
                 }
                 else
                 {
-                    this.gameConfigs.Add(game.FullName, new string[] { shaderModel, shaderVersion.ToString() });
+                    this.gameConfigs.Add(game.FullName, new string[] { presetName, api.ToString() });
                 }
             }
 
@@ -131,7 +131,7 @@ public sealed partial class MainForm : Form
             // This is saved before launching so that PromptRetryUntilReleased also watches this
             // exe while it waits.
             Settings.Default.reshadeLastGamePath = game.FullName;
-            WriteConfigAndLaunch(shaderVersion, shaderModel, path);
+            WriteConfigAndLaunch(api, presetName, path);
             RefreshGameInfo(game);
         }
     }
