@@ -32,15 +32,15 @@ public sealed partial class MainForm : Form
         {
             FileInfo game = new FileInfo(openFileDialog1.FileName);
 
-            int readGameShaderModelSelectedIndex = this.presetCombo.SelectedIndex;
+            int presetIndex = this.presetCombo.SelectedIndex;
 
             if (this.gameConfigs.ContainsKey(game.FullName))
             {
-                readGameShaderModelSelectedIndex = ComboBoxManager.findIndex(this.presetCombo, this.gameConfigs[game.FullName][0]);
+                presetIndex = ComboBoxManager.findIndex(this.presetCombo, this.gameConfigs[game.FullName][0]);
             }
 
             GameOptionsDialog detectGameRenderEngineDialog = new GameOptionsDialog(GetLastGameProcess(),
-                readGameShaderModelSelectedIndex,
+                presetIndex,
                 this.presetLabel.Text,
                 this.injector.DetectRenderer(game.FullName));
 
@@ -138,21 +138,21 @@ public sealed partial class MainForm : Form
 
     private void RefreshGameInfo(FileInfo mGame)
     {
-        string shaderModel = this.presetCombo.SelectedItem?.ToString();
-        string reShadeSourceFolder = null;
+        string presetName = this.presetCombo.SelectedItem?.ToString();
+        string presetInfo = null;
         // Presets whose name starts with "Other" have no info looked up.
-        if (shaderModel != null && !shaderModel.StartsWith("Other"))
+        if (presetName != null && !presetName.StartsWith("Other"))
         {
-            reShadeSourceFolder = SystemHelper.ReadConfigValue(
-                Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "injection\\" + shaderModel + "\\source.json"),
+            presetInfo = SystemHelper.ReadConfigValue(
+                Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "injection\\" + presetName + "\\source.json"),
                 StringTable.ht(-1425706481));
         }
 
         string gameInfoParsed = string.Empty;
-        if (reShadeSourceFolder != null)
+        if (presetInfo != null)
         {
             // Literal backslash-n pairs in the stored text become real line breaks.
-            gameInfoParsed = reShadeSourceFolder.Replace("\\n", Environment.NewLine);
+            gameInfoParsed = presetInfo.Replace("\\n", Environment.NewLine);
         }
         if (mGame != null && mGame.Exists)
         {
