@@ -32,15 +32,15 @@ public sealed partial class MainForm : Form
         {
             FileInfo game = new FileInfo(openFileDialog1.FileName);
 
-            int readGameShaderModelSelectedIndex = this.presetCombo.SelectedIndex;
+            int presetIndex = this.presetCombo.SelectedIndex;
 
             if (this.gameConfigs.ContainsKey(game.FullName))
             {
-                readGameShaderModelSelectedIndex = ComboBoxManager.findIndex(this.presetCombo, this.gameConfigs[game.FullName][0]);
+                presetIndex = ComboBoxManager.findIndex(this.presetCombo, this.gameConfigs[game.FullName][0]);
             }
 
             GameOptionsDialog detectGameRenderEngineDialog = new GameOptionsDialog(GetLastGameProcess(),
-                readGameShaderModelSelectedIndex,
+                presetIndex,
                 this.presetLabel.Text,
                 this.injector.DetectRenderer(game.FullName));
 
@@ -78,41 +78,41 @@ public sealed partial class MainForm : Form
                 this.presetCombo.SelectedIndex = detectGameRenderEngineDialog.GetSelectedPresetIndex();
             }
             detectGameRenderEngineDialog.Dispose();
-            string shaderModel = this.presetCombo.SelectedItem?.ToString();
+            string presetName = this.presetCombo.SelectedItem?.ToString();
             // A negative index empties the preset name. Then no game config is stored, no
             // source.json is read, and the preset folder path leads to the bare "injection" folder.
             if (this.presetCombo.SelectedIndex < 0)
             {
                 ShowMessage("Game not found directly in injection- system", false);
-                shaderModel = String.Empty;
+                presetName = String.Empty;
             }
             else
             {
-                ShowMessage("Found in injection-system : " + shaderModel + " - Is that correct?", false);
+                ShowMessage("Found in injection-system : " + presetName + " - Is that correct?", false);
             }
 
             // OK keeps DX9, Yes selects DX11 and No selects OGL.
-            ShaderCache.RenderApi shaderVersion = ShaderCache.RenderApi.DX9;
+            ShaderCache.RenderApi api = ShaderCache.RenderApi.DX9;
             if (diagResult == DialogResult.Yes)
             {
-                shaderVersion = ShaderCache.RenderApi.DX11;
+                api = ShaderCache.RenderApi.DX11;
             }
             if (diagResult == DialogResult.No)
             {
-                shaderVersion = ShaderCache.RenderApi.OGL;
+                api = ShaderCache.RenderApi.OGL;
             }
 
             // Each entry is { preset, api }. Index 0 is what the lookup above reads back when the
             // same exe is picked again.
-            if (!string.IsNullOrWhiteSpace(shaderModel))
+            if (!string.IsNullOrWhiteSpace(presetName))
             {
                 if (this.gameConfigs.ContainsKey(game.FullName))
                 {
-                    this.gameConfigs[game.FullName] = new string[] { shaderModel, shaderVersion.ToString() };
+                    this.gameConfigs[game.FullName] = new string[] { presetName, api.ToString() };
                 }
                 else
                 {
-                    this.gameConfigs.Add(game.FullName, new string[] { shaderModel, shaderVersion.ToString() });
+                    this.gameConfigs.Add(game.FullName, new string[] { presetName, api.ToString() });
                 }
             }
 
@@ -131,28 +131,28 @@ public sealed partial class MainForm : Form
             // This is saved before launching so that PromptRetryUntilReleased also watches this
             // exe while it waits.
             Settings.Default.reshadeLastGamePath = game.FullName;
-            WriteConfigAndLaunch(shaderVersion, shaderModel, path);
+            WriteConfigAndLaunch(api, presetName, path);
             RefreshGameInfo(game);
         }
     }
 
     private void RefreshGameInfo(FileInfo mGame)
     {
-        string shaderModel = this.presetCombo.SelectedItem?.ToString();
-        string reShadeSourceFolder = null;
+        string presetName = this.presetCombo.SelectedItem?.ToString();
+        string presetInfo = null;
         // Presets whose name starts with "Other" have no info looked up.
-        if (shaderModel != null && !shaderModel.StartsWith("Other"))
+        if (presetName != null && !presetName.StartsWith("Other"))
         {
-            reShadeSourceFolder = SystemHelper.ReadConfigValue(
-                Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "injection\\" + shaderModel + "\\source.json"),
+            presetInfo = SystemHelper.ReadConfigValue(
+                Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "injection\\" + presetName + "\\source.json"),
                 StringTable.ht(-1425706481));
         }
 
         string gameInfoParsed = string.Empty;
-        if (reShadeSourceFolder != null)
+        if (presetInfo != null)
         {
             // Literal backslash-n pairs in the stored text become real line breaks.
-            gameInfoParsed = reShadeSourceFolder.Replace("\\n", Environment.NewLine);
+            gameInfoParsed = presetInfo.Replace("\\n", Environment.NewLine);
         }
         if (mGame != null && mGame.Exists)
         {
@@ -265,18 +265,18 @@ public sealed partial class MainForm : Form
         return previousGameSelectedOk;
     }
 
-    private void WriteConfigAndLaunch(ShaderCache.RenderApi pVersion, string presetName, string pGamePath)
+    private void WriteConfigAndLaunch(ShaderCache.RenderApi api, string presetName, string gameDir)
     {
         bool hasPreviousGame = this.injector.GetValidCachePath() != null;
         // The extra text is added only when a cached game path exists.
-        string retryMessage = StringTable.ht(-1425706071) + pGamePath + " , Is that correct?";
+        string retryMessage = StringTable.ht(-1425706071) + gameDir + " , Is that correct?";
         if (hasPreviousGame)
         {
             retryMessage += StringTable.ht(-1425707008);
         }
 
         // Check First
-        bool canContinue = PromptRetryUntilReleased(pGamePath, retryMessage);
+        bool canContinue = PromptRetryUntilReleased(gameDir, retryMessage);
         if (!canContinue)
         {
             return;
@@ -357,8 +357,8 @@ public sealed partial class MainForm : Form
             preparedReShadeIni.AddRange(File.ReadAllLines(presetSource));
         }
 
-        this.injector.Initialize(pVersion, pGamePath, preparedReShadeIni, this.hookCheckBox.Checked, replacements, presetFolder, !this.noHookCheck.Checked);
-        ShowMessage(StringTable.ht(-1425705618) + pVersion + StringTable.ht(-1425705640) + pGamePath, false);
+        this.injector.Initialize(api, gameDir, preparedReShadeIni, this.hookCheckBox.Checked, replacements, presetFolder, !this.noHookCheck.Checked);
+        ShowMessage(StringTable.ht(-1425705618) + api + StringTable.ht(-1425705640) + gameDir, false);
 
         // These controls stay locked until EnableControls re-enables them on the next browse.
         this.launchButton.Text = "Redo select game!";
@@ -404,7 +404,7 @@ public sealed partial class MainForm : Form
 
     private void OnAutoRestartChanged(object sender, EventArgs e)
     {
-        this.autoRestartEnabled = this.autoRestartCheck.Checked;
+        this.emulatorPaused = this.autoRestartCheck.Checked;
     }
 
     private void OnShowLog(object sender, EventArgs e)

@@ -355,7 +355,7 @@ public sealed partial class MainForm : Form
         {
             // The smoothing slider runs from 0 to 100 and is passed as a 0..1 fraction. For
             // example, 35 becomes 0.35.
-            TrackerNative.Configure((float) this.cinemaDistanceTrackBar.Value / 100f, (byte) this.cinemaSizeTrackBar.Value);
+            TrackerNative.Configure(this.cinemaDistanceTrackBar.Value / 100f, (byte) this.cinemaSizeTrackBar.Value);
             HeadTracker.Reset(true, true);
             this.awaitingTracking = this.headTracker.InitializeDevice();
             // A HID registration failure is only reported. The method still returns the result of
@@ -625,9 +625,9 @@ public sealed partial class MainForm : Form
     /// </summary>
     private void ProcessRawInput(ref Message m)
     {
-        uint num = 0u;
-        RawInputNative.GetRawInputData(m.LParam, 268435459u, IntPtr.Zero, ref num, (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)));
-        IntPtr intPtr = Marshal.AllocHGlobal((int) num);
+        uint size = 0u;
+        RawInputNative.GetRawInputData(m.LParam, 268435459u, IntPtr.Zero, ref size, (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)));
+        IntPtr intPtr = Marshal.AllocHGlobal((int) size);
         try
         {
             if (intPtr == IntPtr.Zero)
@@ -636,8 +636,8 @@ public sealed partial class MainForm : Form
             }
 
             // A short read means the data could not be fetched, and this message is skipped.
-            if (RawInputNative.GetRawInputData(m.LParam, 268435459u, intPtr, ref num,
-                    (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER))) != num)
+            if (RawInputNative.GetRawInputData(m.LParam, 268435459u, intPtr, ref size,
+                    (uint) Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER))) != size)
             {
                 Marshal.FreeHGlobal(intPtr);
                 return;
@@ -650,14 +650,14 @@ public sealed partial class MainForm : Form
         }
 
         RawInputNative.RAWINPUT input = (RawInputNative.RAWINPUT) Marshal.PtrToStructure(intPtr, typeof(RawInputNative.RAWINPUT));
-        int num2 = 0;
+        int reportOffset = 0;
         // dwType 0 is mouse input. The controller handler gets the first chance at it. If it does
         // not consume the event, a wheel event (flag 0x400) moves the FOV by one step, within the
         // slider's range.
         if (input.header.dwType == 0 && this.isRunning)
         {
-            bool flag = this.controllerInput.ForwardRawMouse(input.header.hDevice, input.mouse, this.offsetOptionCheck.Checked);
-            if (!flag && this.offsetOptionCheck.Checked && (int) input.mouse.buttonsStr.usButtonFlags == 1024)
+            bool consumed = this.controllerInput.ForwardRawMouse(input.header.hDevice, input.mouse, this.offsetOptionCheck.Checked);
+            if (!consumed && this.offsetOptionCheck.Checked && input.mouse.buttonsStr.usButtonFlags == 1024)
             {
                 // usButtonData holds the signed wheel delta. A positive value means the wheel
                 // rolled forward.
@@ -684,29 +684,29 @@ public sealed partial class MainForm : Form
         // and reports shorter than 49 bytes are rejected.
         if (input.header.dwType == 2 && this.warmupFrames <= 0)
         {
-            num2 = Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)) + Marshal.SizeOf(typeof(RawInputNative.RAWHID));
-            byte[] array = new byte[num2 + input.hid.dwSizeHid];
-            Marshal.Copy(intPtr, array, 0, array.Length);
-            byte[] array2 = new byte[input.hid.dwSizeHid];
-            Array.Copy(array, num2, array2, 0, array2.Length);
+            reportOffset = Marshal.SizeOf(typeof(RawInputNative.RAWINPUTHEADER)) + Marshal.SizeOf(typeof(RawInputNative.RAWHID));
+            byte[] data = new byte[reportOffset + input.hid.dwSizeHid];
+            Marshal.Copy(intPtr, data, 0, data.Length);
+            byte[] report = new byte[input.hid.dwSizeHid];
+            Array.Copy(data, reportOffset, report, 0, report.Length);
             FrameSample sample = null;
-            if (array2.Length < 49)
+            if (report.Length < 49)
             {
-                MainForm.ShowMessage("(E) GamepadByteLength: " + array2.Length, false);
+                MainForm.ShowMessage("(E) GamepadByteLength: " + report.Length, false);
             }
             else
             {
                 // The filter slider is divided by 1000 and the drift slider by 5000. For example,
                 // 250 becomes 0.25 and 100 becomes 0.02.
-                sample = this.headTracker.ReadPoseWrapped(array2, ref this.orientation, this.sensorPredictionTrackBar.Value, (float) this.sensorSmoothingTrackBar.Value / 1000f, (float) this.driftCorrectionTrackBar.Value / 5000f);
+                sample = this.headTracker.ReadPoseWrapped(report, ref this.orientation, this.sensorPredictionTrackBar.Value, this.sensorSmoothingTrackBar.Value / 1000f, this.driftCorrectionTrackBar.Value / 5000f);
             }
 
             if (sample != null)
             {
                 // Distance is changed only when the result stays within the slider's range.
                 // Otherwise the delta is dropped.
-                int num3 = this.headZOffsetTrackBar.Value + sample.VolumeDelta;
-                if (num3 <= this.headZOffsetTrackBar.Maximum && num3 >= this.headZOffsetTrackBar.Minimum)
+                int zOffset = this.headZOffsetTrackBar.Value + sample.VolumeDelta;
+                if (zOffset <= this.headZOffsetTrackBar.Maximum && zOffset >= this.headZOffsetTrackBar.Minimum)
                 {
                     this.headZOffsetTrackBar.Value += sample.VolumeDelta;
                 }
@@ -782,7 +782,7 @@ public sealed partial class MainForm : Form
                         args[1] = "";
                         args[2] = this.headTracker.GetCalibrationPercent();
                         args[3] = "";
-                        args[4] = ((array2 != null) ? array2.Length.ToString() : "null");
+                        args[4] = ((report != null) ? report.Length.ToString() : "null");
                         this.ShowPoseText(string.Concat(args));
                         MainForm.ShowMessage(StringLookup.Lookup("Tracking accuracy bad, turn on PSVR! (See log tab for more)", true), true);
                     }
@@ -826,12 +826,12 @@ public sealed partial class MainForm : Form
             switch (this.pendingAction)
             {
                 case MainForm.FormAction.None:
-                    if (this.isRunning && this.resetKey > 0 && (int) input.keyboard.VKey == this.resetKey && (input.keyboard.Flags & 1) == 1)
+                    if (this.isRunning && this.resetKey > 0 && input.keyboard.VKey == this.resetKey && (input.keyboard.Flags & 1) == 1)
                     {
                         UiThread.Invoke(this.rendererOptionCheck, new Action(this.RecenterOnConnectKey));
                     }
 
-                    if (this.isRunning && this.mouseButtonToggleKey > 0 && (int) input.keyboard.VKey == this.mouseButtonToggleKey && (input.keyboard.Flags & 1) == 1)
+                    if (this.isRunning && this.mouseButtonToggleKey > 0 && input.keyboard.VKey == this.mouseButtonToggleKey && (input.keyboard.Flags & 1) == 1)
                     {
                         UiThread.Invoke(this.launchOptionRadio1, delegate
                         {
@@ -842,21 +842,21 @@ public sealed partial class MainForm : Form
                         });
                     }
 
-                    if (this.isRunning && this.mouseLockToggleKey > 0 && (int) input.keyboard.VKey == this.mouseLockToggleKey && (input.keyboard.Flags & 1) == 1)
+                    if (this.isRunning && this.mouseLockToggleKey > 0 && input.keyboard.VKey == this.mouseLockToggleKey && (input.keyboard.Flags & 1) == 1)
                     {
                         this.controllerInput.ToggleMouseLock();
                     }
 
-                    if (!this.isRunning || this.cursorViewKey <= 0 || (int) input.keyboard.VKey != this.cursorViewKey)
+                    if (!this.isRunning || this.cursorViewKey <= 0 || input.keyboard.VKey != this.cursorViewKey)
                     {
                         break;
                     }
 
-                    // For the reset key, a press (Flags == 0) sets autoRestartEnabled, and the
+                    // For the reset key, a press (Flags == 0) sets emulatorPaused, and the
                     // release toggles auto-restart on the UI thread.
                     if (input.keyboard.Flags == 0)
                     {
-                        this.autoRestartEnabled = true;
+                        this.emulatorPaused = true;
                         break;
                     }
 
@@ -869,7 +869,7 @@ public sealed partial class MainForm : Form
                     break;
                 case MainForm.FormAction.BindConnectKey:
                     this.pendingStatusLabel.Text = StringLookup.Lookup("Connect/disconnect VR key: ", true) + "" + this.KeyName(input.keyboard.VKey);
-                    this.resetKey = (int) input.keyboard.VKey;
+                    this.resetKey = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage(string.Empty, false);
                     break;
@@ -878,7 +878,7 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.ResetShaders:
                 case MainForm.FormAction.BindOpenTrackResetKey:
                     this.controllerStatusLabel.Text = StringLookup.Lookup("OpenTrack reset key: ", true) + "" + this.KeyName(input.keyboard.VKey);
-                    this.mouseLockToggleKey = (int) input.keyboard.VKey;
+                    this.mouseLockToggleKey = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage(string.Empty, false);
                     break;
@@ -924,14 +924,14 @@ public sealed partial class MainForm : Form
                 case MainForm.FormAction.ShowLog:
                 case MainForm.FormAction.BindToggleKey:
                     this.logHintLabel.Text = "Toggle tracking key: " + this.KeyName(input.keyboard.VKey) + "";
-                    this.mouseButtonToggleKey = (int) input.keyboard.VKey;
+                    this.mouseButtonToggleKey = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage("Toggle tracking key set to " + this.KeyName(input.keyboard.VKey) + " ", false);
                     break;
                 case MainForm.FormAction.OpenSupport:
                 case MainForm.FormAction.BindResetKey:
                     this.supportHintLabel.Text = "Reset orientation key: " + this.KeyName(input.keyboard.VKey) + "";
-                    this.cursorViewKey = (int) input.keyboard.VKey;
+                    this.cursorViewKey = input.keyboard.VKey;
                     this.pendingAction = MainForm.FormAction.None;
                     MainForm.ShowMessage("Reset orientation key set to " + this.KeyName(input.keyboard.VKey), false);
                     break;
@@ -983,8 +983,8 @@ public sealed partial class MainForm : Form
             this.poseEmulator.Start();
         }
 
-        // Updates are held back while autoRestartEnabled is set.
-        if (!this.autoRestartEnabled && this.poseEmulator != null)
+        // Updates are held back while emulatorPaused is set.
+        if (!this.emulatorPaused && this.poseEmulator != null)
         {
             this.poseEmulator.Update(pose.X, this.altModeEnabled ? -pose.Y : pose.Y, this.qualityFactor);
         }
@@ -1016,7 +1016,7 @@ public sealed partial class MainForm : Form
         this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
 
-    private void CalibrateView()
+    private void RecenterOnResetButton()
     {
         this.headTracker.RequestRecenter(this.rendererOptionCheck.Checked);
     }
@@ -1079,12 +1079,12 @@ public sealed partial class MainForm : Form
                 this.hmdPose.Roll = pose.Z;
                 if (this.positionTracker != null && this.positionTracker.IsActive())
                 {
-                    double[] array = this.positionTracker.GetOutput();
+                    double[] position = this.positionTracker.GetOutput();
                     // The position is divided by 50 and then multiplied by Scale. The offsets are
                     // divided by 20 while tracking and by 5 without tracking.
-                    this.hmdPose.X = (float) array[0] * (this.trackerSettings.positionSensitivity / 50f) * (float) (this.trackerSettings.invertX ? -1 : 1);
-                    this.hmdPose.Y = (float) (array[1] * this.trackerSettings.positionSensitivity / 50.0) + this.trackerSettings.headYOffset / 20f;
-                    this.hmdPose.Z = (float) (array[2] * this.trackerSettings.positionSensitivity / 50.0) - this.trackerSettings.headZOffset / 20f;
+                    this.hmdPose.X = (float) position[0] * (this.trackerSettings.positionSensitivity / 50f) * (this.trackerSettings.invertX ? -1 : 1);
+                    this.hmdPose.Y = (float) (position[1] * this.trackerSettings.positionSensitivity / 50.0) + this.trackerSettings.headYOffset / 20f;
+                    this.hmdPose.Z = (float) (position[2] * this.trackerSettings.positionSensitivity / 50.0) - this.trackerSettings.headZOffset / 20f;
                 }
                 else
                 {
@@ -1204,7 +1204,7 @@ public sealed partial class MainForm : Form
     {
         if (!this.headTracker.IsCalibrating())
         {
-            UiThread.Invoke(this.rendererOptionCheck, new Action(this.CalibrateView));
+            UiThread.Invoke(this.rendererOptionCheck, new Action(this.RecenterOnResetButton));
         }
     }
 
