@@ -485,11 +485,12 @@ public sealed class SystemHelper
             for (i = 0; i < parts1.Length; i++)
             {
                 // Prefixing "0" makes an empty part count as zero: "1..2" compares as 1.0.2.
-                if (float.Parse("0" + parts1[i].Trim()) > float.Parse("0" + (i < parts2.Length ? parts2[i].Trim() : "")))
+                string part2 = i < parts2.Length ? parts2[i].Trim() : "";
+                if (float.Parse("0" + parts1[i].Trim()) > float.Parse("0" + part2))
                 {
                     return true;
                 }
-                else if (float.Parse("0" + parts1[i].Trim()) < float.Parse("0" + (i < parts2.Length ? parts2[i].Trim() : "")))
+                else if (float.Parse("0" + parts1[i].Trim()) < float.Parse("0" + part2))
                 {
                     return false;
                 }
